@@ -495,7 +495,7 @@ public class MainMenuFunction : MonoBehaviour
         AbandonedCityManager.EnemyHardCt1 = PlayerPrefs.GetInt("SSAbandonedCityEnemyHardCt1");
         AbandonedCityManager.EnemyUHardCt1 = PlayerPrefs.GetInt("SSAbandonedCityEnemyUHardCt1");
         //Undead Mage Voice
-        AbandonedCityManager.UndeadMageX = PlayerPrefs.GetInt("SSUndeadMageX");
+        AbandonedCityManager.UndeadMageX = PlayerPrefs.GetInt("SSAbandonedCityUndeadMageX");
 
 
         //Ashlands
@@ -687,13 +687,11 @@ public class MainMenuFunction : MonoBehaviour
         GrayrockManager.RelicChance4 = PlayerPrefs.GetInt("SSGrayrockR4");
         GrayrockManager.RelicChance5 = PlayerPrefs.GetInt("SSGrayrockR5");
 
-        // The FireCrystal keys have no SS prefix, unlike the other area keys. Resetting only the
-        // SS keys leaves these values in place.
-        GrayrockManager.FireCrystal1 = PlayerPrefs.GetInt("FireCrystal1");
-        GrayrockManager.FireCrystal2 = PlayerPrefs.GetInt("FireCrystal2");
-        GrayrockManager.FireCrystal3 = PlayerPrefs.GetInt("FireCrystal3");
-        GrayrockManager.FireCrystal4 = PlayerPrefs.GetInt("FireCrystal4");
-        GrayrockManager.FireCrystal5 = PlayerPrefs.GetInt("FireCrystal5");
+        GrayrockManager.FireCrystal1 = PlayerPrefs.GetInt("SSGrayrockFireCrystal1");
+        GrayrockManager.FireCrystal2 = PlayerPrefs.GetInt("SSGrayrockFireCrystal2");
+        GrayrockManager.FireCrystal3 = PlayerPrefs.GetInt("SSGrayrockFireCrystal3");
+        GrayrockManager.FireCrystal4 = PlayerPrefs.GetInt("SSGrayrockFireCrystal4");
+        GrayrockManager.FireCrystal5 = PlayerPrefs.GetInt("SSGrayrockFireCrystal5");
 
         //Gravedigger Dungeon
         GYDungeonManager.RelicChance1 = PlayerPrefs.GetInt("SSGYDungeonR1");
@@ -1078,6 +1076,7 @@ public class MainMenuFunction : MonoBehaviour
         SunderedManager.EnemyCountH = PlayerPrefs.GetInt("SSSunderedECH");
 
         SunderedManager.DoOnce = PlayerPrefs.GetInt("SSSunderedDoOnce");
+        SunderedManager.FireDragonDefeated = PlayerPrefs.GetInt("SSSunderedFireDragon");
 
         //Vagar Ruins
         UnderTownManager.DoOnce = PlayerPrefs.GetInt("SSUnderTownDoOnce");

@@ -870,6 +870,7 @@ public class SOFTSAVE : MonoBehaviour
         PlayerPrefs.SetInt("SSSunderedECM", SunderedManager.EnemyCountM);
         PlayerPrefs.SetInt("SSSunderedECH", SunderedManager.EnemyCountH);
         PlayerPrefs.SetInt("SSSunderedDoOnce", SunderedManager.DoOnce);
+        PlayerPrefs.SetInt("SSSunderedFireDragon", SunderedManager.FireDragonDefeated);
 
         PlayerPrefs.SetInt("SSUnderTownDoOnce", UnderTownManager.DoOnce);
         PlayerPrefs.SetInt("SSUnderTownEC", UnderTownManager.EnemyCount);
