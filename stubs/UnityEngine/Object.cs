@@ -201,8 +201,8 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            Deactivate();
             destroyed = true;
+            if (gameObject.activeInHierarchy) Deactivate();
             gameObject.components.Remove(this);
         }
     }
