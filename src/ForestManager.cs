@@ -444,11 +444,11 @@ public class ForestManager : MonoBehaviour
             {
                 EnemyUHard3.SetActive(true);
             }
-            // WUP1 equal to 1 hides TheWUP1 on later loads.
-            if (WUP1 == 1)
-            {
-                TheWUP1.SetActive(false);
-            }
+        }
+        // WUP1 equal to 1 hides TheWUP1 on later loads.
+        if (WUP1 == 1)
+        {
+            TheWUP1.SetActive(false);
         }
         
         // The herb group shows for every character except number 4, and only before Aldren quest

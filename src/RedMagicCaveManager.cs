@@ -68,73 +68,71 @@ public class RedMagicCaveManager : MonoBehaviour
         }
         ThePlayer.GetComponent<EFPController.PlayerMovement>().enabled = true;
         ThePlayerCam.GetComponent<EFPController.SmoothLook>().enabled = true;
-        // Uses <= where the other managers use <, so enemy N respawns while EnemyCount <= N. With
-        // EnemyCount 17 Enemy17 still appears, yet Update treats 17 as all cleared.
-        if (EnemyCount <= 17)
+        if (EnemyCount < 17)
         {
             Enemy17.SetActive(true);
         }
-        if (EnemyCount <= 16)
+        if (EnemyCount < 16)
         {
             Enemy16.SetActive(true);
         }
-        if (EnemyCount <= 15)
+        if (EnemyCount < 15)
         {
             Enemy15.SetActive(true);
         }
-        if (EnemyCount <= 14)
+        if (EnemyCount < 14)
         {
             Enemy14.SetActive(true);
         }
-        if (EnemyCount <= 13)
+        if (EnemyCount < 13)
         {
             Enemy13.SetActive(true);
         }
-        if (EnemyCount <= 12)
+        if (EnemyCount < 12)
         {
             Enemy12.SetActive(true);
         }
-        if (EnemyCount <= 11)
+        if (EnemyCount < 11)
         {
             Enemy11.SetActive(true);
         }
-        if (EnemyCount <= 10)
+        if (EnemyCount < 10)
         {
             Enemy10.SetActive(true);
         }
-        if (EnemyCount <= 9)
+        if (EnemyCount < 9)
         {
             Enemy9.SetActive(true);
         }
-        if (EnemyCount <= 8)
+        if (EnemyCount < 8)
         {
             Enemy8.SetActive(true);
         }
-        if (EnemyCount <= 7)
+        if (EnemyCount < 7)
         {
             Enemy7.SetActive(true);
         }
-        if (EnemyCount <= 6)
+        if (EnemyCount < 6)
         {
             Enemy6.SetActive(true);
         }
-        if (EnemyCount <= 5)
+        if (EnemyCount < 5)
         {
             Enemy5.SetActive(true);
         }
-        if (EnemyCount <= 4)
+        if (EnemyCount < 4)
         {
             Enemy4.SetActive(true);
         }
-        if (EnemyCount <= 3)
+        if (EnemyCount < 3)
         {
             Enemy3.SetActive(true);
         }
-        if (EnemyCount <= 2)
+        if (EnemyCount < 2)
         {
             Enemy2.SetActive(true);
         }
-        if (EnemyCount <= 1)
+        if (EnemyCount < 1)
         {
             Enemy1.SetActive(true);
         }

@@ -31,6 +31,7 @@ public class TravelIntoZone : MonoBehaviour
     [SerializeField] private int FayMeadowsLocation;
     [SerializeField] private int ForestLocation;
     [SerializeField] private int ForestOutpostLocation;
+    [SerializeField] private int AshlandOutpostLocation;
     [SerializeField] private int CanyonLocation;
     [SerializeField] private int AshlandsLocation;
     [SerializeField] private int PortalPassageLocation;
@@ -96,6 +97,7 @@ public class TravelIntoZone : MonoBehaviour
         FayMeadowsManager.FayMeadowsLocation = FayMeadowsLocation;
         ForestManager.ForestLocation = ForestLocation;
         ForestOutpostManager.ForestOutpostLocation = ForestOutpostLocation;
+        AshlandOutpostManager.Location = AshlandOutpostLocation;
         CanyonManager.Location = CanyonLocation;
         AshlandsManager.Location = AshlandsLocation;
         TwoWayManager.Location = PortalPassageLocation;

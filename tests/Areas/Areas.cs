@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Game.Tests
+{
+    /// <summary>Builds area scripts as a scene holds them and reads back what they switched.</summary>
+    static class Areas
+    {
+        /// <summary>The script on a new object; the references setup leaves are blank objects,
+        /// and the GameObjects among them start inactive, as a scene keeps what a manager shows.</summary>
+        public static T Build<T>(Action<T> setup = null) where T : Component =>
+            Engine.Create<T>(typeof(T).Name, null, c =>
+            {
+                setup?.Invoke(c);
+                Engine.Wire(c);
+                foreach (FieldInfo f in c.GetType().GetFields())
+                    if (f.GetValue(c) is GameObject g && g.placeholder) g.SetActive(false);
+            });
+
+        /// <summary>Sets an Inspector field, private [SerializeField] ones included.</summary>
+        public static void Set(object o, string field, object value) =>
+            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);
+
+        public static GameObject Get(Component c, string field) =>
+            (GameObject)c.GetType().GetField(field).GetValue(c);
+
+        public static bool On(Component c, string field) => Get(c, field).activeSelf;
+
+        /// <summary>The numbers n in from..to whose object prefix+n is shown.</summary>
+        public static int[] Shown(Component c, string prefix, int from, int to) =>
+            Enumerable.Range(from, to - from + 1).Where(n => On(c, prefix + n)).ToArray();
+
+        public static int[] Range(int from, int to) => Enumerable.Range(from, to - from + 1).ToArray();
+
+        /// <summary>A marker at a position and yaw, as an arrival point.</summary>
+        public static Transform Marker(float x, float yaw = 0)
+        {
+            var t = new GameObject("From").transform;
+            t.position = new Vector3(x, 0, 0);
+            t.eulerAngles = new Vector3(0, yaw, 0);
+            return t;
+        }
+
+        /// <summary>The player's body entering, staying in or leaving the script's trigger.</summary>
+        public static void Touch(Component c, string callback, string tag = "PlayerArea") =>
+            c.SendMessage(callback, World.Toucher(tag), SendMessageOptions.DontRequireReceiver);
+    }
+}
