@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using EFPController;
 using UnityEngine;
 
 namespace Game.Tests
@@ -18,6 +19,26 @@ namespace Game.Tests
                 foreach (FieldInfo f in c.GetType().GetFields())
                     if (f.GetValue(c) is GameObject g && g.placeholder) g.SetActive(false);
             });
+
+        /// <summary>Loads an area scene that holds the player, frozen as the zone loaders leave
+        /// it, and the manager; one frame runs the manager's Start.</summary>
+        public static T Visit<T>(Action<T> setup = null) where T : Component
+        {
+            T manager = null;
+            Engine.RegisterScene(50, typeof(T).Name, () =>
+            {
+                World.Player(new Vector3(-1, 0, 0)).GetComponent<PlayerMovement>().enabled = false;
+                Look.enabled = false;
+                manager = Build(setup);
+            });
+            Engine.LoadScene(50);
+            Engine.Step();
+            return manager;
+        }
+
+        public static GameObject Player => GameObject.FindGameObjectWithTag("PlayerMaster");
+        public static SmoothLook Look => GameObject.FindGameObjectWithTag("CameraRoot").GetComponent<SmoothLook>();
+        public static bool InControl => Player.GetComponent<PlayerMovement>().enabled && Look.enabled;
 
         /// <summary>Sets an Inspector field, private [SerializeField] ones included.</summary>
         public static void Set(object o, string field, object value) =>

@@ -8,8 +8,6 @@ namespace Game.Tests
     [Collection("Game")]
     public class ZoneTravelTests
     {
-        static SmoothLook Look => GameObject.FindGameObjectWithTag("CameraRoot").GetComponent<SmoothLook>();
-
         [Fact]
         public void ActionInADoorwayLoadsTheNamedSceneAndWritesEveryArrival()
         {
