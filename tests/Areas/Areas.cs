@@ -64,6 +64,27 @@ namespace Game.Tests
             return t;
         }
 
+        /// <summary>A prefab: an object with a tag of its own, away from where copies go.</summary>
+        public static GameObject Prefab(string tag)
+        {
+            var go = new GameObject(tag) { tag = tag };
+            go.transform.position = new Vector3(1000, 0, 0);
+            return go;
+        }
+
+        /// <summary>How many copies of the prefab were made at x; counting switches them off.</summary>
+        public static int Copies(GameObject prefab, float x)
+        {
+            prefab.SetActive(false);
+            int n = 0;
+            for (GameObject g; (g = GameObject.FindGameObjectWithTag(prefab.tag)) != null; n++)
+            {
+                Xunit.Assert.Equal(x, g.transform.position.x);
+                g.SetActive(false);
+            }
+            return n;
+        }
+
         /// <summary>The player's body entering, staying in or leaving the script's trigger.</summary>
         public static void Touch(Component c, string callback, string tag = "PlayerArea") =>
             c.SendMessage(callback, World.Toucher(tag), SendMessageOptions.DontRequireReceiver);
