@@ -165,6 +165,8 @@ EvadeGen = Random.Range(1, 101);
 if(EvadeGen <= 25 && CharacterConfig.CharacterInPlay == 4)
 {
 EvadeSound.Play();
+DoDamageMagicBall = false;
+StartCoroutine(EvadeReleaseX());
 }
 else
 {
@@ -198,8 +200,6 @@ calcMBDamage = 1;
 
 CurrentHealth = CurrentHealth - calcMBDamage;
 StartCoroutine(DoHurtGenX());
-// The flag is cleared only when damage lands. A dodged hit leaves it set, so the dodge roll
-// repeats every frame until a roll fails.
 DoDamageMagicBall = false;
 }
 }
@@ -212,6 +212,8 @@ EvadeGen = Random.Range(1, 101);
 if(EvadeGen <= 25 && CharacterConfig.CharacterInPlay == 4)
 {
 EvadeSound.Play();
+DoDragonBreathDamage = false;
+StartCoroutine(EvadeReleaseX());
 }
 else
 {
@@ -264,6 +266,8 @@ EvadeGen = Random.Range(1, 101);
 if(EvadeGen <= 25 && CharacterConfig.CharacterInPlay == 4)
 {
 EvadeSound.Play();
+DoDamageREDMagicBall = false;
+StartCoroutine(EvadeReleaseX());
 }
 else
 {
@@ -340,6 +344,8 @@ EvadeGen = Random.Range(1, 101);
 if(EvadeGen <= 25 && CharacterConfig.CharacterInPlay == 4)
 {
 EvadeSound.Play();
+DoSwingBoxDamage = false;
+StartCoroutine(EvadeReleaseX());
 }
 else
 {
@@ -369,6 +375,8 @@ FlameDamage.Play();
 if(EvadeGen <= 25 && CharacterConfig.CharacterInPlay == 4)
 {
 EvadeSound.Play();
+DoDamageEnemyFlame = false;
+StartCoroutine(EvadeReleaseX());
 }
 else
 {
@@ -623,6 +631,17 @@ else
 {
 yield return null;
 }
+}
+
+/// <summary>
+/// An evaded hit plays no blood or hurt sound, but frees the hit checks after the same 0.5 s.
+/// </summary>
+IEnumerator EvadeReleaseX()
+{
+yield return new WaitForSeconds (0.5f);
+SwingBoxScript.BoxCheck = false;
+EnemyMagicCollisionBox.BoxCheck = false;
+DragonBreathScr.DBCheck = false;
 }
 	
 /// <summary>
