@@ -41,6 +41,10 @@ namespace Game.Tests
             Assert.Equal(105f, SpiritBarManager.MaxSpirit);
             Assert.Equal(55f, SpiritBarManager.CurrentSpirit);
 
+            GlobalHealth.PlayerDied = true;
+            Engine.Step();
+            Assert.False(PauseMenu1.WeaponUpgradeOnLevelup);
+            GlobalHealth.PlayerDied = false;
             Engine.Step();
             Assert.True(PauseMenu1.WeaponUpgradeOnLevelup);
             Assert.Equal(0f, Time.timeScale);
