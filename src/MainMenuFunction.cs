@@ -1202,6 +1202,8 @@ public class MainMenuFunction : MonoBehaviour
 
         VagreLowerManager.WUP1 = PlayerPrefs.GetInt("SSWUPVagre");
 
+        StormholdManager.WUP1 = PlayerPrefs.GetInt("SSWUPStormhold");
+
 
 
         // The UI switch and the load below run only after every static has been restored, so the

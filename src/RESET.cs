@@ -412,6 +412,7 @@ public class RESET : MonoBehaviour
         HinterlandsManager.WUP1 = 0;
         SkyCastleManager.WUP1 = 0;
         VagreLowerManager.WUP1 = 0;
+        StormholdManager.WUP1 = 0;
 
         // The only yield comes after every assignment, so the whole reset happens inside one
         // frame.

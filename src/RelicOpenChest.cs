@@ -122,9 +122,9 @@ public class RelicOpenChest : MonoBehaviour
         // very large values can wrap past int range, because unchecked arithmetic is the default.
         GYDungeonManager.RelicChance1 += GYDungeonRelicChest1;
         GYDungeonManager.RelicChance2 += GYDungeonRelicChest2;
-        GYDungeonManager.RelicChance1 += GYDungeonRelicChest3;
-        GYDungeonManager.RelicChance2 += GYDungeonRelicChest4;
-        GYDungeonManager.RelicChance1 += GYDungeonRelicChest5;
+        GYDungeonManager.RelicChance3 += GYDungeonRelicChest3;
+        GYDungeonManager.RelicChance4 += GYDungeonRelicChest4;
+        GYDungeonManager.RelicChance5 += GYDungeonRelicChest5;
         RuinsManager.RelicChance1 += RuinsRelicChest1;
         RuinsManager.RelicChance2 += RuinsRelicChest2;
         RuinsManager.RelicChance3 += RuinsRelicChest3;
@@ -163,6 +163,15 @@ public class RelicOpenChest : MonoBehaviour
         RedMagicCaveManager.RelicChance3 += RedMagicChest3;
         RedMagicCaveManager.RelicChance4 += RedMagicChest4;
         RedMagicCaveManager.RelicChance5 += RedMagicChest5;
+        NekroInnerManager.RelicChance1 += NekroChest1;
+        NekroInnerManager.RelicChance2 += NekroChest2;
+        NekroInnerManager.RelicChance3 += NekroChest3;
+        NekroInnerManager.RelicChance4 += NekroChest4;
+        NekroInnerManager.RelicChance5 += NekroChest5;
+        NekroInnerManager.RelicChance6 += NekroChest6;
+        NekroInnerManager.RelicChance7 += NekroChest7;
+        NekroInnerManager.RelicChance8 += NekroChest8;
+        NekroInnerManager.RelicChance9 += NekroChest9;
         CryptsManager.RelicChance1 += CryptChest1;
         SnowSpireManager.RelicChance1 += SnowSpiresChest1;
         SnowSpireManager.RelicChance2 += SnowSpiresChest2;
@@ -193,6 +202,7 @@ public class RelicOpenChest : MonoBehaviour
         OldMineManager.RelicChance3 += OldMineChest3;
         OldMineManager.RelicChance4 += OldMineChest4;
         OldMineManager.RelicChance5 += OldMineChest5;
+        FrozenNorthManager.WestSpireChest += WestSpireChest;
         DITowerManager.DITowerRelicChest += DITowerChest;
         SunderedManager.RelicChance1 += SunderedChest1;
         SunderedManager.RelicChance2 += SunderedChest2;
@@ -204,5 +214,10 @@ public class RelicOpenChest : MonoBehaviour
         UnderTownManager.RelicChance3 += UnderTownChest3;
         UnderTownManager.RelicChance4 += UnderTownChest4;
         UnderTownManager.RelicChance5 += UnderTownChest5;
+        AbandonedCityManager.RelicChance1 += AbandonedCityChest1;
+        AbandonedCityManager.RelicChance2 += AbandonedCityChest2;
+        AbandonedCityManager.RelicChance3 += AbandonedCityChest3;
+        AbandonedCityManager.RelicChance4 += AbandonedCityChest4;
+        AbandonedCityManager.RelicChance5 += AbandonedCityChest5;
     }
 }

@@ -968,6 +968,7 @@ public class SOFTSAVE : MonoBehaviour
         PlayerPrefs.SetInt("SSWUPHinterlands", HinterlandsManager.WUP1);
         PlayerPrefs.SetInt("SSWUPSkyCastle", SkyCastleManager.WUP1);
         PlayerPrefs.SetInt("SSWUPVagre", VagreLowerManager.WUP1);
+        PlayerPrefs.SetInt("SSWUPStormhold", StormholdManager.WUP1);
         // A single yield to end the coroutine. All writes have already happened in the same frame
         // as the reset.
         yield return null;

@@ -24,6 +24,7 @@ public class WUPickup : MonoBehaviour
     public bool Hinterlands1;
     public bool SkyCastle1;
     public bool Vagre1;
+    public bool Stormhold1;
 
     public GameObject TheWUP;
 
@@ -109,6 +110,11 @@ public class WUPickup : MonoBehaviour
         if (Vagre1 == true)
         {
             VagreLowerManager.WUP1 = 1;
+        }
+
+        if (Stormhold1 == true)
+        {
+            StormholdManager.WUP1 = 1;
         }
 
         // The quest flag and the +1 are applied once per object; a pickup with several flags still
