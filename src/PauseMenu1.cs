@@ -702,7 +702,7 @@ public class PauseMenu1 : MonoBehaviour
                 ChatBox.SetActive(false);
 
                 //button indicator
-                if (WeaponSwap.WeaponEquip == 2)
+                if (WeaponSwap.WeaponEquip == 3)
                 {
                     IconBolt.SetActive(true);
                 }
