@@ -179,8 +179,7 @@ public class MusicMenu : MonoBehaviour
 
         if (activeScene == 51 && DoMusicTrigger == 0 && EleDragonAI.IsAlert == true)
         {
-            // Scene 51 plays Bog, yet this stops Depths instead. Bog is left as it is.
-            Depths.Stop();
+            Bog.Stop();
             Wolving.Play();
             DoMusicTrigger = 1;
         }
@@ -194,11 +193,10 @@ public class MusicMenu : MonoBehaviour
             DoMusicTrigger = 3;
         }
 
-        // Restores Depths in scene 51, even though the coroutine's branch for scene 51 plays Bog.
         if (activeScene == 51 && DoMusicTrigger == 2)
         {
             Wolving.Stop();
-            Depths.Play();
+            Bog.Play();
             DoMusicTrigger = 3;
         }
 
@@ -1585,8 +1583,8 @@ public class MusicMenu : MonoBehaviour
         //Shrine Of Eles
         if(activeScene == 51)
         {
-            // While Wolving plays for the halls boss, Bog keeps playing. This branch does nothing
-            // in that case.
+            // While Wolving plays for the halls boss, Bog is silent. If this branch runs during
+            // the fight, it stops Wolving and restarts Bog.
             if (Bog.isPlaying == false)
             {
                 DesolateIntro.Stop();
