@@ -18,11 +18,16 @@ namespace Game.Tests
             bool built = false;
             Engine.RegisterScene(20, "NorthRoad", () => built = true);
             GlobalHealth.PlayerActive = true;
-            TeleportMenu.VagTeleportStone = TeleportMenu.AshTeleportStone = true;
-            var stone = Engine.Create<TeleportMenu>("MaraStone", null, t => t.MarStoneCk = true);
+            TeleportMenu.VagTeleportStone = TeleportMenu.ForTeleportStone = true;
+            var stone = Engine.Create<TeleportMenu>("MaraStone", null, t =>
+            {
+                t.MarStoneCk = true;
+                t.TCanvas = Objects.Hidden("TCanvas");
+                t.LoaderUI = Objects.Hidden("LoaderUI");
+            });
             Engine.Step();
-            Assert.True(stone.VagButton.interactable && stone.AshButton.interactable && stone.ForLockIc.activeSelf);
-            Assert.False(stone.MarButton.interactable || stone.ForButton.interactable || stone.VagLockIc.activeSelf);
+            Assert.True(stone.VagButton.interactable && stone.ForButton.interactable && stone.AshLockIc.activeSelf);
+            Assert.False(stone.MarButton.interactable || stone.AshButton.interactable || stone.VagLockIc.activeSelf);
 
             Touch(stone, "OnTriggerStay");
             Assert.Equal("Teleport Stone", stone.ActionDisplayText.text);
@@ -33,7 +38,7 @@ namespace Game.Tests
             Assert.Equal(0f, Time.timeScale);
 
             stone.TelMara();
-            stone.TelFor();
+            stone.TelAsh();
             Assert.Equal(2, stone.UIDisabledSound.playCount);
             Assert.True(stone.TCanvas.activeSelf);
 
