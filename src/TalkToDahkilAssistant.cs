@@ -100,7 +100,7 @@ public class TalkToDahkilAssistant : MonoBehaviour
             DialogueText.text = "Thank you for clearing out the demons! Please, go tell Dahkil that I'm alive. I will stay here and see about cleaning up the church.";
             // Meeting Gavin first starts the quest already at 20, skipping Dahkil's opening talk.
             if(QuestManager.DahkilQuest == 0) { QuestManager.QuestStart = true; QuestManager.DahkilQuest = 20; }
-            if(QuestManager.DahkilQuest == 10) { QuestManager.QuestUpdate = true; QuestManager.DahkilQuest = 20; }
+            if(QuestManager.DahkilQuest == 10 || QuestManager.DahkilQuest == 12 || QuestManager.DahkilQuest == 15) { QuestManager.QuestUpdate = true; QuestManager.DahkilQuest = 20; }
         }
         dialogueCk = true;
         TheCharacterModel.GetComponent<Animator>().SetTrigger("Greet1");

@@ -55,9 +55,9 @@ public class TalkToGhostLady : MonoBehaviour
             // The shared box is tagged with this character's number, so the timed close below only
             // hides it if no other character has taken it over since.
             DialogueManager.CharacterDialogueNo = DialogueCharacterNo;
-            // The checks run in order and the first match returns. So SkeletonKilled == 1 wins
-            // over any GLQuest value, and GLQuest >= 30 is only reached once that flag is no
-            // longer 1. With no match, nothing is shown, although JournalOff has already been set.
+            // The checks run in order and the first match returns. SkeletonKilled == 1 pays the
+            // reward only below GLQuest 30, so later talks reach the closing line. With no match,
+            // nothing is shown, although JournalOff has already been set.
             if (QuestManager.GLQuest == 0 && UnderTownManager.SkeletonKilled == 0)
             {
                 StartCoroutine(DoTalk0());
@@ -70,7 +70,7 @@ public class TalkToGhostLady : MonoBehaviour
                 dialogueCk = true;
                 return;
             }
-            if (UnderTownManager.SkeletonKilled == 1)
+            if (UnderTownManager.SkeletonKilled == 1 && QuestManager.GLQuest < 30)
             {
                 StartCoroutine(DoTalk2());
                 dialogueCk = true;
@@ -192,8 +192,8 @@ public class TalkToGhostLady : MonoBehaviour
         DialogueNameText.text = "Ghost Lady";
         DialogueText.text = "You've done it, thank you. Good thing I have no need for those old bones. Your work has helped keep Mara safe.";
         QuestManager.QuestComplete = true;
-        // Reward for the skeleton quest. Setting GLQuest to 30 here does not stop the
-        // SkeletonKilled == 1 branch in Action, which is checked first.
+        // Reward for the skeleton quest. Setting GLQuest to 30 here sends later talks to the
+        // closing line.
         GlobalInventory.Souls += 150;
         SoulPanel.Collected = true;
         QuestManager.GLQuest = 30;
