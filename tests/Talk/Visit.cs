@@ -1,7 +1,9 @@
 using System;
+using EFPController;
 using Steamworks;
 using TMPro;
 using UnityEngine;
+using Xunit;
 
 namespace Game.Tests
 {
@@ -10,6 +12,34 @@ namespace Game.Tests
     static class Visit
     {
         public static T Make<T>(Action<T> setup = null) where T : Component => Engine.Create(typeof(T).Name, null, setup);
+
+        /// <summary>A menu talker as its scene holds it: the player and its camera exist before
+        /// the talker's Start looks them up.</summary>
+        public static T Menu<T>(Action<T> setup = null) where T : Component
+        {
+            World.Player();
+            T c = Make(setup);
+            Engine.Step();
+            return c;
+        }
+
+        /// <summary>Scene objects that start hidden.</summary>
+        public static void Hide(Component c, params string[] fields)
+        {
+            foreach (string f in fields) Get<GameObject>(c, f).SetActive(false);
+        }
+
+        /// <summary>Whether a menu talk holds the player (cursor freed, look and movement off),
+        /// checking that every part of it agrees.</summary>
+        public static bool Held()
+        {
+            bool held = !GameObject.FindGameObjectWithTag("PlayerMaster").GetComponent<PlayerMovement>().enabled;
+            Assert.Equal(held, !GameObject.FindGameObjectWithTag("CameraRoot").GetComponent<SmoothLook>().enabled);
+            Assert.Equal(held, Cursor.visible);
+            Assert.Equal(held ? CursorLockMode.None : CursorLockMode.Locked, Cursor.lockState);
+            Assert.Equal(held, UpgradeMenu.SoulStoneActive);
+            return held;
+        }
 
         public static void Enter(Component c) =>
             c.SendMessage("OnTriggerStay", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
