@@ -30,6 +30,7 @@ namespace Game.Tests
             Assert.False(Shown(npc, "ActionDisplay"));
             Assert.Equal(new[] { "Greet1" }, Model(npc).triggers);
 
+            Press();
             Engine.Run(6.9f);
             Assert.Single(Model(npc).triggers);
             Engine.Run(0.2f);
@@ -121,6 +122,27 @@ namespace Game.Tests
             Assert.StartsWith("Need any fine", Talk(balthor));
             Assert.Equal(250, GlobalStats.Experience);
             Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void UnlocksAreSavedOnlyOnceAndTheAchievementNeedsSteam()
+        {
+            World.Reset();
+            GlobalInventory.BoxofHerbs = true;
+            Talk(Make<TalkToAldren>());
+            Assert.Equal(1, PlayerPrefs.GetInt("SaveUnlockAldren"));
+            Assert.True(GlobalStats.UnlockAldren);
+            Assert.False(Achieved("UNLOCKALDREN"));
+
+            World.Reset();
+            Engine.Create<SteamManager>("Steam");
+            GlobalStats.UnlockTobias = true;
+            GlobalInventory.RelicSword = true;
+            Talk(Make<TalkToTobias>());
+            Assert.Equal(20, QuestManager.TobiasQuest);
+            Assert.Equal(250, GlobalStats.Experience);
+            Assert.Equal(0, PlayerPrefs.GetInt("SaveUnlockTobias"));
+            Assert.False(Achieved("UNLOCKTOBIAS"));
         }
 
         [Fact]
