@@ -371,7 +371,7 @@ public class BoneDragonAI : MonoBehaviour
             }
             if (other.gameObject.tag == "Explosion")
             {
-                if (WeaponSwap.WeaponEquip == 2)
+                if (WeaponSwap.WeaponEquip == 3)
                 {
                     SmashHitH.Play();
                     EnemyHealth -= FireCrossbow.ExplosionDamage; //subtract from the health of enemey the amount of damage of spirit ball.

@@ -99,7 +99,7 @@ public class BoneDragonRelayAI : MonoBehaviour
         }
         if (other.gameObject.tag == "Explosion")
         {
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 SmashHitH.Play();
                 HealthRelay += FireCrossbow.ExplosionDamage; //subtract from the health of enemey the amount of damage of spirit ball.

@@ -432,9 +432,9 @@ public class CreepAI : MonoBehaviour
         if (other.gameObject.tag == "Explosion") //player weapon
         {
 
-            // Weapon 2 uses the crossbow's explosion damage. Any other explosion deals MagicDamage
+            // Weapon 3 uses the crossbow's explosion damage. Any other explosion deals MagicDamage
             // plus 10.
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
 
                 StartCoroutine(ImpactHitPlay());

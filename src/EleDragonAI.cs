@@ -422,7 +422,7 @@ public class EleDragonAI : MonoBehaviour
 
             if (other.gameObject.tag == "Explosion")
             {
-                if (WeaponSwap.WeaponEquip == 2)
+                if (WeaponSwap.WeaponEquip == 3)
                 {
                     SmashHitH.Play();
                     EnemyHealth -= FireCrossbow.ExplosionDamage;

@@ -92,7 +92,7 @@ public class EleDragonRelayAI : MonoBehaviour
 
         if (other.gameObject.tag == "Explosion")
         {
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 SmashHitH.Play();
                 HealthRelay += FireCrossbow.ExplosionDamage;

@@ -353,7 +353,7 @@ public class GYDNecroAI : MonoBehaviour
 
         if (other.gameObject.tag == "Explosion")
         {
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 StartCoroutine(ImpactHitPlay());
 

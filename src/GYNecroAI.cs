@@ -297,7 +297,7 @@ public class GYNecroAI : MonoBehaviour
 
 		if (other.gameObject.tag == "Explosion")
 		{
-			if (WeaponSwap.WeaponEquip == 2)
+			if (WeaponSwap.WeaponEquip == 3)
 			{	
 				StartCoroutine(ImpactHitPlay());
 				EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;

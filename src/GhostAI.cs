@@ -392,7 +392,7 @@ public class GhostAI : MonoBehaviour
 
         if (other.gameObject.tag == "Explosion")
         {
-            if(WeaponSwap.WeaponEquip == 2)
+            if(WeaponSwap.WeaponEquip == 3)
             {
                 GhostWhisper3.pitch = Random.Range(0.6f, 1.0f);
                 GhostWhisper3.Play();
@@ -400,7 +400,7 @@ public class GhostAI : MonoBehaviour
             }
             else
             {
-                // Explosions from any weapon other than 2 deal MagicDamage plus 10.
+                // Explosions from any weapon other than 3 deal MagicDamage plus 10.
                 int ExpDamage = GlobalStats.MagicDamage + 10;
                 EnemyHealth -= ExpDamage;
             }

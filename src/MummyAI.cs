@@ -411,9 +411,9 @@ public class MummyAI : MonoBehaviour
         if (other.gameObject.tag == "Explosion")
         {
 
-            // An explosion uses the crossbow's explosion damage with weapon 2, and MagicDamage +
+            // An explosion uses the crossbow's explosion damage with weapon 3, and MagicDamage +
             // 10 otherwise.
-            if(WeaponSwap.WeaponEquip == 2)
+            if(WeaponSwap.WeaponEquip == 3)
             {
                 StartCoroutine(ImpactHitPlay());
                 EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;

@@ -443,9 +443,9 @@ public class MummyBlackAI : MonoBehaviour
 
         if (other.gameObject.tag == "Explosion")
         {
-            // Explosions from weapon slot 2 use the crossbow's damage. Other explosions deal
+            // Explosions from weapon slot 3 use the crossbow's damage. Other explosions deal
             // MagicDamage + 10, so a MagicDamage of 15 deals 25.
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 StartCoroutine(ImpactHitPlay());
                 EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;

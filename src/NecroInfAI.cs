@@ -271,14 +271,14 @@ public class NecroInfAI : MonoBehaviour
 
         if (other.gameObject.tag == "Explosion")
         {
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 StartCoroutine(ImpactHitPlay());
                 EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;
             }
             else
             {
-                // Explosions not caused by weapon 2 deal magic damage plus 10, for example 30 with
+                // Explosions not caused by weapon 3 deal magic damage plus 10, for example 30 with
                 // magic damage 20.
                 int MagicExplo = GlobalStats.MagicDamage + 10;
                 EnemyHealth = EnemyHealth - MagicExplo;

@@ -410,14 +410,14 @@ public class PirateAI : MonoBehaviour
         }
         if (other.gameObject.tag == "Explosion")
         {
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 StartCoroutine(ImpactHitPlay());
                 EnemyHealth -= FireCrossbow.ExplosionDamage;
             }
             else
             {
-                // Explosions from anything but weapon 2 deal MagicDamage plus 10. For example,
+                // Explosions from anything but weapon 3 deal MagicDamage plus 10. For example,
                 // MagicDamage 15 gives 25.
                 int ExplosionDmg = GlobalStats.MagicDamage + 10;
                 EnemyHealth -= ExplosionDmg;

@@ -388,14 +388,14 @@ public class PumpkinMonsterAI : MonoBehaviour
 
 		if ( other.gameObject.tag == "Explosion")
 		{
-			if (WeaponSwap.WeaponEquip == 2)
+			if (WeaponSwap.WeaponEquip == 3)
 			{
 				StartCoroutine (ImpactHitPlay ());
 				EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;  
 			}
 			else
 			{
-				// Example: with MagicDamage 30, an explosion from any weapon other than 2 deals
+				// Example: with MagicDamage 30, an explosion from any weapon other than 3 deals
 				// 40.
 				int TheEnemyDamage = GlobalStats.MagicDamage + 10;
 				EnemyHealth = EnemyHealth - TheEnemyDamage;            

@@ -490,9 +490,9 @@ public class SkeletonAI : MonoBehaviour {
         if (other.gameObject.tag == "Explosion")
         {
 
-            // With weapon 2 the explosion uses the crossbow's explosion damage. Otherwise it deals
+            // With weapon 3 the explosion uses the crossbow's explosion damage. Otherwise it deals
             // MagicDamage plus 10; with MagicDamage 15 that is 25.
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
                 if (FireEnemy == true || IceEnemy == true)
                 {

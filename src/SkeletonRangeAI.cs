@@ -348,7 +348,7 @@ public class SkeletonRangeAI : MonoBehaviour {
 
 		if (other.gameObject.tag == "Explosion") {
 
-			if (WeaponSwap.WeaponEquip == 2) {
+			if (WeaponSwap.WeaponEquip == 3) {
 				if (ExtraMagicDamageSound == true) {
 					StartCoroutine (MagicHitPlay ());
 				} else {

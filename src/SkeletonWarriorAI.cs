@@ -327,10 +327,10 @@ public class SkeletonWarriorAI : MonoBehaviour
         }
         if (other.gameObject.tag == "Explosion")
         {
-            // With weapon 2 the explosion uses FireCrossbow damage and plays the impact sound.
+            // With weapon 3 the explosion uses FireCrossbow damage and plays the impact sound.
             // Otherwise it deals MagicDamage + 10, for example 30 when MagicDamage is 20, and
             // plays no sound.
-            if(WeaponSwap.WeaponEquip == 2){
+            if(WeaponSwap.WeaponEquip == 3){
             StartCoroutine(ImpactHitPlay());
             EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;
             }

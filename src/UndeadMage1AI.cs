@@ -658,9 +658,9 @@ public class UndeadMage1AI : MonoBehaviour
             //Fire Cross
             if (other.gameObject.tag == "Explosion")
             {
-                // With weapon 2 equipped, the crossbow's explosion damage applies. Otherwise the
+                // With weapon 3 equipped, the crossbow's explosion damage applies. Otherwise the
                 // explosion deals MagicDamage + 10, for example 30 when MagicDamage is 20.
-                if (WeaponSwap.WeaponEquip == 2)
+                if (WeaponSwap.WeaponEquip == 3)
                 {
                     StartCoroutine(ImpactHitPlay());
 

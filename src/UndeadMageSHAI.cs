@@ -611,9 +611,9 @@ public class UndeadMageSHAI : MonoBehaviour
             }
             if (other.gameObject.tag == "Explosion")
             {
-                // With weapon 2 the explosion does the crossbow's damage. Otherwise it does
+                // With weapon 3 the explosion does the crossbow's damage. Otherwise it does
                 // MagicDamage plus 10.
-                if (WeaponSwap.WeaponEquip == 2)
+                if (WeaponSwap.WeaponEquip == 3)
                 {
                     StartCoroutine(ImpactHitPlay());
                     EnemyHealth -= FireCrossbow.ExplosionDamage;

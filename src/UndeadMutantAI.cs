@@ -469,9 +469,9 @@ public class UndeadMutantAI : MonoBehaviour
       }
       if(other.gameObject.tag == "Explosion")
       {
-        // With weapon 2 an explosion uses the crossbow's explosion damage. Any other explosion
+        // With weapon 3 an explosion uses the crossbow's explosion damage. Any other explosion
         // deals MagicDamage + 10.
-        if(WeaponSwap.WeaponEquip == 2)
+        if(WeaponSwap.WeaponEquip == 3)
         {
           StartCoroutine(ImpactHitPlay());
           EnemyHealth = EnemyHealth - FireCrossbow.ExplosionDamage;

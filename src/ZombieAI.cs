@@ -430,7 +430,7 @@ public class ZombieAI : MonoBehaviour
         if (other.gameObject.tag == "Explosion")
         {
 
-            if (WeaponSwap.WeaponEquip == 2)
+            if (WeaponSwap.WeaponEquip == 3)
             {
 
                 StartCoroutine(ImpactHitPlay());
@@ -439,7 +439,7 @@ public class ZombieAI : MonoBehaviour
             }
             else
             {
-                // Explosions from anything but weapon 2 deal MagicDamage plus 10.
+                // Explosions from anything but weapon 3 deal MagicDamage plus 10.
                 int ExpBonus = GlobalStats.MagicDamage + 10;
 
                 EnemyHealth -= ExpBonus;
