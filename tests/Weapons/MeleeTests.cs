@@ -190,5 +190,60 @@ namespace Game.Tests
             Assert.False(ShieldManager.ParryTrigger);
             Assert.Equal(0, SteamCk.Parry);
         }
+
+        [Fact]
+        public void TheTenthParryInTheSavedCountEarnsTheAchievement()
+        {
+            World.Reset();
+            PlayerPrefs.SetInt("SaveParryCount", 9);
+            Shield();
+            Arm<SwingSword>(0, 5);
+            Engine.Step();
+            Engine.Press("Secondary");
+            Engine.Step();
+            ShieldManager.ShieldBlock = true;
+            Engine.Step(2);
+            Assert.Equal(10, SteamCk.Parry);
+            SteamUserStats.GetAchievement("NECROSLAYER_COMBATMASTERY", out bool earned);
+            Assert.True(earned);
+        }
+
+        [Fact]
+        public void MysanasMagicShieldBlocksAndAnamusBlocksSometimesExplode()
+        {
+            World.Reset();
+            var shield = Shield();
+            var staff = Arm<MagicMissiles>(6, 1, m => m.MagicLoop = Off("Loop"));
+            Engine.Step();
+            Engine.Press("Secondary");
+            Engine.Step();
+            Assert.True(On(staff.MagicLoop) && WeaponSwap.Blocking);
+            Assert.Equal("MysanaShieldAnimUp", Anim(staff.TheMagicCircle).playing);
+            Engine.Press("Attack");
+            Assert.False(WeaponSwap.Attacking);
+            ShieldManager.ShieldBlock = true;
+            Engine.Step();
+            Assert.Equal("GroupBlockAnim", Anim(shield.MageGroup).playing);
+            Assert.Equal(1, shield.MagicShieldHit.playCount);
+            Engine.Release("Secondary");
+            Engine.Step();
+            Assert.False(On(staff.MagicLoop));
+            Engine.Run(0.3f);
+            Assert.False(WeaponSwap.Blocking);
+
+            var blast = Prefab("MonkBlast");
+            shield.MonkExplodePrefab = blast;
+            Arm<Fists>(3, 1);
+            Engine.Press("Secondary");
+            Engine.Step();
+            for (int hit = 0; hit < 12; hit++)
+            {
+                ShieldManager.ShieldBlock = true;
+                Engine.Step();
+            }
+            Assert.Equal(12, shield.MonkShieldHit.playCount);
+            Assert.InRange(Clones(blast).Count, 1, 11);
+            Assert.Empty(Engine.Errors);
+        }
     }
 }
