@@ -172,6 +172,7 @@ public class AnimalRun : MonoBehaviour
             GetComponent<NavMeshAgent>().enabled = false;
             GetComponent<CapsuleCollider>().enabled = false;
             Die = true;
+            enabled = false;
         }
         yield return null;
         // The achievement call runs on every hit, even after death, but setting it again has no

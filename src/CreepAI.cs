@@ -1041,12 +1041,11 @@ public class CreepAI : MonoBehaviour
         GlobalStats.KillCount += 1;
 
         // Each kill adds the per-area values set on this instance to every area counter. An
-        // instance placed in one area would normally have only that area's field nonzero;
-        // NekroGate counts this kill as a zombie.
+        // instance placed in one area would normally have only that area's field nonzero.
         ForestManager.EnemyCountCreep += ForestKill;
         AshlandsManager.EnemyCountCreep += AshlandsKill;
         AbandonedCityManager.EnemyCountCreep += AbandonedCityKill;
-        NekroGateManager.EnemyCountZombie += NekroGateKill;
+        NekroGateManager.EnemyCountCreep += NekroGateKill;
 
         ItemSpawn.SetActive(true);
 

@@ -592,7 +592,7 @@ public class EleDragonAI : MonoBehaviour
                 // done in the air is added up in the relay, cleared here first so old hits do not
                 // count.
                 Flying = true;
-                BoneDragonRelayAI.HealthRelay = 0;
+                EleDragonRelayAI.HealthRelay = 0;
                 TheEnemy.SetActive(false);
                 BoneDragonFlyHolder.SetActive(true);
                 BoneDragonFlyer.GetComponent<Animation>().Play("Bone Dragon Fly Holder Anim");
@@ -610,8 +610,8 @@ public class EleDragonAI : MonoBehaviour
                 transform.LookAt(TheDest.transform);
                 // Applies the air damage only after landing, then clears it so it is never counted
                 // twice.
-                EnemyHealth -= BoneDragonRelayAI.HealthRelay;
-                BoneDragonRelayAI.HealthRelay = 0;
+                EnemyHealth -= EleDragonRelayAI.HealthRelay;
+                EleDragonRelayAI.HealthRelay = 0;
                 Flying = false;
                 IsAttacking = false;
             }

@@ -440,15 +440,9 @@ public class GYDNecroAI : MonoBehaviour
             AttackTrigger = false;
         }
 
-        // The flag is set immediately, so repeated exits start only one timer. HitShieldCheck
-        // clears it after 1 s.
         if (other.gameObject.tag == "Shield")
         {
-            if (!HittingShield)
-            {
-                StartCoroutine(HitShieldCheck());
-                HittingShield = true;
-            }
+            HittingShield = false;
         }
     }
 

@@ -69,7 +69,8 @@ public class GhostAI : MonoBehaviour
         {
             EnemyHealth *= 4;
         }
-        // The ghost stays idle and unalert until this coroutine sets IsAlert after the 2.2 s rise.
+        // The ghost stays idle and unalert until this coroutine sets IsAlert after the 2.2 s rise
+        // (a stagger cuts the rise short and sets it when it ends).
         StartCoroutine(GhostRiseStart());
     }
 
@@ -302,6 +303,7 @@ public class GhostAI : MonoBehaviour
         if (StatusCheck != 9)
         {
             StatusCheck = 0;
+            IsAlert = true;
         }  
     }
     private void OnTriggerEnter(Collider other)

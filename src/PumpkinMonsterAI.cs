@@ -584,9 +584,9 @@ public class PumpkinMonsterAI : MonoBehaviour
 							}
 							else
 							{
-								SwingBox.GetComponent<BoxCollider>().enabled = true;
+								SwingBoxBig.GetComponent<BoxCollider>().enabled = true;
 								yield return new WaitForSeconds (.1f);
-								SwingBox.GetComponent<BoxCollider>().enabled = false;
+								SwingBoxBig.GetComponent<BoxCollider>().enabled = false;
 							}
 						}
 

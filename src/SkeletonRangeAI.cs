@@ -235,7 +235,8 @@ public class SkeletonRangeAI : MonoBehaviour {
 			AshlandsManager.EnemyCountSkeleMagic = AshlandsManager.EnemyCountSkeleMagic + AshlandsKill;
 			AbandonedCityManager.EnemyCountSkeleMagic = AbandonedCityManager.EnemyCountSkeleMagic + AbandonedCityKill;
 			NekroGateManager.EnemyCountSkeleMagic = NekroGateManager.EnemyCountSkeleMagic + NekroGateKill;
-			NekroInnerManager.EnemyCountSkeleMagic = NekroInnerManager.EnemyCountSkeleMagic + NekroInnerInKill;
+			NekroInnerManager.EnemyCountSkeleMagic = NekroInnerManager.EnemyCountSkeleMagic + NekroInnerKill;
+			NekroInnerManager.EnemyCountSkeleMagicIn = NekroInnerManager.EnemyCountSkeleMagicIn + NekroInnerInKill;
 			PortalManager.EnemyCount = PortalManager.EnemyCount + PortalKill;
 			StonewoodPassManager.EnemyCount = StonewoodPassManager.EnemyCount + StonewoodPassKill;
             GrayrockManager.EnemyCount = GrayrockManager.EnemyCount + GrayrockKill;

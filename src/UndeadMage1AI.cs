@@ -542,7 +542,7 @@ public class UndeadMage1AI : MonoBehaviour
                 }
 
 
-                hitSoundGen = UnityEngine.Random.Range(1, 3);
+                hitSoundGen = UnityEngine.Random.Range(1, 8);
 
                 if (hitSoundGen == 1)
                 {
@@ -582,7 +582,7 @@ public class UndeadMage1AI : MonoBehaviour
             if (other.gameObject.tag == "BoltDamage")
             {
 
-                hitSoundGen = UnityEngine.Random.Range(1, 3);
+                hitSoundGen = UnityEngine.Random.Range(1, 8);
 
                 if (hitSoundGen == 1)
                 {

@@ -496,7 +496,7 @@ public class UndeadMageSHAI : MonoBehaviour
                 }
 
 
-                hitSoundGen = Random.Range(1, 3);
+                hitSoundGen = Random.Range(1, 8);
 
                 if (hitSoundGen == 1)
                 {
@@ -539,7 +539,7 @@ public class UndeadMageSHAI : MonoBehaviour
             {
 
 
-                hitSoundGen = Random.Range(1, 3);
+                hitSoundGen = Random.Range(1, 8);
 
                 if (hitSoundGen == 1)
                 {
