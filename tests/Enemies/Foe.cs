@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+using UnityEngine.AI;
+
+namespace Game.Tests
+{
+    /// <summary>Places enemies as a scene holds them and plays the engine's physics part.</summary>
+    static class Foe
+    {
+        /// <summary>An enemy with its own agent and capsule, aimed at the player (TheDest).</summary>
+        public static T Spawn<T>(GameObject player, Vector3 at, Action<T> setup = null) where T : Component =>
+            Engine.Create<T>(typeof(T).Name, "Enemy", e =>
+            {
+                e.transform.position = at;
+                e.gameObject.AddComponent<NavMeshAgent>();
+                e.gameObject.AddComponent<CapsuleCollider>();
+                typeof(T).GetField("TheDest")?.SetValue(e, player);
+                setup?.Invoke(e);
+            });
+
+        public static void Hit(Component target, string tag, string callback = "OnTriggerEnter") =>
+            target.SendMessage(callback, World.Toucher(tag), SendMessageOptions.DontRequireReceiver);
+
+        public static void Bash(Component target, int damage) =>
+            target.SendMessage("BashEnemy", damage, SendMessageOptions.DontRequireReceiver);
+
+        /// <summary>Steps frames for the time given, calling eachFrame first; true if seen was ever true.</summary>
+        public static bool Watch(float seconds, Func<bool> seen, Action eachFrame = null)
+        {
+            bool any = false;
+            for (int i = 0; i < (int)Math.Ceiling(seconds / Engine.FrameTime - 1e-4); i++)
+            {
+                eachFrame?.Invoke();
+                Engine.Step();
+                any |= seen();
+            }
+            return any;
+        }
+
+        /// <summary>A hit box as the scene holds it: its BoxCollider starts off.</summary>
+        public static GameObject Box()
+        {
+            var box = new GameObject("SwingBox");
+            box.AddComponent<BoxCollider>().enabled = false;
+            return box;
+        }
+
+        public static bool Open(GameObject box) => box.GetComponent<BoxCollider>().enabled;
+    }
+}
