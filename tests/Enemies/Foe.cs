@@ -45,6 +45,30 @@ namespace Game.Tests
             return box;
         }
 
+        /// <summary>A scene object that starts hidden, such as preplaced loot.</summary>
+        public static GameObject Hidden()
+        {
+            var go = new GameObject("Hidden");
+            go.SetActive(false);
+            return go;
+        }
+
+        /// <summary>A projectile prefab whose copies are counted in Copies.made.</summary>
+        public static GameObject Prefab()
+        {
+            var p = new GameObject("Prefab");
+            p.AddComponent<Rigidbody>();
+            p.AddComponent<Copies>();
+            Copies.made = 0;
+            return p;
+        }
+
         public static bool Open(GameObject box) => box.GetComponent<BoxCollider>().enabled;
+    }
+
+    class Copies : MonoBehaviour
+    {
+        public static int made;
+        void Awake() => made++;
     }
 }

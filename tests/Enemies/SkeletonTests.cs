@@ -12,7 +12,7 @@ namespace Game.Tests
         {
             World.Reset();
             var player = World.Player();
-            var sk = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 10), s => { s.GraveyardKill = 1; s.SwingBox = Foe.Box(); });
+            var sk = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 10), s => { s.GraveyardKill = 1; s.SwingBox = Foe.Box(); s.ItemSpawn = Foe.Hidden(); s.DeadSkeletonParts = Foe.Hidden(); });
             var agent = sk.GetComponent<NavMeshAgent>();
             Engine.Step(2);
             Assert.Equal(player.transform.position, agent.destination);

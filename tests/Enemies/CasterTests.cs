@@ -1,0 +1,90 @@
+using UnityEngine;
+using UnityEngine.AI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class CasterTests
+    {
+        [Fact]
+        public void SkeletonMageBacksOffCastsDiesAndCountsOuterAndInnerGroups()
+        {
+            World.Reset();
+            QuestManager.GLQuest = 10;
+            var mage = Foe.Spawn<SkeletonRangeAI>(World.Player(), new Vector3(0, 0, 3), e =>
+            {
+                e.Shoot2 = true;
+                e.SkRngPrefab = Foe.Prefab();
+                e.NekroInnerKill = 1;
+                e.NekroInnerInKill = 2;
+                e.TavernBasementSkeleton = true;
+            });
+            Engine.Step();
+            Assert.Equal(new Vector3(0, 0, 6), mage.GetComponent<NavMeshAgent>().destination);
+            Engine.Run(3f);
+            Assert.Equal(2, Copies.made);
+
+            Foe.Bash(mage, 1000);
+            Engine.Run(1f);
+            Assert.Equal((1, 10, 110f), (GlobalStats.KillCount, GlobalStats.Experience, SpiritBarManager.CurrentSpirit));
+            Assert.Equal((1, 2), (NekroInnerManager.EnemyCountSkeleMagic, NekroInnerManager.EnemyCountSkeleMagicIn));
+            Assert.Equal((20, 1), (QuestManager.GLQuest, UnderTownManager.SkeletonKilled));
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void NecromancersAndUndeadMageDieAndSetTheirQuestFlags()
+        {
+            World.Reset();
+            CharacterConfig.CharacterInPlay = 1;
+            GlobalStats.WeaponRerollCurrent = 0;
+            var player = World.Player();
+            var gy = Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.ItemSpawn = Foe.Hidden());
+            var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(10, 0, 0), e => { e.GYDNecroKill = true; e.ItemSpawn = Foe.Hidden(); });
+            var um = Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => { e.RuinsNecroKill = true; e.ItemSpawn = Foe.Hidden(); e.ItemSpawn2 = Foe.Hidden(); });
+            Engine.Step(2);
+            foreach (Component boss in new Component[] { gy, gyd, um }) Foe.Bash(boss, 100000);
+            Engine.Run(1f);
+            Assert.Equal(3, GlobalStats.KillCount);
+            Assert.Equal(40 + 100 + 250, GlobalStats.Experience);
+            Assert.True(GraveyardManager.NecroDeath1 && GYDungeonManager.NecroDeath && RuinsManager.NecroDeath);
+            Assert.Equal(21, QuestManager.MainQuest);
+            Assert.False(gy.ItemSpawn.activeSelf || gyd.ItemSpawn.activeSelf || um.ItemSpawn.activeSelf);
+            Engine.Run(2f);
+            Assert.True(gy.ItemSpawn.activeSelf && gyd.ItemSpawn.activeSelf && um.ItemSpawn.activeSelf && um.ItemSpawn2.activeSelf);
+            Assert.Equal(1, GlobalStats.WeaponRerollCurrent);
+            Assert.True(WeaponFindRoll.WeaponFind);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void GraveyardDungeonNecroScytheHurtsAgainOnceTheShieldLeaves()
+        {
+            World.Reset();
+            var necro = Foe.Spawn<GYDNecroAI>(World.Player(), new Vector3(0, 0, 2), e => e.SwingBox = Foe.Box());
+            var area = World.Toucher("PlayerArea");
+            Foe.Hit(necro, "Shield", "OnTriggerStay");
+            Foe.Hit(necro, "Shield", "OnTriggerExit");
+            Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), () => necro.SendMessage("OnTriggerStay", area, SendMessageOptions.DontRequireReceiver)));
+        }
+
+        [Fact]
+        public void UndeadMagesPlayEveryHitSound()
+        {
+            World.Reset();
+            var player = World.Player();
+            var um = Foe.Spawn<UndeadMage1AI>(player, new Vector3(0, 0, 10));
+            var sh = Foe.Spawn<UndeadMageSHAI>(player, new Vector3(0, 0, -10));
+            Engine.Step();
+            for (int i = 0; i < 30; i++)
+            {
+                Foe.Hit(um, i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
+                Foe.Hit(sh, i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
+            }
+            foreach (Component mage in new Component[] { um, sh })
+                for (int n = 1; n <= 7; n++)
+                    Assert.True(((AudioSource)mage.GetType().GetField("EnemyHit" + n).GetValue(mage)).playCount > 0, mage.GetType().Name + " EnemyHit" + n);
+        }
+    }
+}
