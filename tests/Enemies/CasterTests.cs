@@ -63,10 +63,9 @@ namespace Game.Tests
         {
             World.Reset();
             var necro = Foe.Spawn<GYDNecroAI>(World.Player(), new Vector3(0, 0, 2), e => e.SwingBox = Foe.Box());
-            var area = World.Toucher("PlayerArea");
             Foe.Hit(necro, "Shield", "OnTriggerStay");
             Foe.Hit(necro, "Shield", "OnTriggerExit");
-            Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), () => necro.SendMessage("OnTriggerStay", area, SendMessageOptions.DontRequireReceiver)));
+            Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), Foe.InArea(necro)));
         }
 
         [Fact]

@@ -24,17 +24,23 @@ namespace Game.Tests
         public static void Bash(Component target, int damage) =>
             target.SendMessage("BashEnemy", damage, SendMessageOptions.DontRequireReceiver);
 
-        /// <summary>Steps frames for the time given, calling eachFrame first; true if seen was ever true.</summary>
+        /// <summary>Steps frames, calling eachFrame first, until seen is true (then true) or the time is up.</summary>
         public static bool Watch(float seconds, Func<bool> seen, Action eachFrame = null)
         {
-            bool any = false;
             for (int i = 0; i < (int)Math.Ceiling(seconds / Engine.FrameTime - 1e-4); i++)
             {
                 eachFrame?.Invoke();
                 Engine.Step();
-                any |= seen();
+                if (seen()) return true;
             }
-            return any;
+            return false;
+        }
+
+        /// <summary>The player's attack area staying in the enemy's trigger, as physics reports it each frame.</summary>
+        public static Action InArea(Component enemy, string tag = "PlayerArea")
+        {
+            var area = World.Toucher(tag);
+            return () => enemy.SendMessage("OnTriggerStay", area, SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>A hit box as the scene holds it: its BoxCollider starts off.</summary>

@@ -48,8 +48,7 @@ namespace Game.Tests
         {
             World.Reset();
             var pm = Foe.Spawn<PumpkinMonsterAI>(World.Player(), At, e => { e.SwingBox = Foe.Box(); e.SwingBoxBig = Foe.Box(); });
-            var area = World.Toucher("PlayerArea");
-            Assert.True(Foe.Watch(40f, () => Foe.Open(pm.SwingBoxBig), () => pm.SendMessage("OnTriggerStay", area, SendMessageOptions.DontRequireReceiver)));
+            Assert.True(Foe.Watch(40f, () => Foe.Open(pm.SwingBoxBig), Foe.InArea(pm)));
         }
 
         [Fact]

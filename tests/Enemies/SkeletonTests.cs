@@ -19,9 +19,8 @@ namespace Game.Tests
             Assert.Equal("SkWalking", sk.TheEnemy.GetComponent<Animation>().playing);
 
             // The shield in contact turns the swing into a block; away from it the swing box opens.
-            var shield = World.Toucher("Shield");
             Foe.Hit(sk, "PlayerArea");
-            Assert.False(Foe.Watch(1.3f, () => Foe.Open(sk.SwingBox), () => sk.SendMessage("OnTriggerStay", shield, SendMessageOptions.DontRequireReceiver)));
+            Assert.False(Foe.Watch(1.3f, () => Foe.Open(sk.SwingBox), Foe.InArea(sk, "Shield")));
             Assert.True(ShieldManager.ShieldBlock);
             Foe.Hit(sk, "Shield", "OnTriggerExit");
             Engine.Run(3f);
