@@ -43,17 +43,20 @@ namespace Game.Tests
             var gy = Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.ItemSpawn = Foe.Hidden());
             var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(10, 0, 0), e => { e.GYDNecroKill = true; e.ItemSpawn = Foe.Hidden(); });
             var um = Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => { e.RuinsNecroKill = true; e.ItemSpawn = Foe.Hidden(); e.ItemSpawn2 = Foe.Hidden(); });
+            var sh = Foe.Spawn<UndeadMageSHAI>(player, new Vector3(0, 0, -10));
             Engine.Step(2);
-            foreach (Component boss in new Component[] { gy, gyd, um }) Foe.Bash(boss, 100000);
+            foreach (Component boss in new Component[] { gy, gyd, um, sh }) Foe.Bash(boss, 100000);
             Engine.Run(1f);
-            Assert.Equal(3, GlobalStats.KillCount);
-            Assert.Equal(40 + 100 + 250, GlobalStats.Experience);
+            Assert.Equal(4, GlobalStats.KillCount);
+            Assert.Equal(40 + 100 + 250 + 1000, GlobalStats.Experience);
+            Assert.False(sh.EnemyKillSwitch.activeSelf || SHKeepManager.NecroDeath);
             Assert.True(GraveyardManager.NecroDeath1 && GYDungeonManager.NecroDeath && RuinsManager.NecroDeath);
             Assert.Equal(21, QuestManager.MainQuest);
             Assert.False(gy.ItemSpawn.activeSelf || gyd.ItemSpawn.activeSelf || um.ItemSpawn.activeSelf);
             Engine.Run(2f);
             Assert.True(gy.ItemSpawn.activeSelf && gyd.ItemSpawn.activeSelf && um.ItemSpawn.activeSelf && um.ItemSpawn2.activeSelf);
             Assert.Equal(1, GlobalStats.WeaponRerollCurrent);
+            Assert.True(SHKeepManager.NecroDeath);
             Assert.True(WeaponFindRoll.WeaponFind);
             Assert.Empty(Engine.Errors);
         }

@@ -45,5 +45,52 @@ namespace Game.Tests
             Assert.False(agent.enabled);
             Assert.Empty(Engine.Errors);
         }
+
+        [Fact]
+        public void ElementalSkeletonsShrugOffTheirOwnElementAndTakeDoubleFromTheOther()
+        {
+            World.Reset();
+            GlobalStats.MagicDamage = 10;
+            var player = World.Player();
+            var ice = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 10), s => s.IceEnemy = true);
+            var fire = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, -10), s => s.FireEnemy = true);
+            Engine.Step();
+            foreach (var tag in new[] { "IceMagic", "Fireball", "PlayerFire", "PlayerIce", "MagicBall" })
+            {
+                Foe.Hit(ice, tag);
+                Foe.Hit(fire, tag);
+            }
+            Assert.Equal(100 - 20 - 10 - 20, ice.EnemyHealth);
+            Assert.Equal(100 - 30 - 10 - 20, fire.EnemyHealth);
+            var agent = fire.GetComponent<NavMeshAgent>();
+            Assert.Equal(0.5f, agent.speed);
+            Assert.True(fire.IceSlowEffect.activeSelf);
+            Engine.Run(10f);
+            Assert.Equal(2f, agent.speed);
+            Assert.False(fire.IceSlowEffect.activeSelf);
+        }
+
+        [Fact]
+        public void DifficultyScalesHealthAndDamageWakesASkeletonOutOfRangeUnlessPaused()
+        {
+            World.Reset();
+            GlobalStats.DifficultyLvl = 2;
+            GlobalStats.TotalWeaponBaseDamage = 160;
+            var player = World.Player();
+            var sk = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 40));
+            var agent = sk.GetComponent<NavMeshAgent>();
+            Engine.Step(2);
+            Assert.Equal(200, sk.EnemyHealth);
+            Assert.Equal(sk.transform.position, agent.destination);
+
+            Foe.Hit(sk, "PlayerWeaponDamage");
+            Engine.Step();
+            Assert.Equal(player.transform.position, agent.destination);
+            Assert.Equal("SkWalkingDamaged", sk.TheEnemy.GetComponent<Animation>().playing);
+
+            PauseMenu1.PauseMenuActive = true;
+            Engine.Step();
+            Assert.Equal(sk.transform.position, agent.destination);
+        }
     }
 }
