@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("Game")]
-    public class MeleeTests
+    public class MeleeEnemyTests
     {
         static (Func<GameObject, Component> spawn, Func<int> counter, int exp)[] Chasers => new (Func<GameObject, Component>, Func<int>, int)[]
         {
