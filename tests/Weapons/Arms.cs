@@ -10,11 +10,9 @@ namespace Game.Tests
     /// <summary>What the weapon tests build the way a scene or a prefab would have it.</summary>
     static class Arms
     {
-        static readonly FieldInfo all = typeof(GameObject).GetField("all", BindingFlags.NonPublic | BindingFlags.Static);
-
         /// <summary>The copies of a prefab that the scripts instantiated.</summary>
         public static List<GameObject> Clones(GameObject prefab) =>
-            ((List<GameObject>)all.GetValue(null)).Where(g => g.name == prefab.name + "(Clone)").ToList();
+            Engine.Objects.Where(g => g.name == prefab.name + "(Clone)").ToList();
 
         /// <summary>A prefab with a Rigidbody, kept out of play unless active is asked for.</summary>
         public static GameObject Prefab(string name, string tag = "Untagged", bool active = false)
