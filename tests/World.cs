@@ -47,6 +47,30 @@ namespace Game.Tests
             return player;
         }
 
+        /// <summary>A scene object that starts hidden, for references whose showing a test reads.</summary>
+        public static GameObject Hidden(string name = "Hidden")
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            return go;
+        }
+
+        /// <summary>The object with the tag (the player's area by default) entering, staying in or
+        /// leaving the target's trigger, as physics reports it.</summary>
+        public static void Touch(Component target, string callback, string tag = "PlayerArea") =>
+            target.SendMessage(callback, Toucher(tag), SendMessageOptions.DontRequireReceiver);
+
+        /// <summary>Sets or reads a serialized field as the Inspector would, private ones included.</summary>
+        public static void Set(object o, string field, object value) =>
+            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);
+
+        public static T Get<T>(object o, string field) =>
+            (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+
+        /// <summary>The live copies of a prefab that the scripts instantiated.</summary>
+        public static List<GameObject> Clones(GameObject prefab) =>
+            Engine.Objects.Where(g => g.name == prefab.name + "(Clone)").ToList();
+
         /// <summary>An object with the tag, as the thing that touches a trigger.</summary>
         public static Collider Toucher(string tag, Vector3 position = default)
         {

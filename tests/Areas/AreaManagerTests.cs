@@ -65,7 +65,7 @@ namespace Game.Tests
             int[] chests = Shown(m, "RelicChest", 1, 5);
             Assert.InRange(chests.Length, 1, 4);
 
-            Build<RelicOpenChest>(c => Set(c, "GrayrockChest" + chests[0], 1)); // the first chest is opened
+            Build<RelicOpenChest>(c => World.Set(c, "GrayrockChest" + chests[0], 1)); // the first chest is opened
             GrayrockManager.FireCrystal1 = GrayrockManager.FireCrystal3 = GrayrockManager.FireCrystal4 = GrayrockManager.FireCrystal5 = 1;
             Engine.Step();
             Assert.Equal(20, QuestManager.DarkElfQuest1);
@@ -120,8 +120,8 @@ namespace Game.Tests
             var pickup = m.TheWUP1.AddComponent<WUPickup>();
             pickup.Vagre1 = true;
             pickup.TheWUP = m.TheWUP1;
-            Touch(pickup, "OnTriggerEnter");
-            Touch(pickup, "OnTriggerEnter");
+            World.Touch(pickup, "OnTriggerEnter");
+            World.Touch(pickup, "OnTriggerEnter");
             Assert.Equal(1, GlobalStats.WeaponUpgradePoints);
             Assert.Equal("WUPointAnim", m.TheWUP1.GetComponent<Animation>().playing);
             Engine.Run(3.1f);

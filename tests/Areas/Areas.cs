@@ -40,10 +40,6 @@ namespace Game.Tests
         public static SmoothLook Look => GameObject.FindGameObjectWithTag("CameraRoot").GetComponent<SmoothLook>();
         public static bool InControl => Player.GetComponent<PlayerMovement>().enabled && Look.enabled;
 
-        /// <summary>Sets an Inspector field, private [SerializeField] ones included.</summary>
-        public static void Set(object o, string field, object value) =>
-            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);
-
         public static GameObject Get(Component c, string field) =>
             (GameObject)c.GetType().GetField(field).GetValue(c);
 
@@ -84,9 +80,5 @@ namespace Game.Tests
             }
             return n;
         }
-
-        /// <summary>The player's body entering, staying in or leaving the script's trigger.</summary>
-        public static void Touch(Component c, string callback, string tag = "PlayerArea") =>
-            c.SendMessage(callback, World.Toucher(tag), SendMessageOptions.DontRequireReceiver);
     }
 }

@@ -16,13 +16,13 @@ namespace Game.Tests
             var passage = Build<TwoWayCatch>(t => { t.From0 = Marker(4, 180); t.From1 = Marker(9); });
             Engine.Step();
 
-            Touch(passage, "OnTriggerEnter", "Enemy");
+            World.Touch(passage, "OnTriggerEnter", "Enemy");
             Assert.Equal(0, player.transform.position.x);
             TwoWayManager.Location = 1;
-            Touch(passage, "OnTriggerEnter");
+            World.Touch(passage, "OnTriggerEnter");
             Assert.Equal(9, player.transform.position.x);
             TwoWayManager.Location = 0;
-            Touch(passage, "OnTriggerEnter");
+            World.Touch(passage, "OnTriggerEnter");
             Assert.Equal(4, player.transform.position.x);
             Assert.Equal(180, player.transform.eulerAngles.y, 3);
             Assert.Equal(2, passage.PortalFx.playCount);
@@ -36,8 +36,8 @@ namespace Game.Tests
             var wall = Build<TriggerOnEnter>(t => { t.HiddenWall1 = 1; t.RuinsCircle1 = 1; });
             Engine.Step();
 
-            Touch(wall, "OnTriggerStay");
-            Touch(wall, "OnTriggerStay");
+            World.Touch(wall, "OnTriggerStay");
+            World.Touch(wall, "OnTriggerStay");
             Assert.True(wall.TheObject.activeSelf && wall.TheObject2.activeSelf && RuinsManager.Circle1);
             Assert.False(RuinsManager.Circle2);
             Assert.Equal(new[] { "HiddenWallAnim" }, wall.TheObject.GetComponent<Animation>().played);
@@ -58,16 +58,16 @@ namespace Game.Tests
             var gates = Build<TriggerOnEnter>(t => t.MoonDoors = 1);
             Engine.Step();
 
-            Touch(curse, "OnTriggerStay");
-            Touch(gates, "OnTriggerStay");
+            World.Touch(curse, "OnTriggerStay");
+            World.Touch(gates, "OnTriggerStay");
             Assert.False(RuinsManager.DoCurse);
             Assert.Equal(0, gates.SoundFx.playCount);
 
             RuinsManager.NecroDeath = true;
             GlobalInventory.GlyphKey = 1;
-            Touch(curse, "OnTriggerStay");
-            Touch(gates, "OnTriggerStay");
-            Touch(gates, "OnTriggerStay");
+            World.Touch(curse, "OnTriggerStay");
+            World.Touch(gates, "OnTriggerStay");
+            World.Touch(gates, "OnTriggerStay");
             Assert.True(RuinsManager.DoCurse);
             Assert.Equal(1, gates.SoundFx.playCount);
             Assert.Equal("MoonGate1Anim", gates.TheObject.GetComponent<Animation>().playing);
@@ -96,8 +96,8 @@ namespace Game.Tests
         public void IllusionPlaysOnceAndDropsWhatItsRollChose()
         {
             var illusion = Illusion(22); // rolls 1, then 28: a soul
-            Touch(illusion, "OnTriggerEnter");
-            Touch(illusion, "OnTriggerEnter");
+            World.Touch(illusion, "OnTriggerEnter");
+            World.Touch(illusion, "OnTriggerEnter");
             Assert.Equal(1, illusion.IllusionMagicFx.playCount);
             Assert.False(illusion.GetComponent<Collider>().enabled);
             Assert.Equal("IllusionEventAnim", illusion.TheIllusion1.GetComponent<Animation>().playing);
@@ -113,17 +113,17 @@ namespace Game.Tests
         {
             var illusion = Illusion(2); // rolls 3: no event
             Assert.False(illusion.TheEvent.activeSelf);
-            Touch(illusion, "OnTriggerEnter");
+            World.Touch(illusion, "OnTriggerEnter");
             Assert.Equal(0, illusion.IllusionMagicFx.playCount);
 
             illusion = Illusion(1); // rolls 1, then 12: monsters
-            Touch(illusion, "OnTriggerEnter");
+            World.Touch(illusion, "OnTriggerEnter");
             Assert.True(illusion.MonsterSpawn.activeSelf);
             Assert.Equal(0, Copies(illusion.DropSoul, 6));
 
             illusion = Illusion(330); // rolls 1, then 65: the crazy item
             Engine.Create<SteamManager>("Steam");
-            Touch(illusion, "OnTriggerEnter");
+            World.Touch(illusion, "OnTriggerEnter");
             Assert.Equal(1, illusion.CrazyItemFx.playCount);
             Assert.Equal(1, Copies(illusion.DropCrazyItem, 6));
             SteamUserStats.GetAchievement("NECROSLAYER_CRAZYITEM", out bool achieved);
@@ -136,9 +136,9 @@ namespace Game.Tests
         {
             World.Reset();
             var spawner = Build<SpawnOnEnter>(s => { s.ThePrefab = Prefab("Spawned"); s.TheSpawnPoint = Marker(7); });
-            Touch(spawner, "OnTriggerEnter", "PlayerArea");
-            Touch(spawner, "OnTriggerEnter", "MagicBall");
-            Touch(spawner, "OnTriggerEnter", "MagicBall");
+            World.Touch(spawner, "OnTriggerEnter", "PlayerArea");
+            World.Touch(spawner, "OnTriggerEnter", "MagicBall");
+            World.Touch(spawner, "OnTriggerEnter", "MagicBall");
             Assert.Equal(2, Copies(spawner.ThePrefab, 7));
             Assert.Empty(Engine.Errors);
         }
@@ -149,17 +149,17 @@ namespace Game.Tests
             World.Reset();
             var show = Build<EnableOnEnter>();
             var hide = Build<DisableOnEnter>(d => d.TheObject = new GameObject("Shown"));
-            Touch(show, "OnTriggerEnter", "Enemy");
-            Touch(hide, "OnTriggerEnter", "Enemy");
+            World.Touch(show, "OnTriggerEnter", "Enemy");
+            World.Touch(hide, "OnTriggerEnter", "Enemy");
             Assert.False(show.TheObject.activeSelf);
             Assert.True(hide.TheObject.activeSelf);
 
-            Touch(show, "OnTriggerEnter");
-            Touch(hide, "OnTriggerEnter");
+            World.Touch(show, "OnTriggerEnter");
+            World.Touch(hide, "OnTriggerEnter");
             Assert.True(show.TheObject.activeSelf);
             Assert.False(hide.TheObject.activeSelf);
-            Touch(show, "OnTriggerExit");
-            Touch(hide, "OnTriggerExit");
+            World.Touch(show, "OnTriggerExit");
+            World.Touch(hide, "OnTriggerExit");
             Assert.False(show.TheObject.activeSelf);
             Assert.True(hide.TheObject.activeSelf);
             Assert.Empty(Engine.Errors);

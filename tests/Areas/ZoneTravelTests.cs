@@ -19,24 +19,24 @@ namespace Game.Tests
             CryptsManager.Location = 2;
             var zone = Build<IntoZone>(z =>
             {
-                Set(z, "SetScene", "Graveyard");
-                Set(z, "ZoningMessage", "Enter the graveyard");
-                Set(z, "GraveyardLocation", 3);
+                World.Set(z, "SetScene", "Graveyard");
+                World.Set(z, "ZoningMessage", "Enter the graveyard");
+                World.Set(z, "GraveyardLocation", 3);
                 z.PlayCanvas = new GameObject("HUD");
             });
             Engine.Step();
 
             Engine.Press("Action");
             Assert.False(zone.LoaderUI.activeSelf);
-            Touch(zone, "OnTriggerStay");
+            World.Touch(zone, "OnTriggerStay");
             Assert.True(zone.ExtraCross.activeSelf && zone.ActionDisplay.activeSelf);
             Assert.Equal("Enter the graveyard", zone.ActionText.text);
-            Touch(zone, "OnTriggerExit");
+            World.Touch(zone, "OnTriggerExit");
             Assert.False(zone.ExtraCross.activeSelf || zone.ActionDisplay.activeSelf);
             Engine.Press("Action");
             Assert.False(zone.LoaderUI.activeSelf);
 
-            Touch(zone, "OnTriggerStay");
+            World.Touch(zone, "OnTriggerStay");
             Engine.Press("Action");
             Engine.Press("Action");
             Assert.Equal(1, zone.LoadFx.playCount);
@@ -67,18 +67,18 @@ namespace Game.Tests
             AshlandOutpostManager.Location = 2; // an earlier trip by the teleport menu's pad
             var zone = Build<TravelIntoZone>(z =>
             {
-                Set(z, "SetScene", "AshlandOutpost");
-                Set(z, "GraveyardLocation", 2);
-                Set(z, "PortalPassageLocation", 1);
+                World.Set(z, "SetScene", "AshlandOutpost");
+                World.Set(z, "GraveyardLocation", 2);
+                World.Set(z, "PortalPassageLocation", 1);
                 z.EnterPortal = z.SoundPlay = true;
                 z.PlayCanvas = new GameObject("HUD");
             });
             Engine.Step();
 
-            Touch(zone, "OnTriggerStay", "Enemy");
+            World.Touch(zone, "OnTriggerStay", "Enemy");
             Assert.False(zone.LoaderUI.activeSelf);
-            Touch(zone, "OnTriggerStay");
-            Touch(zone, "OnTriggerStay");
+            World.Touch(zone, "OnTriggerStay");
+            World.Touch(zone, "OnTriggerStay");
             Assert.Equal(1, zone.LoadFx.playCount);
             Assert.True(zone.LoaderUI.activeSelf && PortalManager.InsidePortal);
             Assert.False(zone.PlayCanvas.activeSelf || Look.enabled || GlobalHealth.PlayerActive);
@@ -100,11 +100,11 @@ namespace Game.Tests
             for (int i = 32; i <= 40; i++) { int n = i; Engine.RegisterScene(n, "Portal" + n, () => loaded = n); }
             World.Player();
             PortalManager.Location = 2;
-            var portal = Build<TravelIntoPortal>(p => { Set(p, "AshlandsPortal", true); p.PlayCanvas = new GameObject("HUD"); });
+            var portal = Build<TravelIntoPortal>(p => { World.Set(p, "AshlandsPortal", true); p.PlayCanvas = new GameObject("HUD"); });
             Engine.Step();
 
-            Touch(portal, "OnTriggerStay");
-            Touch(portal, "OnTriggerStay");
+            World.Touch(portal, "OnTriggerStay");
+            World.Touch(portal, "OnTriggerStay");
             Assert.Equal(1, portal.PortalEnterFx.playCount);
             Assert.True(portal.LoaderUI.activeSelf);
             Assert.False(portal.PlayCanvas.activeSelf || Look.enabled || PortalManager.InsidePortal);
@@ -134,7 +134,7 @@ namespace Game.Tests
             var exit = Build<TravelExitPortal>(p => p.PlayCanvas = new GameObject("HUD"));
             Engine.Step();
 
-            Touch(exit, "OnTriggerStay");
+            World.Touch(exit, "OnTriggerStay");
             Assert.Equal(1, exit.PortalEnterFx.playCount);
             Assert.False(exit.PlayCanvas.activeSelf || Look.enabled);
             Engine.Run(1.5f);

@@ -11,16 +11,16 @@ namespace Game.Tests
         {
             World.Reset();
             var shield = Engine.Create<DalrevioReflectShield>("Reflect", null, r => r.DalrevioMBPrefab = Foe.Prefab());
-            Foe.Hit(shield, "MagicBall");
+            World.Touch(shield, "OnTriggerEnter", "MagicBall");
             Assert.Equal(0, Copies.made);
             CharacterConfig.CharacterInPlay = 8;
             WeaponSwap.WeaponEquip = 1;
-            Foe.Hit(shield, "MagicBall");
-            Foe.Hit(shield, "MagicBall");
+            World.Touch(shield, "OnTriggerEnter", "MagicBall");
+            World.Touch(shield, "OnTriggerEnter", "MagicBall");
             Assert.Equal(1, Copies.made);
             Assert.Equal(1, shield.ReflectFx.playCount);
             Engine.Run(0.1f);
-            Foe.Hit(shield, "MagicBall");
+            World.Touch(shield, "OnTriggerEnter", "MagicBall");
             Assert.Equal(2, Copies.made);
 
             var cast = Engine.Create<CrookstaffCast>("Crookstaff");
@@ -41,7 +41,7 @@ namespace Game.Tests
             var bolt = Foe.Prefab();
             var ghilt = Engine.Create<GhiltScript>("Ghilt", null, g => { g.TheDest = player; g.GhiltMBPrefab = bolt; });
             var mysana = Engine.Create<MysanaCombatScript>("Mysana", null, m => { m.TheDest = player; m.GhiltMBPrefab = bolt; });
-            var herwig = Engine.Create<HerwigCombatScript>("Herwig", null, h => h.HitBox = Foe.Hidden());
+            var herwig = Engine.Create<HerwigCombatScript>("Herwig", null, h => h.HitBox = World.Hidden());
             Engine.Run(0.8f);
             Assert.Equal(1, Copies.made);
             Assert.Contains("Shoot1", ghilt.TheWizard.GetComponent<Animator>().triggers);

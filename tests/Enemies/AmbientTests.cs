@@ -62,7 +62,7 @@ namespace Game.Tests
             Assert.Equal("Run", clips.playing);
             Assert.Equal(20f, agent.destination.magnitude);
 
-            Foe.Hit(deer, "PlayerFire");
+            World.Touch(deer, "OnTriggerEnter", "PlayerFire");
             Engine.Step();
             Assert.Equal("Death", clips.playing);
             Assert.False(agent.enabled || deer.GetComponent<CapsuleCollider>().enabled);

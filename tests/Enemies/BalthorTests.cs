@@ -13,19 +13,19 @@ namespace Game.Tests
             World.Reset();
             var player = World.Player();
             var balthor = Foe.Spawn<BalthorBattleAI>(player, new Vector3(0, 0, 3), e => e.SwingBox = Foe.Box());
-            var sk1 = Foe.Spawn<AldSkeletonWarrior1AI>(player, new Vector3(5, 0, 3), e => { e.TheDest = balthor.gameObject; e.ObjectHoldingDrop = Foe.Hidden(); });
+            var sk1 = Foe.Spawn<AldSkeletonWarrior1AI>(player, new Vector3(5, 0, 3), e => { e.TheDest = balthor.gameObject; e.ObjectHoldingDrop = World.Hidden(); });
             var sk2 = Foe.Spawn<AldSkeletonWarrior2AI>(player, new Vector3(-5, 0, 3), e => e.TheDest = balthor.gameObject);
             var wall = Engine.Create<TriggerOnEnter>("Wall", null, t => t.HiddenWall1 = 1);
             var catcher = Engine.Create<BalthorCombatCatch>("Catch");
 
-            Foe.Hit(wall, "PlayerArea", "OnTriggerStay");
+            World.Touch(wall, "OnTriggerStay", "PlayerArea");
             Engine.Run(3.1f);
             Assert.Equal((1, 1), (AldSkeletonWarrior1AI.SkeletonActivate, AldSkeletonWarrior2AI.SkeletonActivate));
             Assert.Equal(balthor.transform.position, sk1.GetComponent<NavMeshAgent>().destination);
             Assert.Equal(balthor.transform.position, sk2.GetComponent<NavMeshAgent>().destination);
             Assert.Equal(new Vector3(0, 0, 3), balthor.GetComponent<NavMeshAgent>().destination);
 
-            Foe.Hit(catcher, "Enemy", "OnTriggerStay");
+            World.Touch(catcher, "OnTriggerStay", "Enemy");
             Assert.True(BalthorBattleAI.IsAlert);
             Assert.True(Foe.Watch(1f, () => Foe.Open(balthor.SwingBox)));
             Assert.Equal((2, 2), (AldSkeletonWarrior1AI.SkeletonActivate, AldSkeletonWarrior2AI.SkeletonActivate));

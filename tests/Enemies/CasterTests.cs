@@ -40,9 +40,9 @@ namespace Game.Tests
             CharacterConfig.CharacterInPlay = 1;
             GlobalStats.WeaponRerollCurrent = 0;
             var player = World.Player();
-            var gy = Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.ItemSpawn = Foe.Hidden());
-            var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(10, 0, 0), e => { e.GYDNecroKill = true; e.ItemSpawn = Foe.Hidden(); });
-            var um = Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => { e.RuinsNecroKill = true; e.ItemSpawn = Foe.Hidden(); e.ItemSpawn2 = Foe.Hidden(); });
+            var gy = Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.ItemSpawn = World.Hidden());
+            var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(10, 0, 0), e => { e.GYDNecroKill = true; e.ItemSpawn = World.Hidden(); });
+            var um = Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => { e.RuinsNecroKill = true; e.ItemSpawn = World.Hidden(); e.ItemSpawn2 = World.Hidden(); });
             var sh = Foe.Spawn<UndeadMageSHAI>(player, new Vector3(0, 0, -10));
             Engine.Step(2);
             foreach (Component boss in new Component[] { gy, gyd, um, sh }) Foe.Bash(boss, 100000);
@@ -66,8 +66,8 @@ namespace Game.Tests
         {
             World.Reset();
             var necro = Foe.Spawn<GYDNecroAI>(World.Player(), new Vector3(0, 0, 2), e => e.SwingBox = Foe.Box());
-            Foe.Hit(necro, "Shield", "OnTriggerStay");
-            Foe.Hit(necro, "Shield", "OnTriggerExit");
+            World.Touch(necro, "OnTriggerStay", "Shield");
+            World.Touch(necro, "OnTriggerExit", "Shield");
             Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), Foe.InArea(necro)));
         }
 
@@ -81,8 +81,8 @@ namespace Game.Tests
             Engine.Step();
             for (int i = 0; i < 30; i++)
             {
-                Foe.Hit(um, i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
-                Foe.Hit(sh, i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
+                World.Touch(um, "OnTriggerEnter", i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
+                World.Touch(sh, "OnTriggerEnter", i % 2 == 0 ? "PlayerWeaponDamage" : "BoltDamage");
             }
             foreach (Component mage in new Component[] { um, sh })
                 for (int n = 1; n <= 7; n++)

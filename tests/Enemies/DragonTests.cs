@@ -13,7 +13,7 @@ namespace Game.Tests
             var dragon = Foe.Spawn<BoneDragonAI>(World.Player(), new Vector3(0, 0, 5), e =>
             {
                 e.gameObject.AddComponent<MeshCollider>();
-                e.BoneDragonFlyHolder = Foe.Hidden();
+                e.BoneDragonFlyHolder = World.Hidden();
             });
             var relay = Engine.Create<BoneDragonRelayAI>("Flyer");
             Engine.Step();
@@ -26,7 +26,7 @@ namespace Game.Tests
             Foe.Bash(dragon, 500);
             Foe.Bash(relay, 100);
             Assert.True(Foe.Watch(10f, () => !dragon.BoneDragonFlyHolder.activeSelf));
-            Foe.Hit(dragon, "PlayerArea", "OnTriggerExit");
+            World.Touch(dragon, "OnTriggerExit", "PlayerArea");
             Engine.Step();
             Assert.Equal(2900, dragon.EnemyHealth);
             Assert.Equal(2900f, dragon.HealthSlider.value);
@@ -48,7 +48,7 @@ namespace Game.Tests
             {
                 e.FireDragon = true;
                 e.gameObject.AddComponent<MeshCollider>();
-                e.BoneDragonFlyHolder = Foe.Hidden();
+                e.BoneDragonFlyHolder = World.Hidden();
             });
             var relay = Engine.Create<EleDragonRelayAI>("Flyer");
             Engine.Run(3.1f);
@@ -58,14 +58,14 @@ namespace Game.Tests
             Assert.True(Foe.Watch(90f, () => dragon.BoneDragonFlyHolder.activeSelf, Foe.InArea(dragon)));
             Foe.Bash(relay, 100);
             Assert.True(Foe.Watch(10f, () => !dragon.BoneDragonFlyHolder.activeSelf));
-            Foe.Hit(dragon, "PlayerArea", "OnTriggerExit");
+            World.Touch(dragon, "OnTriggerExit", "PlayerArea");
             Engine.Step();
             Assert.Equal(1650, dragon.EnemyHealth);
 
             GlobalStats.MagicDamage = 10;
-            Foe.Hit(dragon, "Fireball");
+            World.Touch(dragon, "OnTriggerEnter", "Fireball");
             Assert.Equal(1650, dragon.EnemyHealth);
-            Foe.Hit(dragon, "IceMagic");
+            World.Touch(dragon, "OnTriggerEnter", "IceMagic");
             Assert.Equal(1625, dragon.EnemyHealth);
             Foe.Bash(dragon, 2000);
             Engine.Run(0.6f);

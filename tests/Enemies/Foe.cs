@@ -18,9 +18,6 @@ namespace Game.Tests
                 setup?.Invoke(e);
             });
 
-        public static void Hit(Component target, string tag, string callback = "OnTriggerEnter") =>
-            target.SendMessage(callback, World.Toucher(tag), SendMessageOptions.DontRequireReceiver);
-
         public static void Bash(Component target, int damage) =>
             target.SendMessage("BashEnemy", damage, SendMessageOptions.DontRequireReceiver);
 
@@ -49,14 +46,6 @@ namespace Game.Tests
             var box = new GameObject("SwingBox");
             box.AddComponent<BoxCollider>().enabled = false;
             return box;
-        }
-
-        /// <summary>A scene object that starts hidden, such as preplaced loot.</summary>
-        public static GameObject Hidden()
-        {
-            var go = new GameObject("Hidden");
-            go.SetActive(false);
-            return go;
         }
 
         /// <summary>A projectile prefab whose copies are counted in Copies.made.</summary>

@@ -38,9 +38,9 @@ namespace Game.Tests
             Assert.Equal(56, GlobalHealth.CurrentHealth);
 
             var breath = Engine.Create<DragonBreathScr>("Breath");
-            Foe.Hit(breath, "PlayerArea", "OnTriggerStay");
+            World.Touch(breath, "OnTriggerStay", "PlayerArea");
             Engine.Step();
-            Foe.Hit(breath, "PlayerArea", "OnTriggerStay");
+            World.Touch(breath, "OnTriggerStay", "PlayerArea");
             Engine.Step();
             Assert.Equal(16, GlobalHealth.CurrentHealth);
             Engine.Run(0.5f);
@@ -80,7 +80,7 @@ namespace Game.Tests
             Assert.False(blast);
 
             var statue = Engine.Create<NekropolisStatueShoot>("Statue", null, s => s.REDMagicPrefab = Foe.Prefab());
-            Foe.Hit(statue, "PlayerArea", "OnTriggerStay");
+            World.Touch(statue, "OnTriggerStay", "PlayerArea");
             Engine.Run(2.1f);
             Assert.Equal(1, Copies.made);
             NekroInnerManager.NecroDeath = true;

@@ -17,9 +17,9 @@ namespace Game.Tests
             GlobalStats.TotalWeaponBaseDamage = 10;
             var portal = new GameObject("Portal");
             portal.transform.position = new Vector3(0, 0, 20);
-            var di = Foe.Spawn<NecroInfAI>(World.Player(), Vector3.zero, e => { e.TheDest = portal; e.ItemSpawn = Foe.Hidden(); });
+            var di = Foe.Spawn<NecroInfAI>(World.Player(), Vector3.zero, e => { e.TheDest = portal; e.ItemSpawn = World.Hidden(); });
             Engine.Step();
-            Foe.Hit(di, "PlayerWeaponDamage");
+            World.Touch(di, "OnTriggerEnter", "PlayerWeaponDamage");
             Engine.Step();
             Assert.Contains("RunTrig1", di.TheEnemy.GetComponent<Animator>().triggers);
             Assert.Equal("No! Stop! Get away from me!", di.DialogueText.text);
@@ -55,9 +55,9 @@ namespace Game.Tests
             var di = Foe.Spawn<NecroInf2AI>(player, new Vector3(0, 0, 30), e => e.EnemyRngPrefab = Foe.Prefab());
             var killer = Foe.Spawn<DIKillerScript>(player, new Vector3(0, 0, 5), e =>
             {
-                e.DalrevioChar = Foe.Hidden();
+                e.DalrevioChar = World.Hidden();
                 e.DalrevioChar.AddComponent<Animator>();
-                e.EndPathGroup = Foe.Hidden();
+                e.EndPathGroup = World.Hidden();
                 e.DarkImmortal = di.TheEnemy;
             });
             Engine.Run(1.1f);

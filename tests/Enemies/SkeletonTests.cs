@@ -12,26 +12,26 @@ namespace Game.Tests
         {
             World.Reset();
             var player = World.Player();
-            var sk = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 10), s => { s.GraveyardKill = 1; s.SwingBox = Foe.Box(); s.ItemSpawn = Foe.Hidden(); s.DeadSkeletonParts = Foe.Hidden(); });
+            var sk = Foe.Spawn<SkeletonAI>(player, new Vector3(0, 0, 10), s => { s.GraveyardKill = 1; s.SwingBox = Foe.Box(); s.ItemSpawn = World.Hidden(); s.DeadSkeletonParts = World.Hidden(); });
             var agent = sk.GetComponent<NavMeshAgent>();
             Engine.Step(2);
             Assert.Equal(player.transform.position, agent.destination);
             Assert.Equal("SkWalking", sk.TheEnemy.GetComponent<Animation>().playing);
 
             // The shield in contact turns the swing into a block; away from it the swing box opens.
-            Foe.Hit(sk, "PlayerArea");
+            World.Touch(sk, "OnTriggerEnter", "PlayerArea");
             Assert.False(Foe.Watch(1.3f, () => Foe.Open(sk.SwingBox), Foe.InArea(sk, "Shield")));
             Assert.True(ShieldManager.ShieldBlock);
-            Foe.Hit(sk, "Shield", "OnTriggerExit");
+            World.Touch(sk, "OnTriggerExit", "Shield");
             Engine.Run(3f);
-            Foe.Hit(sk, "PlayerArea");
+            World.Touch(sk, "OnTriggerEnter", "PlayerArea");
             Assert.True(Foe.Watch(3f, () => Foe.Open(sk.SwingBox)));
 
             // A bash staggers; death waits for the stagger to end.
             GlobalStats.TotalWeaponBaseDamage = 30;
             Foe.Bash(sk, 40);
-            Foe.Hit(sk, "PlayerWeaponDamage");
-            Foe.Hit(sk, "PlayerWeaponDamage");
+            World.Touch(sk, "OnTriggerEnter", "PlayerWeaponDamage");
+            World.Touch(sk, "OnTriggerEnter", "PlayerWeaponDamage");
             Assert.Equal(0, sk.EnemyHealth);
             Assert.True(Swing1HSword.BashImpactCk);
             Engine.Step();
@@ -57,8 +57,8 @@ namespace Game.Tests
             Engine.Step();
             foreach (var tag in new[] { "IceMagic", "Fireball", "PlayerFire", "PlayerIce", "MagicBall" })
             {
-                Foe.Hit(ice, tag);
-                Foe.Hit(fire, tag);
+                World.Touch(ice, "OnTriggerEnter", tag);
+                World.Touch(fire, "OnTriggerEnter", tag);
             }
             Assert.Equal(100 - 20 - 10 - 20, ice.EnemyHealth);
             Assert.Equal(100 - 30 - 10 - 20, fire.EnemyHealth);
@@ -83,7 +83,7 @@ namespace Game.Tests
             Assert.Equal(200, sk.EnemyHealth);
             Assert.Equal(sk.transform.position, agent.destination);
 
-            Foe.Hit(sk, "PlayerWeaponDamage");
+            World.Touch(sk, "OnTriggerEnter", "PlayerWeaponDamage");
             Engine.Step();
             Assert.Equal(player.transform.position, agent.destination);
             Assert.Equal("SkWalkingDamaged", sk.TheEnemy.GetComponent<Animation>().playing);

@@ -30,7 +30,7 @@ namespace Game.Tests
 
             Engine.Press("Action");
             Assert.False(UpgradeMenu.SoulStoneActive);
-            Loot.Touch(armor);
+            World.Touch(armor, "OnTriggerStay");
             Assert.Equal("Pick up Ghost Armor", armor.ActionText.text);
             Engine.Press("Action");
             Engine.Press("Action");
@@ -73,8 +73,8 @@ namespace Game.Tests
             var pieces = new[] { "Barbute", "HelmWing", "HelmIron", "Cuirass" };
             var armor = Engine.Create<ArmorRoll>("Armor", setup: a => Loot.OffFields(a, pieces));
             Engine.Step();
-            Assert.Single(pieces, p => Loot.Get<GameObject>(armor, p).activeSelf);
-            Loot.Touch(armor);
+            Assert.Single(pieces, p => World.Get<GameObject>(armor, p).activeSelf);
+            World.Touch(armor, "OnTriggerStay");
             Engine.Press("Action");
             Engine.Step(2);
             armor.ButtonDestroy();

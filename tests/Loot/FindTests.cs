@@ -16,8 +16,8 @@ namespace Game.Tests
         static (WeaponFindRoll roll, WeaponFindManager find) Screen()
         {
             World.Player();
-            var roll = Engine.Create<WeaponFindRoll>("Roll", setup: r => r.WFRollHolder = Loot.Off("RollHolder"));
-            var find = Engine.Create<WeaponFindManager>("Find", setup: f => { f.WFHolder = Loot.Off("Holder"); f.DestroyText1 = Loot.Off("Destroy1"); });
+            var roll = Engine.Create<WeaponFindRoll>("Roll", setup: r => r.WFRollHolder = World.Hidden("RollHolder"));
+            var find = Engine.Create<WeaponFindManager>("Find", setup: f => { f.WFHolder = World.Hidden("Holder"); f.DestroyText1 = World.Hidden("Destroy1"); });
             Engine.Step();
             return (roll, find);
         }
@@ -77,14 +77,14 @@ namespace Game.Tests
             Engine.Step(60);
             Assert.Equal("You found the Throwing Axe!", find.WeaponFindText.text);
 
-            Engine.Create<WFButton>("RerollEntry", setup: b => Loot.Set(b, "ButtonNumberInput", 1)).OnSelect(null);
+            Engine.Create<WFButton>("RerollEntry", setup: b => World.Set(b, "ButtonNumberInput", 1)).OnSelect(null);
             Engine.Step();
             Assert.Equal("There are no more weapons to roll for.", find.WFDesc.text);
             find.WFRerollButton();
             Assert.Equal(1, find.UIDisable.playCount);
             Assert.Equal(2, GlobalStats.WeaponRerollCurrent);
 
-            Engine.Create<WFButton>("DestroyEntry", setup: b => Loot.Set(b, "ButtonNumberInput", 2)).OnSelect(null);
+            Engine.Create<WFButton>("DestroyEntry", setup: b => World.Set(b, "ButtonNumberInput", 2)).OnSelect(null);
             Engine.Step();
             Assert.Equal("70", find.WFDestroyGain.text);
             Assert.True(find.DestroyText1.activeSelf);

@@ -15,10 +15,10 @@ namespace Game.Tests
             GlobalInventory.Crossbow = true;
             GlobalStats.PSoulFindUpgrade = 5;
             GlobalStats.PItemFindUpgrade = 4;
-            var prefabs = new[] { "DropSoul", "DropBolt", "DropAxe", "DropLifePotion", "DropManaPotion" }.ToDictionary(n => n, Loot.Prefab);
+            var prefabs = new[] { "DropSoul", "DropBolt", "DropAxe", "DropLifePotion", "DropManaPotion" }.ToDictionary(n => n, n => new GameObject(n));
             var drops = Enumerable.Range(0, 400).Select(i => Engine.Create<RegularItemDrop>("Drop", setup: d =>
             {
-                foreach (var p in prefabs) Loot.Set(d, p.Key, p.Value);
+                foreach (var p in prefabs) World.Set(d, p.Key, p.Value);
                 d.itemSpawnPoint = new GameObject("Spawn").transform;
                 d.itemSpawnPoint.position = new Vector3(i, 0, 0);
             })).ToList();
@@ -26,13 +26,13 @@ namespace Game.Tests
             var seen = new HashSet<string>();
             for (int i = 0; i < drops.Count; i++)
             {
-                int roll = Loot.Get<int>(drops[i], "itemGen"), ammo = Loot.Get<int>(drops[i], "ammoGen");
+                int roll = World.Get<int>(drops[i], "itemGen"), ammo = World.Get<int>(drops[i], "ammoGen");
                 var expected = new List<string>();
                 if (roll < 25) expected.Add("DropSoul");
                 if (roll >= 42 && roll <= 59 && ammo == 1) expected.Add("DropBolt");
                 if (roll == 99) expected.Add("DropLifePotion");
                 if (roll == 100) expected.Add("DropManaPotion");
-                var got = prefabs.Where(p => Loot.Copies(p.Value).Any(c => c.transform.position.x == i)).Select(p => p.Key).ToList();
+                var got = prefabs.Where(p => World.Clones(p.Value).Any(c => c.transform.position.x == i)).Select(p => p.Key).ToList();
                 Assert.Equal(expected, got);
                 seen.UnionWith(got);
             }
@@ -48,17 +48,17 @@ namespace Game.Tests
             GlobalStats.Level = 4;
             var soul = Engine.Create<SoulPickup>("Soul", setup: s => s.SoulNo = 10);
             var bonus = Engine.Create<SoulPickupBonus>("Bonus", setup: s => s.SoulNo = 10);
-            Loot.Touch(soul, "OnTriggerEnter");
-            Loot.Touch(soul, "OnTriggerEnter");
+            World.Touch(soul, "OnTriggerEnter");
+            World.Touch(soul, "OnTriggerEnter");
             Assert.Equal(30, GlobalInventory.Souls);
             Assert.True(SoulPanel.Collected);
             Assert.Equal("SoulCollectAnim", soul.TheSoul.GetComponent<Animation>().playing);
             Assert.Equal(1, soul.SoulPickupSound.playCount);
             Assert.InRange(soul.SoulPickupSound.pitch, 0.85f, 1.15f);
-            Loot.Touch(bonus, "OnTriggerEnter");
+            World.Touch(bonus, "OnTriggerEnter");
             Assert.Equal(72, GlobalInventory.Souls);
             GlobalStats.DifficultyLvl = 3;
-            Loot.Touch(Engine.Create<SoulPickup>("Soul", setup: s => s.SoulNo = 10), "OnTriggerEnter");
+            World.Touch(Engine.Create<SoulPickup>("Soul", setup: s => s.SoulNo = 10), "OnTriggerEnter");
             Assert.Equal(122, GlobalInventory.Souls);
 
             Engine.Run(0.5f);
@@ -82,7 +82,7 @@ namespace Game.Tests
             var mana = Engine.Create<ManaPotionPickup>("Mana");
             var bolts = Engine.Create<BoltsPickup>("Bolts");
             var axes = Engine.Create<AxePickup>("Axes");
-            foreach (Component p in new Component[] { life, mana, bolts, axes }) Loot.Touch(p, "OnTriggerEnter");
+            foreach (Component p in new Component[] { life, mana, bolts, axes }) World.Touch(p, "OnTriggerEnter");
             Assert.Equal(3, GlobalInventory.LifePotion);
             Assert.Equal(2, GlobalInventory.ManaPotion);
             Assert.Equal(110, FireCrossbow.BoltCount);
@@ -90,8 +90,8 @@ namespace Game.Tests
             Assert.Equal(0, axes.ItemPickupSound.playCount);
 
             GlobalInventory.LifePotion = 2;
-            Loot.Touch(life, "OnTriggerEnter");
-            Loot.Touch(mana, "OnTriggerEnter");
+            World.Touch(life, "OnTriggerEnter");
+            World.Touch(mana, "OnTriggerEnter");
             Assert.Equal(3, GlobalInventory.LifePotion);
             Assert.Equal(2, GlobalInventory.ManaPotion);
             Engine.Run(0.1f);
@@ -135,8 +135,8 @@ namespace Game.Tests
             World.Reset();
             FireCrossbow.BoltCount = ThrowAxe.AxeCount = 5;
             var cheat = Engine.Create<TestPickup>("Cheat", setup: c => { c.CheatWeapons = c.CheatSouls = c.CheatWP = c.CheatExp = true; });
-            Loot.Touch(cheat, "OnTriggerEnter");
-            Loot.Touch(cheat, "OnTriggerEnter");
+            World.Touch(cheat, "OnTriggerEnter");
+            World.Touch(cheat, "OnTriggerEnter");
             Assert.True(GlobalInventory.Crossbow && GlobalInventory.PoleArm && GlobalInventory.GhostDagger && GlobalInventory.GhostSpirit);
             Assert.Equal(105, FireCrossbow.BoltCount);
             Assert.Equal(105, ThrowAxe.AxeCount);
@@ -152,7 +152,7 @@ namespace Game.Tests
         public void BreakablesShatterOnWeaponHitsAndSetDressingRollsOnce()
         {
             World.Reset();
-            var broken = Loot.Prefab("Broken");
+            var broken = new GameObject("Broken");
             Destructible Pot(float x) => Engine.Create<Destructible>("Pot", setup: d =>
             {
                 d.brokenVariant = broken;
@@ -170,8 +170,8 @@ namespace Game.Tests
             Engine.Step();
             Assert.False(hit || bashed);
             Assert.True(kept);
-            Assert.Equal(new[] { 1f, 2f }, Loot.Copies(broken).Select(c => c.transform.position.x).OrderBy(x => x));
-            Assert.All(Loot.Copies(broken), c => Assert.Equal(new Vector3(2, 2, 2), c.transform.localScale));
+            Assert.Equal(new[] { 1f, 2f }, World.Clones(broken).Select(c => c.transform.position.x).OrderBy(x => x));
+            Assert.All(World.Clones(broken), c => Assert.Equal(new Vector3(2, 2, 2), c.transform.localScale));
             Assert.Equal(1, kept.ImpactFx1.playCount + kept.ImpactFx2.playCount + kept.ImpactFx3.playCount);
 
             var sound = Engine.Create<PotBreakSound>("Sound", setup: s => Loot.OffFields(s, "Sound1", "Sound2", "Sound3"));
@@ -181,7 +181,7 @@ namespace Game.Tests
             var rare = Engine.Create<SpawnChance>("Rare", setup: s => s.chanceToSpawn = 1000);
             Engine.Step();
             Assert.Equal(1, new[] { sound.Sound1, sound.Sound2, sound.Sound3 }.Count(s => s.activeSelf));
-            Assert.Equal(new[] { true }.Concat(Enumerable.Repeat(false, 11)), Enumerable.Range(1, 12).Select(n => Loot.Get<GameObject>(pots, "Pot" + n).activeSelf));
+            Assert.Equal(new[] { true }.Concat(Enumerable.Repeat(false, 11)), Enumerable.Range(1, 12).Select(n => World.Get<GameObject>(pots, "Pot" + n).activeSelf));
             Assert.True(always);
             Assert.False(rare);
             Engine.Run(0.9f);

@@ -11,7 +11,7 @@ namespace Game.Tests
         static readonly string[] Relics = Enumerable.Range(1, 50).SelectMany(n => new[] { "RelicG" + n, "RelicS" + n }).ToArray();
 
         static T Chest<T>(GameObject soul, GameObject open = null) where T : Component =>
-            Engine.Create<T>("Chest", setup: c => { Loot.OffFields(c, Relics); Loot.Set(c, "DropSoul", soul); Loot.Set(c, "RelicOpen", open ?? Loot.Off("Open")); });
+            Engine.Create<T>("Chest", setup: c => { Loot.OffFields(c, Relics); World.Set(c, "DropSoul", soul); World.Set(c, "RelicOpen", open ?? World.Hidden("Open")); });
 
         static System.Reflection.FieldInfo Flag(string relic) =>
             typeof(GlobalInventory).GetField((relic[5] == 'G' ? "Gold" : "Silver") + relic.Substring(6));
@@ -20,12 +20,12 @@ namespace Game.Tests
         public void RandomChestGrantsTheRolledRelicOnceOrASoulWhenItIsOwned()
         {
             World.Reset();
-            var soul = Loot.Prefab("Soul");
+            var soul = new GameObject("Soul");
             var chest = Chest<RelicSpawnRandom>(soul);
             Engine.Step();
             Engine.Press("Action");
             Assert.Equal(0, chest.RelicRoll);
-            Loot.Touch(chest);
+            World.Touch(chest, "OnTriggerStay");
             Assert.Equal("Open Chest", chest.ActionText.text);
             int hp = GlobalHealth.MaxHealth;
             float mp = GlobalMana.MaxMana;
@@ -35,27 +35,27 @@ namespace Game.Tests
             string relic = roll <= 50 ? "RelicG" + roll : "RelicS" + (roll - 50);
             Assert.True((bool)Flag(relic).GetValue(null));
             Assert.Equal(1, PlayerPrefs.GetInt("SaveRelic" + relic.Substring(5)));
-            Assert.Equal(new[] { relic }, Relics.Where(r => Loot.Get<GameObject>(chest, r).activeSelf));
+            Assert.Equal(new[] { relic }, Relics.Where(r => World.Get<GameObject>(chest, r).activeSelf));
             Assert.Equal(2, roll <= 50 ? GlobalStats.RelicLife : GlobalStats.RelicMana);
             Assert.Equal(2f, roll <= 50 ? GlobalHealth.MaxHealth - hp : GlobalMana.MaxMana - mp);
             Assert.Equal("Relic Found!", chest.ActionText.text);
             Assert.False(chest.RelicChest.activeSelf);
             Assert.True(chest.RelicOpen.activeSelf && SOFTSAVE.DoSoftSave);
             Assert.Equal(1, chest.OpenChest.playCount);
-            Assert.Empty(Loot.Copies(soul));
+            Assert.Empty(World.Clones(soul));
             Engine.Run(5f);
             Assert.False(chest.ActionDisplay.activeSelf || chest.RelicOpen.activeSelf);
 
             // The same roll on a relic already owned drops a soul at the spawn point instead.
             World.Reset();
             Flag(relic).SetValue(null, true);
-            soul = Loot.Prefab("Soul");
+            soul = new GameObject("Soul");
             chest = Chest<RelicSpawnRandom>(soul);
             chest.itemSpawnPoint.position = new Vector3(3, 0, 4);
-            Loot.Touch(chest);
+            World.Touch(chest, "OnTriggerStay");
             Engine.Press("Action");
             Assert.Equal(roll, chest.RelicRoll);
-            Assert.Equal(new Vector3(3, 0, 4), Assert.Single(Loot.Copies(soul)).transform.position);
+            Assert.Equal(new Vector3(3, 0, 4), Assert.Single(World.Clones(soul)).transform.position);
             Assert.Equal(0, GlobalStats.RelicLife + GlobalStats.RelicMana);
             Assert.Equal(0, PlayerPrefs.GetInt("SaveRelic" + relic.Substring(5)));
             Assert.Empty(Engine.Errors);
@@ -66,26 +66,26 @@ namespace Game.Tests
         {
             World.Reset();
             GlobalInventory.Gold1 = GlobalInventory.Gold2 = GlobalInventory.Gold3 = GlobalInventory.Gold5 = true;
-            var soul = Loot.Prefab("Soul");
+            var soul = new GameObject("Soul");
             var chest = Chest<RelicSpawnUnique>(soul);
-            Loot.Touch(chest);
+            World.Touch(chest, "OnTriggerStay");
             Engine.Press("Action");
             Assert.True(GlobalInventory.Gold4);
             Assert.Equal(1, PlayerPrefs.GetInt("SaveRelicG4"));
-            Assert.Equal(new[] { "RelicG4" }, Relics.Where(r => Loot.Get<GameObject>(chest, r).activeSelf));
+            Assert.Equal(new[] { "RelicG4" }, Relics.Where(r => World.Get<GameObject>(chest, r).activeSelf));
             Assert.Equal(2, GlobalStats.RelicLife);
-            Assert.Empty(Loot.Copies(soul));
+            Assert.Empty(World.Clones(soul));
 
             foreach (var r in Relics) Flag(r).SetValue(null, r != "RelicS50");
             var last = Chest<RelicSpawnUnique>(soul);
-            Loot.Touch(last);
+            World.Touch(last, "OnTriggerStay");
             Engine.Press("Action");
             Assert.True(GlobalInventory.Silver50);
             Assert.Equal(2, GlobalStats.RelicMana);
             var full = Chest<RelicSpawnUnique>(soul);
-            Loot.Touch(full);
+            World.Touch(full, "OnTriggerStay");
             Engine.Press("Action");
-            Assert.Single(Loot.Copies(soul));
+            Assert.Single(World.Clones(soul));
             Assert.Equal(2, GlobalStats.RelicMana);
             Assert.Empty(Engine.Errors);
         }
@@ -104,14 +104,14 @@ namespace Game.Tests
                 World.Player();
                 dungeon = Engine.Create<GYDungeonManager>("Dungeon", setup: d =>
                     Loot.OffFields(d, "RelicChest1", "RelicChest2", "RelicChest3", "RelicChest4", "RelicChest5"));
-                var open = Loot.Off("Open");
+                var open = World.Hidden("Open");
                 open.AddComponent<RelicOpenChest>().GYDungeonRelicChest3 = 1;
-                chest = Chest<RelicSpawnRandom>(Loot.Prefab("Soul"), open);
+                chest = Chest<RelicSpawnRandom>(new GameObject("Soul"), open);
             });
             Engine.LoadScene(6);
             Engine.Step();
             Assert.True(dungeon.RelicChest3.activeSelf);
-            Loot.Touch(chest);
+            World.Touch(chest, "OnTriggerStay");
             Engine.Press("Action");
             Engine.Step();
 
@@ -152,11 +152,11 @@ namespace Game.Tests
             GlobalInventory.Gold3 = GlobalInventory.Silver50 = true;
             var town = Engine.Create<RelicsInTown>("Town", setup: t => Loot.OffFields(t, Relics));
             Engine.Step();
-            Assert.Equal(new[] { "RelicG3", "RelicS50" }, Relics.Where(r => Loot.Get<GameObject>(town, r).activeSelf).OrderBy(r => r));
+            Assert.Equal(new[] { "RelicG3", "RelicS50" }, Relics.Where(r => World.Get<GameObject>(town, r).activeSelf).OrderBy(r => r));
             Assert.False(town.RelicGroup.activeSelf);
-            Loot.Touch(town, "OnTriggerEnter");
+            World.Touch(town, "OnTriggerEnter");
             Assert.True(town.RelicGroup.activeSelf);
-            Loot.Touch(town, "OnTriggerExit");
+            World.Touch(town, "OnTriggerExit");
             Assert.False(town.RelicGroup.activeSelf);
             Assert.Empty(Engine.Errors);
         }
@@ -169,10 +169,10 @@ namespace Game.Tests
             var relic = Engine.Create<PickUpRelic>("Relic", setup: r => { r.PickUpMessage = "Take the relic"; r.MysanaRelic = true; });
             Engine.Press("Action");
             Assert.Equal(0, GlobalInventory.MysanaRelic);
-            Loot.Touch(relic);
+            World.Touch(relic, "OnTriggerStay");
             Assert.Equal("Take the relic", relic.ActionText.text);
             Engine.Press("Action");
-            Loot.Touch(relic);
+            World.Touch(relic, "OnTriggerStay");
             Engine.Press("Action");
             Assert.Equal(1, GlobalInventory.MysanaRelic);
             Assert.Equal(1, relic.ItemSound.playCount);

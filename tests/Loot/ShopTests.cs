@@ -13,7 +13,7 @@ namespace Game.Tests
             GlobalInventory.MagicStaff = GlobalInventory.GreatSword = GlobalInventory.ThrowAxe = GlobalInventory.PoleArm = true;
             FireCrossbow.BoltCount = 30;
             GlobalInventory.Souls = 150;
-            var shop = Engine.Create<WeaponShop>("Stall", setup: s => { s.Weapon1 = Loot.Off("Crossbow"); s.TheItemForSale = Loot.Off("Item"); });
+            var shop = Engine.Create<WeaponShop>("Stall", setup: s => { s.Weapon1 = World.Hidden("Crossbow"); s.TheItemForSale = World.Hidden("Item"); });
             Engine.Step(100);
             Assert.Equal(1, WeaponShop.genWeapon);
             Assert.True(shop.Weapon1.activeSelf && shop.TheItemForSale.activeSelf);
@@ -21,7 +21,7 @@ namespace Game.Tests
             Engine.Press("Action");
             Assert.Equal(150, GlobalInventory.Souls);
 
-            Loot.Touch(shop);
+            World.Touch(shop, "OnTriggerStay");
             Assert.Equal("Purchase Crossbow", shop.ActionText.text);
             Assert.Equal("100", shop.SoulBuyNoText.text);
             GlobalInventory.Souls = 99;
@@ -47,10 +47,10 @@ namespace Game.Tests
             CharacterConfig.CharacterInPlay = 2;
             GhostWeaponShop.genWeapon = 5;
             GlobalInventory.Souls = 60;
-            var ghost = Engine.Create<GhostWeaponShop>("Ghost", setup: s => { s.Weapon5 = Loot.Off("Daggers"); s.GhostChatSold = Loot.Off("Sold"); });
+            var ghost = Engine.Create<GhostWeaponShop>("Ghost", setup: s => { s.Weapon5 = World.Hidden("Daggers"); s.GhostChatSold = World.Hidden("Sold"); });
             Engine.Step();
             Assert.True(ghost.Weapon5.activeSelf && ghost.TheItemForSale.activeSelf);
-            Loot.Touch(ghost);
+            World.Touch(ghost, "OnTriggerStay");
             Assert.Equal("Purchase Ghost Daggers", ghost.ActionText.text);
             Assert.Equal("50", ghost.SoulBuyNoText.text);
             Engine.Press("Action");
@@ -60,7 +60,7 @@ namespace Game.Tests
             Assert.False(ghost.GhostChatForSale.activeSelf);
 
             // A later visit finds the stall sold; a regular stall with every weapon owned closes too.
-            var again = Engine.Create<GhostWeaponShop>("Ghost", setup: s => s.GhostChatSold = Loot.Off("Sold"));
+            var again = Engine.Create<GhostWeaponShop>("Ghost", setup: s => s.GhostChatSold = World.Hidden("Sold"));
             GlobalInventory.Crossbow = GlobalInventory.MagicStaff = GlobalInventory.GreatSword = GlobalInventory.ThrowAxe = GlobalInventory.PoleArm = true;
             var full = Engine.Create<WeaponShop>("Stall");
             Engine.Step();
@@ -78,7 +78,7 @@ namespace Game.Tests
             GlobalInventory.LifePotion = 2;
             GlobalInventory.Souls = 120;
             var shop = Engine.Create<LifePotionShop>("Potions");
-            Loot.Touch(shop);
+            World.Touch(shop, "OnTriggerStay");
             Assert.Equal("Purchase Life Potion", shop.ActionText.text);
             Assert.Equal("50", shop.SoulBuyNoText.text);
             Engine.Press("Action");
@@ -86,7 +86,7 @@ namespace Game.Tests
             Assert.Equal(70, GlobalInventory.Souls);
             Assert.Equal(1, shop.UpgradeUI.playCount);
 
-            Loot.Touch(shop);
+            World.Touch(shop, "OnTriggerStay");
             Assert.Equal("Maximum Life Potions Reached", shop.ActionText.text);
             Assert.False(shop.SoulBuyDisplay.activeSelf);
             Engine.Press("Action");
@@ -95,12 +95,12 @@ namespace Game.Tests
 
             var mana = Engine.Create<ManaPotionShop>("Mana");
             GlobalInventory.Souls = 40;
-            Loot.Touch(mana);
+            World.Touch(mana, "OnTriggerStay");
             Assert.Equal("Purchase Mana Potion", mana.ActionText.text);
             Engine.Press("Action");
             Assert.Equal(0, GlobalInventory.ManaPotion);
             Assert.Equal(1, mana.DiabledUI.playCount);
-            Loot.Touch(mana, "OnTriggerExit");
+            World.Touch(mana, "OnTriggerExit");
             GlobalInventory.Souls = 100;
             Engine.Press("Action");
             Assert.Equal(0, GlobalInventory.ManaPotion);
@@ -114,12 +114,12 @@ namespace Game.Tests
             GlobalInventory.Crossbow = true;
             FireCrossbow.BoltCount = 85;
             GlobalInventory.Souls = 100;
-            var bolts = Engine.Create<BoltShop>("Bolts", setup: s => s.TheBolts = Loot.Off("Bolts"));
-            var axes = Engine.Create<AxeShop>("Axes", setup: s => s.TheAxe = Loot.Off("Axes"));
+            var bolts = Engine.Create<BoltShop>("Bolts", setup: s => s.TheBolts = World.Hidden("Bolts"));
+            var axes = Engine.Create<AxeShop>("Axes", setup: s => s.TheAxe = World.Hidden("Axes"));
             Engine.Step();
             Assert.True(bolts.TheBolts.activeSelf);
             Assert.False(axes.TheAxe.activeSelf);
-            Loot.Touch(bolts);
+            World.Touch(bolts, "OnTriggerStay");
             Assert.Equal("Purchase Crossbow Bolts", bolts.ActionText.text);
             Assert.Equal("30", bolts.SoulBuyNoText.text);
             Engine.Press("Action");
@@ -127,11 +127,11 @@ namespace Game.Tests
             Assert.Equal(70, GlobalInventory.Souls);
             Assert.Equal(1, bolts.UpgradeUI.playCount);
             Engine.Step();
-            Loot.Touch(bolts);
+            World.Touch(bolts, "OnTriggerStay");
             Assert.Equal("Maximum Crossbow Bolts Reached", bolts.ActionText.text);
             Engine.Press("Action");
             Assert.Equal(1, bolts.DiabledUI.playCount);
-            Loot.Touch(bolts, "OnTriggerExit");
+            World.Touch(bolts, "OnTriggerExit");
 
             // Axes cost 2 each for hero 2 (4 for the others); the shop opens only once the axe is owned at Start.
             World.Reset();
@@ -139,9 +139,9 @@ namespace Game.Tests
             GlobalInventory.ThrowAxe = true;
             ThrowAxe.AxeCount = 20;
             GlobalInventory.Souls = 59;
-            axes = Engine.Create<AxeShop>("Axes", setup: s => s.TheAxe = Loot.Off("Axes"));
+            axes = Engine.Create<AxeShop>("Axes", setup: s => s.TheAxe = World.Hidden("Axes"));
             Engine.Step();
-            Loot.Touch(axes);
+            World.Touch(axes, "OnTriggerStay");
             Assert.Equal("Purchase Throwing Axes", axes.ActionText.text);
             Assert.Equal("60", axes.SoulBuyNoText.text);
             Engine.Press("Action");

@@ -17,7 +17,7 @@ namespace Game.Tests
             GlobalInventory.Crossbow = true;
             var manager = Engine.Create<WeaponUpgradeManager>("Upgrades");
             var ui = Engine.Create<WeaponUpgradeUI>("Screen", setup: u => Loot.OffFields(u, "Weapon1L2", "Weapon1L3", "NoWeaponsAvailable"));
-            var entry = Engine.Create<WeaponUpgradeButton>("CrossbowEntry", setup: b => Loot.Set(b, "WEButtonNumberInput", 1));
+            var entry = Engine.Create<WeaponUpgradeButton>("CrossbowEntry", setup: b => World.Set(b, "WEButtonNumberInput", 1));
             entry.OnSelect(null);
             Engine.Step();
             Assert.Equal("Upon Level 2, bolts explode on impact.", ui.DescriptionText.text);
@@ -74,7 +74,7 @@ namespace Game.Tests
                 buttons[i]();
                 Engine.Step();
                 Assert.Equal(2, levels[i]());
-                Assert.Equal(markers.Take(i + 1), markers.Where(m => Loot.Get<GameObject>(ui, m).activeSelf));
+                Assert.Equal(markers.Take(i + 1), markers.Where(m => World.Get<GameObject>(ui, m).activeSelf));
             }
             Assert.Equal(0, GlobalStats.WeaponUpgradePoints);
             Assert.Empty(Engine.Errors);
@@ -108,8 +108,8 @@ namespace Game.Tests
             World.Reset();
             var quest = Engine.Create<QuestManager>("Quests");
             var pickup = Engine.Create<WUPickup>("WUP", setup: p => { p.Ruins1 = true; p.NorthRoad2 = true; });
-            Loot.Touch(pickup, "OnTriggerEnter");
-            Loot.Touch(pickup, "OnTriggerEnter");
+            World.Touch(pickup, "OnTriggerEnter");
+            World.Touch(pickup, "OnTriggerEnter");
             Assert.Equal(1, RuinsManager.WUP1);
             Assert.Equal(1, NorthRoadManager.WUP2);
             Assert.Equal(0, NorthRoadManager.WUP1);
@@ -148,7 +148,7 @@ namespace Game.Tests
             Engine.LoadScene(stormhold);
             Engine.Step();
             Assert.True(Object.FindObjectOfType<StormholdManager>().TheWUP1.activeSelf);
-            Loot.Touch(Object.FindObjectOfType<WUPickup>(), "OnTriggerEnter");
+            World.Touch(Object.FindObjectOfType<WUPickup>(), "OnTriggerEnter");
             Assert.Equal(1, StormholdManager.WUP1);
             SOFTSAVE.DoSoftSave = true;
             Engine.Step();

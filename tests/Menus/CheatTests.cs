@@ -22,9 +22,9 @@ namespace Game.Tests
             World.Reset();
             World.Player();
             GlobalInventory.LifePotion = GlobalInventory.ManaPotion = 1;
-            var pause = Engine.Create<PauseMenu1>("PauseMenu", null, p => p.CheatMenuButton = Objects.Hidden("CheatButton"));
-            var zone = Engine.Create<CheatonEnter>("CheatZone", null, c => { c.DemoScreen = true; c.NecroslayerTitle = Objects.Hidden("Title"); });
-            var panel = Engine.Create<CheatMenuPanel>("CheatPanel", null, c => c.CheatScreen = Objects.Hidden("CheatScreen"));
+            var pause = Engine.Create<PauseMenu1>("PauseMenu", null, p => p.CheatMenuButton = World.Hidden("CheatButton"));
+            var zone = Engine.Create<CheatonEnter>("CheatZone", null, c => { c.DemoScreen = true; c.NecroslayerTitle = World.Hidden("Title"); });
+            var panel = Engine.Create<CheatMenuPanel>("CheatPanel", null, c => c.CheatScreen = World.Hidden("CheatScreen"));
 
             PressInZone(zone, 5);
             Assert.True(pause.CheatMenuButton.activeSelf && zone.NecroslayerTitle.activeSelf);
@@ -71,7 +71,7 @@ namespace Game.Tests
             PauseMenu1.CheatMenuOn = false;
             PlayerPrefs.SetInt("SaveUsedCheat", 1);
             PlayerPrefs.SetInt("SaveCheatBoost", 2);
-            var panel = Engine.Create<CheatMenuPanel>("CheatPanel", null, c => c.CheatScreen = Objects.Hidden("CheatScreen"));
+            var panel = Engine.Create<CheatMenuPanel>("CheatPanel", null, c => c.CheatScreen = World.Hidden("CheatScreen"));
             Engine.Step(2);
             Assert.True(PauseMenu1.CheatMenuOn && panel.CheatScreen.activeSelf);
             panel.Level5CheatButton();

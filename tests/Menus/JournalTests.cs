@@ -9,7 +9,7 @@ namespace Game.Tests
     {
         static (JournalMenu, QuestManager) Scene()
         {
-            var journal = Engine.Create<JournalMenu>("Journal", null, j => j.JournalScreen = Objects.Hidden("JournalScreen"));
+            var journal = Engine.Create<JournalMenu>("Journal", null, j => j.JournalScreen = World.Hidden("JournalScreen"));
             var quests = Engine.Create<QuestManager>("Quests");
             Engine.Step();
             return (journal, quests);

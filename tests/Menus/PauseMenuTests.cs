@@ -11,7 +11,7 @@ namespace Game.Tests
         static PauseMenu1 Scene()
         {
             World.Player();
-            var menu = Engine.Create<PauseMenu1>("PauseMenu", null, p => p.PauseScreen1 = Objects.Hidden("PauseScreen"));
+            var menu = Engine.Create<PauseMenu1>("PauseMenu", null, p => p.PauseScreen1 = World.Hidden("PauseScreen"));
             Engine.Step();
             return menu;
         }

@@ -22,8 +22,8 @@ namespace Game.Tests
             var stone = Engine.Create<TeleportMenu>("MaraStone", null, t =>
             {
                 t.MarStoneCk = true;
-                t.TCanvas = Objects.Hidden("TCanvas");
-                t.LoaderUI = Objects.Hidden("LoaderUI");
+                t.TCanvas = World.Hidden("TCanvas");
+                t.LoaderUI = World.Hidden("LoaderUI");
             });
             Engine.Step();
             Assert.True(stone.VagButton.interactable && stone.ForButton.interactable && stone.AshLockIc.activeSelf);

@@ -83,7 +83,7 @@ namespace Game.Tests
         {
             World.Reset();
             GameObject player = World.Player(new Vector3(0, 0, 5));
-            var door = Engine.Create<RestartSceneTrigger>("Door", null, d => { d.ThePlayer = player; d.FadeOut = Objects.Hidden("FadeOut"); d.LoadingText = Objects.Hidden("Loading"); });
+            var door = Engine.Create<RestartSceneTrigger>("Door", null, d => { d.ThePlayer = player; d.FadeOut = World.Hidden("FadeOut"); d.LoadingText = World.Hidden("Loading"); });
             CharacterConfig.ChangeCharacter = true;
             Engine.Step();
 

@@ -41,11 +41,9 @@ namespace Game.Tests
             return held;
         }
 
-        public static void Enter(Component c) =>
-            c.SendMessage("OnTriggerStay", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+        public static void Enter(Component c) => World.Touch(c, "OnTriggerStay");
 
-        public static void Leave(Component c) =>
-            c.SendMessage("OnTriggerExit", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+        public static void Leave(Component c) => World.Touch(c, "OnTriggerExit");
 
         public static void Press()
         {

@@ -9,10 +9,6 @@ namespace Game.Tests
     /// <summary>What the weapon tests build the way a scene or a prefab would have it.</summary>
     static class Arms
     {
-        /// <summary>The copies of a prefab that the scripts instantiated.</summary>
-        public static List<GameObject> Clones(GameObject prefab) =>
-            Engine.Objects.Where(g => g.name == prefab.name + "(Clone)").ToList();
-
         /// <summary>A prefab with a Rigidbody, kept out of play unless active is asked for.</summary>
         public static GameObject Prefab(string name, string tag = "Untagged", bool active = false)
         {
@@ -43,14 +39,6 @@ namespace Game.Tests
                 s.gameObject.AddComponent<CapsuleCollider>();
                 s.TheDest = dest;
             });
-        }
-
-        /// <summary>A scene object that starts hidden, as damagers and effects do.</summary>
-        public static GameObject Off(string name)
-        {
-            var go = new GameObject(name);
-            go.SetActive(false);
-            return go;
         }
 
         public static bool On(GameObject go) => go.activeSelf;

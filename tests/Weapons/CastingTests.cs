@@ -14,7 +14,7 @@ namespace Game.Tests
             GlobalStats.MagicDamage = 10;
             GlobalMana.CurrentMana = 5;
             var ball = Prefab("Missile");
-            var staff = Arm<MagicMissiles>(6, 1, m => { m.PlayerMBPrefab = ball; m.WeaponDamager = Off("Siphon"); });
+            var staff = Arm<MagicMissiles>(6, 1, m => { m.PlayerMBPrefab = ball; m.WeaponDamager = World.Hidden("Siphon"); });
             Engine.Press("Attack");
             Assert.Equal(15, MagicMissiles.BaseDamage);
             Engine.Run(0.14f);
@@ -22,14 +22,14 @@ namespace Game.Tests
             Engine.Run(1f);
             Assert.False(On(staff.WeaponDamager));
             Assert.False(WeaponSwap.Attacking);
-            Assert.Empty(Clones(ball));
+            Assert.Empty(World.Clones(ball));
 
             WeaponSwap.WeaponEquip = 2;
             Engine.Press("Attack");
             Assert.True(WeaponSwap.Attacking);
             Engine.Run(0.22f);
-            Assert.Single(Clones(ball));
-            Assert.Equal(new Vector3(0, 0, 30), Clones(ball)[0].GetComponent<Rigidbody>().velocity);
+            Assert.Single(World.Clones(ball));
+            Assert.Equal(new Vector3(0, 0, 30), World.Clones(ball)[0].GetComponent<Rigidbody>().velocity);
             Assert.Equal(4, GlobalMana.CurrentMana);
             Engine.Run(0.6f);
             Assert.False(WeaponSwap.Attacking);
@@ -37,7 +37,7 @@ namespace Game.Tests
             Engine.Press("HoldAttack");
             Engine.Release("HoldAttack");
             Engine.Run(1.2f);
-            Assert.Equal(4, Clones(ball).Count);
+            Assert.Equal(4, World.Clones(ball).Count);
             Assert.Equal(1, GlobalMana.CurrentMana);
             Assert.False(WeaponSwap.Attacking);
 
@@ -46,7 +46,7 @@ namespace Game.Tests
             Engine.Press("Attack");
             Engine.Press("HoldAttack");
             Engine.Run(1f);
-            Assert.Equal(4, Clones(ball).Count);
+            Assert.Equal(4, World.Clones(ball).Count);
             Assert.Equal(sounds, staff.MagicShoot.playCount);
             Assert.False(WeaponSwap.Attacking);
             Assert.Empty(Engine.Errors);
@@ -68,8 +68,8 @@ namespace Game.Tests
             WeaponSwap.WeaponEquip = 2;
             Engine.Press("Attack");
             Engine.Run(0.3f);
-            Assert.Single(Clones(relic));
-            Assert.Empty(Clones(ball));
+            Assert.Single(World.Clones(relic));
+            Assert.Empty(World.Clones(ball));
         }
 
         [Fact]
@@ -83,18 +83,18 @@ namespace Game.Tests
             Assert.False(WeaponSwap.Attacking);
             Engine.Release("HoldAttack");
             Engine.Run(0.3f);
-            Assert.Single(Clones(bolt));
+            Assert.Single(World.Clones(bolt));
             Assert.Equal(2, GlobalMana.CurrentMana);
             Engine.Run(1f);
 
             GlobalMana.CurrentMana = 4;
             Engine.Press("HoldAttack");
             Engine.Run(1.2f);
-            Assert.Equal(4, Clones(bolt).Count);
+            Assert.Equal(4, World.Clones(bolt).Count);
             Assert.Equal(1, GlobalMana.CurrentMana);
             Engine.Press("Attack");
             Engine.Run(0.5f);
-            Assert.Equal(4, Clones(bolt).Count);
+            Assert.Equal(4, World.Clones(bolt).Count);
             Assert.Empty(Engine.Errors);
         }
 
@@ -112,9 +112,9 @@ namespace Game.Tests
             Engine.Press("Attack");
             Assert.Equal(55, SwingWand.BaseDamage);
             Engine.Run(0.3f);
-            Assert.Empty(Clones(ball));
+            Assert.Empty(World.Clones(ball));
             Engine.Run(0.12f);
-            Assert.Equal(5, Clones(ball).Count);
+            Assert.Equal(5, World.Clones(ball).Count);
             Assert.Equal(0, GlobalMana.CurrentMana);
             Engine.Run(0.5f);
             Assert.False(WeaponSwap.Attacking);
@@ -124,7 +124,7 @@ namespace Game.Tests
             Assert.True(WeaponSwap.Attacking);
             Assert.Equal("MagicWandPowerAnim", Anim(wand.TheWand).playing);
             Engine.Run(1.1f);
-            Assert.Equal(5, Clones(ball).Count);
+            Assert.Equal(5, World.Clones(ball).Count);
             Assert.False(WeaponSwap.Attacking);
 
             SwingWand.WandLevel = 1;
@@ -133,7 +133,7 @@ namespace Game.Tests
             Assert.False(On(wand.WandL2) || On(wand.WandL3));
             Engine.Press("HoldAttack");
             Engine.Run(0.32f);
-            Assert.Equal(6, Clones(ball).Count);
+            Assert.Equal(6, World.Clones(ball).Count);
             Assert.Empty(Engine.Errors);
         }
 

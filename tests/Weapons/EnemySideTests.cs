@@ -81,39 +81,39 @@ namespace Game.Tests
             var ball = Prefab("WallBall");
             var wall = Engine.Create<MagicWall>("Wall", null, w => { w.PlayerMBPrefab = ball; Points(w); });
             wall.SendMessage("OnTriggerEnter", World.Toucher("Untagged"), SendMessageOptions.DontRequireReceiver);
-            Assert.Empty(Clones(ball));
+            Assert.Empty(World.Clones(ball));
             wall.SendMessage("OnTriggerEnter", World.Toucher("MagicBall"), SendMessageOptions.DontRequireReceiver);
-            Assert.Equal(25, Clones(ball).Count);
-            Assert.Equal(new Vector3(0, 0, 15), Clones(ball)[24].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(25, World.Clones(ball).Count);
+            Assert.Equal(new Vector3(0, 0, 15), World.Clones(ball)[24].GetComponent<Rigidbody>().velocity);
 
             var auto = Prefab("AutoBall");
             Engine.Create<MagicWallAuto>("AutoWall", null, w => { w.PlayerMBPrefab = auto; Points(w); });
             Engine.Run(2.9f);
-            Assert.Empty(Clones(auto));
+            Assert.Empty(World.Clones(auto));
             Engine.Run(0.2f);
-            Assert.Single(Clones(auto));
+            Assert.Single(World.Clones(auto));
             Engine.Run(3f);
-            Assert.Equal(2, Clones(auto).Count);
+            Assert.Equal(2, World.Clones(auto).Count);
 
             var shot = Prefab("SpinShot");
             var red = Prefab("RedShot");
             var spin = Engine.Create<SpinMagicShoot>("Spin", null, s => { s.EnemyRngPrefab = shot; s.RedMagicEnemyRngPrefab = red; s.life = 1; });
             Engine.Step();
-            Assert.Equal(4, Clones(shot).Count);
+            Assert.Equal(4, World.Clones(shot).Count);
             Engine.Run(0.3f);
-            Assert.Equal(8, Clones(shot).Count);
+            Assert.Equal(8, World.Clones(shot).Count);
             Engine.Run(1f);
             Assert.False(spin);
-            Assert.Empty(Clones(red));
+            Assert.Empty(World.Clones(red));
 
             var burst = Engine.Create<BurstMagic>("Burst", null, b => b.EnemyRngPrefab = shot);
-            int before = Clones(shot).Count;
+            int before = World.Clones(shot).Count;
             Engine.Run(4f);
-            Assert.Equal(before + 32, Clones(shot).Count);
+            Assert.Equal(before + 32, World.Clones(shot).Count);
             burst.gameObject.SetActive(false);
             burst.gameObject.SetActive(true);
             Engine.Run(4f);
-            Assert.Equal(before + 64, Clones(shot).Count);
+            Assert.Equal(before + 64, World.Clones(shot).Count);
             Assert.Empty(Engine.Errors);
         }
 
@@ -125,12 +125,12 @@ namespace Game.Tests
             var red = Prefab("RedShot");
             Engine.Create<SpinMagicShoot>("Spin", null, s => { s.EnemyRngPrefab = shot; s.RedMagicEnemyRngPrefab = red; s.RedMagic = true; s.LargeDelay = true; });
             Engine.Step();
-            Assert.Equal(4, Clones(red).Count);
+            Assert.Equal(4, World.Clones(red).Count);
             Engine.Run(1.4f);
-            Assert.Equal(4, Clones(red).Count);
+            Assert.Equal(4, World.Clones(red).Count);
             Engine.Run(0.2f);
-            Assert.Equal(8, Clones(red).Count);
-            Assert.Empty(Clones(shot));
+            Assert.Equal(8, World.Clones(red).Count);
+            Assert.Empty(World.Clones(shot));
         }
     }
 }

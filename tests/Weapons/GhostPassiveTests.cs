@@ -25,8 +25,8 @@ namespace Game.Tests
             var weapons = Engine.Create<GhostWeapons>("GhostWeapons", null, g =>
             {
                 g.GhostSpiritPrefab = spirit;
-                g.GhostSwordLevel1 = Off("S1"); g.GhostSwordLevel2 = Off("S2"); g.GhostSwordLevel3 = Off("S3");
-                g.GhostFlameFire1A = Off("F1A"); g.GhostFlameFire2A = Off("F2A");
+                g.GhostSwordLevel1 = World.Hidden("S1"); g.GhostSwordLevel2 = World.Hidden("S2"); g.GhostSwordLevel3 = World.Hidden("S3");
+                g.GhostFlameFire1A = World.Hidden("F1A"); g.GhostFlameFire2A = World.Hidden("F2A");
             });
             Engine.Create<GhostDaggers>("GhostDaggers", null, g => g.PlayerGDPrefab = dagger);
             Engine.Create<GhostMagic>("GhostMagic", null, g => g.PlayerGMPrefab = magic);
@@ -34,7 +34,7 @@ namespace Game.Tests
             Assert.Equal(12, GhostWeapons.GhostMeleeDmg);
             Assert.Equal(12, GhostMagic.GhostMagicDmg);
             Assert.False(On(weapons.GhostSwordLevel1));
-            Assert.Empty(Clones(dagger));
+            Assert.Empty(World.Clones(dagger));
 
             Engine.Press("PassiveAbilities");
             Engine.Step();
@@ -43,26 +43,26 @@ namespace Game.Tests
             Assert.False(On(weapons.GhostSwordLevel3));
             Assert.True(On(weapons.GhostFlameFire1A));
             Assert.False(On(weapons.GhostFlameFire2A));
-            Assert.Single(Clones(spirit));
-            Assert.Single(Clones(dagger));
-            Assert.Equal(new Vector3(0, 0, 40), Clones(dagger)[0].GetComponent<Rigidbody>().velocity);
-            Assert.Equal(4, Clones(magic).Count);
+            Assert.Single(World.Clones(spirit));
+            Assert.Single(World.Clones(dagger));
+            Assert.Equal(new Vector3(0, 0, 40), World.Clones(dagger)[0].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(4, World.Clones(magic).Count);
 
             Engine.Run(0.5f);
-            Assert.Equal(2, Clones(dagger).Count);
+            Assert.Equal(2, World.Clones(dagger).Count);
             Engine.Run(1.05f);
-            Assert.Equal(3, Clones(dagger).Count);
+            Assert.Equal(3, World.Clones(dagger).Count);
             Engine.Run(0.5f);
-            Assert.Equal(8, Clones(magic).Count);
+            Assert.Equal(8, World.Clones(magic).Count);
 
             Engine.Press("PassiveAbilities");
             Engine.Step();
             Assert.False(SpiritBarManager.GhostPassiveTrig);
             Assert.False(On(weapons.GhostSwordLevel1) || On(weapons.GhostFlameFire1A));
-            int daggers = Clones(dagger).Count, magics = Clones(magic).Count;
+            int daggers = World.Clones(dagger).Count, magics = World.Clones(magic).Count;
             Engine.Run(3f);
-            Assert.Equal(daggers, Clones(dagger).Count);
-            Assert.Equal(magics, Clones(magic).Count);
+            Assert.Equal(daggers, World.Clones(dagger).Count);
+            Assert.Equal(magics, World.Clones(magic).Count);
             Assert.Empty(Engine.Errors);
         }
 
@@ -71,7 +71,7 @@ namespace Game.Tests
         {
             World.Reset();
             GhostWeapons.GhostSpiritLevel = 2;
-            var ghost = Engine.Create<GhostSpiritScript>("Spirit", null, g => { g.TheHitBox = Off("Hit1"); g.TheHitBox2 = Off("Hit2"); });
+            var ghost = Engine.Create<GhostSpiritScript>("Spirit", null, g => { g.TheHitBox = World.Hidden("Hit1"); g.TheHitBox2 = World.Hidden("Hit2"); });
             Engine.Step();
             Assert.Equal(3, ghost.life);
             Assert.StartsWith("from_the_ground", Anim(ghost.TheGhostSpirit).playing);

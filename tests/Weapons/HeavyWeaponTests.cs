@@ -17,8 +17,8 @@ namespace Game.Tests
             SwingSword.GreatswordLevel = 2;
             var fireball = Prefab("Fireball");
             var enemy = Skeleton(3f);
-            var sword = Arm<SwingSword>(0, 5, s => { s.PlayerFBPrefab = fireball; s.WeaponDamager = Off("Damager"); });
-            var passives = Engine.Create<GSPassiveManger>("Passives", null, p => { p.Passive1 = Off("P1"); p.Passive2 = Off("P2"); p.FireSwingBox = Off("Fire"); });
+            var sword = Arm<SwingSword>(0, 5, s => { s.PlayerFBPrefab = fireball; s.WeaponDamager = World.Hidden("Damager"); });
+            var passives = Engine.Create<GSPassiveManger>("Passives", null, p => { p.Passive1 = World.Hidden("P1"); p.Passive2 = World.Hidden("P2"); p.FireSwingBox = World.Hidden("Fire"); });
             Engine.Step();
             Assert.True(On(sword.GreatswordL2));
             Assert.False(On(sword.GreatswordL3));
@@ -42,7 +42,7 @@ namespace Game.Tests
             Engine.Press("Attack2");
             Engine.Run(0.32f);
             Assert.Equal(460, enemy.EnemyHealth);
-            Assert.Equal(new Vector3(0, 0, 50), Clones(fireball)[0].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(new Vector3(0, 0, 50), World.Clones(fireball)[0].GetComponent<Rigidbody>().velocity);
             Assert.Equal(5, GlobalMana.CurrentMana);
             Engine.Run(0.5f);
             Assert.False(WeaponSwap.Attacking);
@@ -50,7 +50,7 @@ namespace Game.Tests
             // Exactly 5 mana is not enough for another fireball.
             Engine.Press("Attack2");
             Engine.Run(0.8f);
-            Assert.Single(Clones(fireball));
+            Assert.Single(World.Clones(fireball));
             Assert.Equal(420, enemy.EnemyHealth);
 
             WeaponSwap.WeaponEquip = 1;
@@ -86,17 +86,17 @@ namespace Game.Tests
             SwingPolearm.PolearmLevel = 3;
             var ice = Prefab("IceBall");
             var enemy = Skeleton(5.5f);
-            var pole = Arm<SwingPolearm>(0, 7, p => { p.PlayerIBPrefab = ice; p.WeaponDamagerL3 = Off("L3"); });
+            var pole = Arm<SwingPolearm>(0, 7, p => { p.PlayerIBPrefab = ice; p.WeaponDamagerL3 = World.Hidden("L3"); });
             Engine.Step();
             Assert.True(On(pole.PolearmL3));
             Engine.Press("Attack");
             Assert.Equal(95, SwingPolearm.BaseDamage);
             Engine.Run(0.24f);
             Assert.True(On(pole.WeaponDamagerL3));
-            Assert.Single(Clones(ice));
+            Assert.Single(World.Clones(ice));
             Engine.Run(0.6f);
-            Assert.Equal(4, Clones(ice).Count);
-            Assert.Equal(new Vector3(0, 0, 10), Clones(ice)[3].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(4, World.Clones(ice).Count);
+            Assert.Equal(new Vector3(0, 0, 10), World.Clones(ice)[3].GetComponent<Rigidbody>().velocity);
             Assert.Equal(0, GlobalMana.CurrentMana);
             Assert.False(On(pole.WeaponDamagerL3));
             Engine.Run(0.2f);
@@ -106,7 +106,7 @@ namespace Game.Tests
             Engine.Press("HoldAttack");
             Assert.Equal(105, SwingPolearm.BaseDamage);
             Engine.Run(1.1f);
-            Assert.Equal(4, Clones(ice).Count);
+            Assert.Equal(4, World.Clones(ice).Count);
 
             // 5.0 away: inside the level-3 reach of 5.7, outside the level-1 reach of 3.7.
             Engine.Press("Attack2");

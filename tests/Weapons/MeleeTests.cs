@@ -44,7 +44,7 @@ namespace Game.Tests
         public void OneHandSwingOpensTheDamagerInItsWindowAndLowersTheShieldForASecond()
         {
             World.Reset();
-            var sword = Arm<Swing1HSword>(1, 1, s => { s.WeaponDamager = Off("Damager"); s.ParryDamager = Off("Parry"); });
+            var sword = Arm<Swing1HSword>(1, 1, s => { s.WeaponDamager = World.Hidden("Damager"); s.ParryDamager = World.Hidden("Parry"); });
             Engine.Press("Attack");
             Assert.Equal("ShieldBackAnimDOWN", Anim(sword.TheShield).playing);
             Engine.Run(0.1f);
@@ -137,7 +137,7 @@ namespace Game.Tests
         {
             World.Reset();
             var shield = Shield();
-            var sword = Arm<Swing1HSword>(1, 1, s => s.ParryDamager = Off("Parry"));
+            var sword = Arm<Swing1HSword>(1, 1, s => s.ParryDamager = World.Hidden("Parry"));
             Engine.Step();
             Engine.Press("Secondary");
             Engine.Step();
@@ -213,7 +213,7 @@ namespace Game.Tests
         {
             World.Reset();
             var shield = Shield();
-            var staff = Arm<MagicMissiles>(6, 1, m => m.MagicLoop = Off("Loop"));
+            var staff = Arm<MagicMissiles>(6, 1, m => m.MagicLoop = World.Hidden("Loop"));
             Engine.Step();
             Engine.Press("Secondary");
             Engine.Step();
@@ -242,7 +242,7 @@ namespace Game.Tests
                 Engine.Step();
             }
             Assert.Equal(12, shield.MonkShieldHit.playCount);
-            Assert.InRange(Clones(blast).Count, 1, 11);
+            Assert.InRange(World.Clones(blast).Count, 1, 11);
             Assert.Empty(Engine.Errors);
         }
     }

@@ -15,17 +15,17 @@ namespace Game.Tests
             GlobalStats.MagicDamage = 10;
             FireCrossbow.BoltCount = 2;
             var bolt = Prefab("Bolt");
-            var bow = Arm<FireCrossbow>(0, 3, c => { c.BulletPrefab = bolt; c.TheBolt = Off("Loaded"); });
+            var bow = Arm<FireCrossbow>(0, 3, c => { c.BulletPrefab = bolt; c.TheBolt = World.Hidden("Loaded"); });
             Engine.Press("Attack");
             Assert.Equal(30, FireCrossbow.BaseDamage);
             Assert.Equal(20, FireCrossbow.ExplosionDamage);
             Assert.Equal(1, FireCrossbow.BoltCount);
-            Assert.Equal(new Vector3(0, 0, 40), Clones(bolt)[0].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(new Vector3(0, 0, 40), World.Clones(bolt)[0].GetComponent<Rigidbody>().velocity);
             Engine.Run(0.3f);
             Assert.True(On(bow.TheBolt));
             Assert.Equal("CrossbowLoad", Anim(bow.TheCrossbow).playing);
             Engine.Press("Attack");
-            Assert.Single(Clones(bolt));
+            Assert.Single(World.Clones(bolt));
             Engine.Run(0.9f);
             Assert.False(WeaponSwap.Attacking);
 
@@ -36,7 +36,7 @@ namespace Game.Tests
             Assert.False(On(bow.TheBolt));
             Assert.False(WeaponSwap.Attacking);
             Engine.Press("Attack");
-            Assert.Equal(2, Clones(bolt).Count);
+            Assert.Equal(2, World.Clones(bolt).Count);
 
             // Bolts picked up: the crossbow reloads on its own, and the count is capped.
             FireCrossbow.BoltCount = 150;
@@ -59,7 +59,7 @@ namespace Game.Tests
             var first = Bolt("Untagged");
             first.SendMessage("OnCollisionEnter", new Collision(enemy, Vector3.forward), SendMessageOptions.DontRequireReceiver);
             Engine.Step();
-            Assert.Single(Clones(small));
+            Assert.Single(World.Clones(small));
             Assert.False(first);
 
             FireCrossbow.CrossbowLevel = 2;
@@ -70,7 +70,7 @@ namespace Game.Tests
             second.SendMessage("OnCollisionEnter", new Collision(enemy, Vector3.forward), SendMessageOptions.DontRequireReceiver);
             Assert.True(FireCrossbow.ExplodeTrig);
             Engine.Step();
-            Assert.Single(Clones(bang));
+            Assert.Single(World.Clones(bang));
             Assert.False(second);
 
             // A bolt that hits nothing is gone after its 2 s life.
@@ -94,8 +94,8 @@ namespace Game.Tests
             Engine.Press("Attack");
             Assert.Equal(35, FireCrossbow.ExplosionDamage);
 
-            Clones(bolt.gameObject)[0].SendMessage("OnCollisionEnter", new Collision(enemy.gameObject, Vector3.forward), SendMessageOptions.DontRequireReceiver);
-            enemy.SendMessage("OnTriggerEnter", Clones(explosion)[0].GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+            World.Clones(bolt.gameObject)[0].SendMessage("OnCollisionEnter", new Collision(enemy.gameObject, Vector3.forward), SendMessageOptions.DontRequireReceiver);
+            enemy.SendMessage("OnTriggerEnter", World.Clones(explosion)[0].GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
             Assert.Equal(465, enemy.EnemyHealth);
             Engine.Step();
             Assert.Equal(1, bow.ExplosionSound.playCount);
@@ -121,7 +121,7 @@ namespace Game.Tests
             Engine.Run(0.3f);
             Assert.False(On(thrower.AxeInHand));
             Engine.Run(0.12f);
-            Assert.Equal(new Vector3(0, 0, 50), Clones(axe)[0].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(new Vector3(0, 0, 50), World.Clones(axe)[0].GetComponent<Rigidbody>().velocity);
             Assert.Equal(1, ThrowAxe.AxeCount);
             Engine.Run(0.6f);
             Assert.True(On(thrower.AxeInHand));
@@ -131,14 +131,14 @@ namespace Game.Tests
             Engine.Release("HoldAttack");
             Assert.Equal(24, ThrowAxe.BaseDamage);
             Engine.Run(0.52f);
-            Assert.Equal(new Vector3(0, 0, 125), Clones(axe)[1].GetComponent<Rigidbody>().velocity);
+            Assert.Equal(new Vector3(0, 0, 125), World.Clones(axe)[1].GetComponent<Rigidbody>().velocity);
             Engine.Run(0.7f);
             Assert.Equal(0, ThrowAxe.AxeCount);
             Assert.False(On(thrower.AxeInHand));
             Assert.Equal(1, WeaponSwap.WeaponEquip);
             Assert.True(On(swap.PlayerSword1H));
             Assert.False(On(swap.PlayerAxe));
-            Assert.Equal(2, Clones(axe).Count);
+            Assert.Equal(2, World.Clones(axe).Count);
             Assert.Empty(Engine.Errors);
         }
 
@@ -149,7 +149,7 @@ namespace Game.Tests
             ThrowAxe.AxeLevel = 2;
             ThrowAxe.AxeCount = 80;
             var thrower = Arm<ThrowAxe>(0, 6);
-            var proj = Engine.Create<AxeProj>("Axe", null, a => { a.Level2 = Off("L2"); a.Level3 = Off("L3"); });
+            var proj = Engine.Create<AxeProj>("Axe", null, a => { a.Level2 = World.Hidden("L2"); a.Level3 = World.Hidden("L3"); });
             Engine.Step();
             Assert.True(On(proj.Level2));
             Assert.False(On(proj.Level3));
