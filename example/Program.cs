@@ -4,7 +4,6 @@
 // the command line in order, printing the active scene and the player's state after each.
 using System;
 using System.Linq;
-using System.Reflection;
 using EFPController;
 using UnityEngine;
 
@@ -33,13 +32,13 @@ static class Program
         Print("start");
         foreach (string button in args)
         {
-            MethodInfo handler = buttons.Select(b => b.GetType().GetMethod(button)).FirstOrDefault(m => m != null);
-            if (handler == null)
+            MonoBehaviour owner = buttons.FirstOrDefault(b => b.GetType().GetMethod(button) != null);
+            if (owner == null)
             {
                 Console.Error.WriteLine($"no button {button} in scene {Engine.ActiveScene}");
                 return 1;
             }
-            handler.Invoke(buttons.First(b => b.GetType() == handler.DeclaringType), null);
+            owner.GetType().GetMethod(button).Invoke(owner, null);
             Engine.Run(3f);
             Print(button);
         }

@@ -12,14 +12,24 @@ namespace Steamworks
         static readonly Dictionary<string, int> stats = new Dictionary<string, int>();
         public static int storeCount;
 
-        public static bool SetAchievement(string name) => achievements.Add(name) || true;
+        public static bool SetAchievement(string name)
+        {
+            achievements.Add(name);
+            return true;
+        }
+
         public static bool SetStat(string name, int data)
         {
             stats[name] = data;
             return true;
         }
 
-        public static bool GetAchievement(string name, out bool achieved) => (achieved = achievements.Contains(name)) || true;
+        public static bool GetAchievement(string name, out bool achieved)
+        {
+            achieved = achievements.Contains(name);
+            return true;
+        }
+
         public static bool GetStat(string name, out int data) => stats.TryGetValue(name, out data);
 
         public static bool StoreStats()
