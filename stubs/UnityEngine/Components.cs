@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's built-in components and assets. They record what the scripts
 // ask of them (clips played, sounds started, velocities and destinations set) and play, draw and
-// simulate nothing. Physics.Raycast is real: it finds the nearest collider box on the ray.
+// simulate nothing. Physics.Raycast is real: it finds the nearest collider box on the ray; so is
+// Texture2D's bilinear sampling of the pixels a host or test gives it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -187,11 +188,36 @@ namespace UnityEngine
         public int width, height;
     }
 
-    /// <summary>A blank texture: every pixel reads as opaque white.</summary>
+    /// <summary>
+    /// Holds the pixels its creator gives it with SetPixels32 (the engine loads them from the image
+    /// asset), row by row from the bottom left. A texture given none is a blank placeholder: every
+    /// pixel reads as opaque white.
+    /// </summary>
     public class Texture2D : Texture
     {
-        public Color GetPixelBilinear(float u, float v) => new Color(1, 1, 1, 1);
-        public Color32[] GetPixels32() => new Color32[width * height];
+        Color32[] pixels;
+
+        public void SetPixels32(Color32[] colors) => pixels = colors;
+        public Color32[] GetPixels32() => pixels ?? new Color32[width * height];
+
+        /// <summary>Samples bilinearly between pixel centres, u and v clamped to 0..1.</summary>
+        public Color GetPixelBilinear(float u, float v)
+        {
+            if (pixels == null) return new Color(1, 1, 1, 1);
+            float x = Math.Clamp(u, 0f, 1f) * width - 0.5f, y = Math.Clamp(v, 0f, 1f) * height - 0.5f;
+            int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
+            float tx = x - x0, ty = y - y0;
+            return Mix(Mix(Pixel(x0, y0), Pixel(x0 + 1, y0), tx), Mix(Pixel(x0, y0 + 1), Pixel(x0 + 1, y0 + 1), tx), ty);
+        }
+
+        Color Pixel(int x, int y)
+        {
+            Color32 p = pixels[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)];
+            return new Color(p.r / 255f, p.g / 255f, p.b / 255f, p.a / 255f);
+        }
+
+        static Color Mix(Color a, Color b, float t) =>
+            new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
     }
 
     public sealed class Sprite : Object
@@ -208,9 +234,10 @@ namespace UnityEngine
 
     public static class RectTransformUtility
     {
+        /// <summary>On a screen-space overlay canvas (camera null): the point relative to the rect's position.</summary>
         public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
         {
-            localPoint = screenPoint;
+            localPoint = new Vector2(screenPoint.x - rect.position.x, screenPoint.y - rect.position.y);
             return true;
         }
     }

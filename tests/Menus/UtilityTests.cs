@@ -40,9 +40,21 @@ namespace Game.Tests
         public void AlphaMaskTakesClicksOnOpaquePixelsAndReportsAMissingTexture()
         {
             World.Reset();
-            var mask = Engine.Create<AlphaButtonClickMask>("Button", null, m => m.gameObject.AddComponent<Image>());
+            // A 4x4 texture, opaque only in its top-right quarter, on a 200x100 rect at (300, 200).
+            var pixels = new Color32[16];
+            foreach (int i in new[] { 10, 11, 14, 15 }) pixels[i].a = 255;
+            var mask = Engine.Create<AlphaButtonClickMask>("Button", null, m =>
+            {
+                Image image = m.gameObject.AddComponent<Image>();
+                image.sprite.texture = new Texture2D { width = 4, height = 4 };
+                image.sprite.texture.SetPixels32(pixels);
+                image.sprite.rect = new Rect(0, 0, 4, 4);
+                image.rectTransform.rect = new Rect(-100, -50, 200, 100);
+                image.rectTransform.position = new Vector3(300, 200, 0);
+            });
             Engine.Step();
-            Assert.True(mask.IsRaycastLocationValid(new Vector2(0.2f, -0.3f), null));
+            Assert.True(mask.IsRaycastLocationValid(new Vector2(350, 225), null));
+            Assert.False(mask.IsRaycastLocationValid(new Vector2(350, 175), null));
 
             var log = new StringWriter();
             TextWriter stderr = Console.Error;
