@@ -77,7 +77,7 @@ public class AldSkeletonWarrior1AI : MonoBehaviour
                 TheAgent.SetDestination(transform.position);
                 // IsAttacking is set on the first line of InflictDamage, so this starts only one
                 // attack at a time.
-                StartCoroutine(InflictDamage());
+                StartCoroutine("InflictDamage");
             }
         }
         else if (StatusCheck == 0)
@@ -115,12 +115,13 @@ public class AldSkeletonWarrior1AI : MonoBehaviour
     {
         if (StatusCheck != 9)
         {
-            StopAllCoroutines();
+            StopCoroutine("InflictDamage");
+            StopCoroutine("KnockBackDelay");
             IsAttacking = false;
             AttackTrigger = false;
             HitParticle.Play();
             Swing1HSword.BashImpactCk = true;
-            StartCoroutine(KnockBackDelay());
+            StartCoroutine("KnockBackDelay");
         }
     }
     void OnTriggerEnter(Collider other)
@@ -154,9 +155,10 @@ public class AldSkeletonWarrior1AI : MonoBehaviour
             {
                 // A parry cancels the current attack coroutine, so it never reaches its shield
                 // check or its reset of IsAttacking.
-                StopAllCoroutines();
+                StopCoroutine("InflictDamage");
+                StopCoroutine("KnockBackDelay");
                 IsAttacking = false;
-                StartCoroutine(KnockBackDelay());
+                StartCoroutine("KnockBackDelay");
             }
         }
         if (other.gameObject.tag == "PlayerWeaponDamage" || other.gameObject.tag == "BoltDamage")

@@ -262,6 +262,14 @@ namespace UnityEngine
             return co;
         }
 
+        /// <summary>Starts the named coroutine method of this script; StopCoroutine(name) stops it.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine co = StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
+            co.methodName = methodName;
+            return co;
+        }
+
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines) c.done = true;
@@ -272,6 +280,16 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (Coroutine c in coroutines.Where(c => c.root == routine).ToList())
+            {
+                c.done = true;
+                coroutines.Remove(c);
+            }
+        }
+
+        /// <summary>Stops the coroutines started by this method name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList())
             {
                 c.done = true;
                 coroutines.Remove(c);
