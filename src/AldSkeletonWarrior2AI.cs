@@ -100,7 +100,7 @@ public class AldSkeletonWarrior2AI : MonoBehaviour
             if (AttackTrigger && !IsAttacking && StatusCheck == 0)
             {
                 TheAgent.SetDestination(transform.position);
-                StartCoroutine(InflictDamage());
+                StartCoroutine("InflictDamage");
             }
 
         }
@@ -148,14 +148,15 @@ public class AldSkeletonWarrior2AI : MonoBehaviour
     {
         if (StatusCheck != 9)
         {
-            // StopAllCoroutines would leave IsAttacking stuck true, which is why both flags are
+            // Stopping the attack would leave IsAttacking stuck true, which is why both flags are
             // reset by hand.
-            StopAllCoroutines();
+            StopCoroutine("InflictDamage");
+            StopCoroutine("KnockBackDelay");
             IsAttacking = false;
             AttackTrigger = false;
             HitParticle.Play();
             Swing1HSword.BashImpactCk = true;
-            StartCoroutine(KnockBackDelay());
+            StartCoroutine("KnockBackDelay");
         }
     }
 
@@ -179,11 +180,11 @@ public class AldSkeletonWarrior2AI : MonoBehaviour
 
             if (StatusCheck != 9)
             {
-                // Also cancels any running slow, so IceSlowEffect and the reduced speed stay as
-                // they were when stopped.
-                StopAllCoroutines();
+                // Only the attack and a stagger are stopped, so a running slow still ends on time.
+                StopCoroutine("InflictDamage");
+                StopCoroutine("KnockBackDelay");
                 IsAttacking = false;
-                StartCoroutine(KnockBackDelay());
+                StartCoroutine("KnockBackDelay");
             }
         }
 

@@ -34,5 +34,27 @@ namespace Game.Tests
             Assert.Equal(0, GlobalStats.KillCount);
             Assert.Empty(Engine.Errors);
         }
+
+        [Fact]
+        public void SkeletonsParriedOrBashedWhileSlowedStaySlowedForTheFullTenSeconds()
+        {
+            World.Reset();
+            var player = World.Player();
+            var sk1 = Foe.Spawn<AldSkeletonWarrior1AI>(player, new Vector3(5, 0, 3));
+            var sk2 = Foe.Spawn<AldSkeletonWarrior2AI>(player, new Vector3(-5, 0, 3));
+            Engine.Step();
+            foreach (Component sk in new Component[] { sk1, sk2 })
+            {
+                World.Touch(sk, "OnTriggerEnter", "IceMagic");
+                World.Touch(sk, "OnTriggerEnter", "KnockbackArea");
+                Foe.Bash(sk, 1);
+            }
+            Engine.Run(9.5f);
+            Assert.Equal((1f, 1f), (sk1.GetComponent<NavMeshAgent>().speed, sk2.GetComponent<NavMeshAgent>().speed));
+            Engine.Run(0.5f);
+            Assert.Equal((4f, 4f), (sk1.GetComponent<NavMeshAgent>().speed, sk2.GetComponent<NavMeshAgent>().speed));
+            Assert.False(sk1.IceSlowEffect.activeSelf || sk2.IceSlowEffect.activeSelf);
+            Assert.Empty(Engine.Errors);
+        }
     }
 }
