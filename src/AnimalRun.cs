@@ -192,6 +192,11 @@ public class AnimalRun : MonoBehaviour
 
         yield return new WaitForSeconds(IdleTime);
 
+        if (Die == true)
+        {
+            yield break;
+        }
+
         // The int range leaves out 5, so this picks one of the four destinations.
         genLocation = Random.Range(1, 5);
 

@@ -74,5 +74,25 @@ namespace Game.Tests
             Assert.Equal("Death", clips.playing);
             Assert.Empty(Engine.Errors);
         }
+
+        [Fact]
+        public void AnimalShotWhileIdlingStaysDead()
+        {
+            World.Reset();
+            var deer = Engine.Create<AnimalRun>("Deer", null, a =>
+            {
+                a.gameObject.AddComponent<NavMeshAgent>();
+                a.gameObject.AddComponent<CapsuleCollider>();
+                (a.TheDest1, a.TheDest2, a.TheDest3, a.TheDest4) = (At(20, 0), At(-20, 0), At(0, 20), At(0, -20));
+            });
+            var clips = deer.TheNPC.GetComponent<Animation>();
+            Engine.Run(1f);
+            Assert.Equal("Idle", clips.playing);
+
+            World.Touch(deer, "OnTriggerEnter", "Axe");
+            Engine.Run(5f);
+            Assert.Equal("Death", clips.playing);
+            Assert.Empty(Engine.Errors);
+        }
     }
 }
