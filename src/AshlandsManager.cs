@@ -693,7 +693,7 @@ public class AshlandsManager : MonoBehaviour
 
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl > 2)
         {
             // Same countdown rule for three slots. A count of 1 restores only UHard2 and UHard3.
             if (EnemyUHardCt1 < 1)
@@ -702,7 +702,7 @@ public class AshlandsManager : MonoBehaviour
             }
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl > 2)
         {
             if (EnemyUHardCt1 < 2)
             {
@@ -710,7 +710,7 @@ public class AshlandsManager : MonoBehaviour
             }
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl > 2)
         {
             if (EnemyUHardCt1 < 3)
             {
