@@ -50,6 +50,8 @@ public class BalthorBattleAI : MonoBehaviour
     public float TargetDistance;
     public bool HittingShield;
     public GameObject IceSlowEffect;
+    Coroutine AttackRoutine;
+    Coroutine KnockBackRoutine;
 
     void Start()
     {
@@ -62,7 +64,7 @@ public class BalthorBattleAI : MonoBehaviour
         if(IsAlert && !doOnce)
         {
             TheAgent.SetDestination(transform.position);
-            StartCoroutine(InflictDamage());
+            AttackRoutine = StartCoroutine(InflictDamage());
             doOnce = true;
         }
         // TheDest must be assigned, as this runs every frame.
@@ -94,7 +96,7 @@ public class BalthorBattleAI : MonoBehaviour
                 {
                 TheAgent.SetDestination(transform.position);
                 }
-                StartCoroutine(InflictDamage());
+                AttackRoutine = StartCoroutine(InflictDamage());
             }
 
             // Holds position for the full attack so the boss does not slide while swinging.
@@ -122,12 +124,14 @@ public class BalthorBattleAI : MonoBehaviour
         {
             // The attack flags must be cleared by hand because the stopped coroutine never reaches
             // its own reset.
-            StopAllCoroutines();
+            if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+            if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+            SwingBox.GetComponent<BoxCollider>().enabled = false;
             IsAttacking = false;
             AttackTrigger = false;
             HitParticle.Play();
             Swing1HSword.BashImpactCk = true;
-            StartCoroutine(KnockBackDelay());
+            KnockBackRoutine = StartCoroutine(KnockBackDelay());
         }
     }
 
@@ -150,11 +154,12 @@ public class BalthorBattleAI : MonoBehaviour
 
             if (StatusCheck != 9)
             {
-                // Also ends a running slow early, leaving its effect object and speed as they
-                // were.
-                StopAllCoroutines();
+                // Only the attack and an earlier stagger stop; a running slow ends on its own.
+                if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                SwingBox.GetComponent<BoxCollider>().enabled = false;
                 IsAttacking = false;
-                StartCoroutine(KnockBackDelay());
+                KnockBackRoutine = StartCoroutine(KnockBackDelay());
             }
         }
 

@@ -56,5 +56,21 @@ namespace Game.Tests
             Assert.False(sk1.IceSlowEffect.activeSelf || sk2.IceSlowEffect.activeSelf);
             Assert.Empty(Engine.Errors);
         }
+
+        [Fact]
+        public void BalthorParriedMidSwingShutsHisSwingBoxAndShakesOffTheSlow()
+        {
+            World.Reset();
+            var balthor = Foe.Spawn<BalthorBattleAI>(World.Player(), new Vector3(0, 0, 3), e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); });
+            World.Touch(balthor, "OnTriggerEnter", "IceMagic");
+            BalthorBattleAI.IsAlert = true;
+            Assert.True(Foe.Watch(1f, () => Foe.Open(balthor.SwingBox)));
+            World.Touch(balthor, "OnTriggerEnter", "KnockbackArea");
+            Engine.Run(10f);
+            Assert.False(Foe.Open(balthor.SwingBox));
+            Assert.False(balthor.IceSlowEffect.activeSelf);
+            Assert.Equal(4f, balthor.GetComponent<NavMeshAgent>().speed);
+            Assert.Empty(Engine.Errors);
+        }
     }
 }
