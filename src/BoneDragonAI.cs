@@ -74,6 +74,8 @@ public class BoneDragonAI : MonoBehaviour
     private int AttackGen;
     private float TargetDistance;
     private int KnockBackGen;
+    private Coroutine AttackRoutine;
+    private Coroutine KnockBackRoutine;
     public bool HittingShield;
 
     public GameObject ItemSpawn; //the item to spawn when killed.
@@ -172,7 +174,7 @@ public class BoneDragonAI : MonoBehaviour
                 {
                     TheAgent.SetDestination(transform.position); //stops the agent from following after the player.
                 }
-                StartCoroutine(InflictDamage());
+                AttackRoutine = StartCoroutine(InflictDamage());
                 }
               
             }
@@ -201,6 +203,7 @@ public class BoneDragonAI : MonoBehaviour
                 // This stops any running attack, knockback or slow coroutine so none of them can
                 // re-enable colliders or reset StatusCheck after death.
                 StopAllCoroutines(); //stop all other coroutines.
+                ClearAttackEffects();
                 Flying = false;
                 BoneDragonFlyHolder.SetActive(false);
                 DeathCollapse.Play();
@@ -246,15 +249,17 @@ public class BoneDragonAI : MonoBehaviour
             // corpse is never staggered.
             if (StatusCheck != 9)
             {
-            // Stopping all coroutines cancels any attack in progress. IsAttacking and
+            // Stopping the attack coroutine cancels any attack in progress. IsAttacking and
             // AttackTrigger are cleared so the next attack must be triggered again after the
             // stagger.
-            StopAllCoroutines();
+            if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+            if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                ClearAttackEffects();
                 IsAttacking = false;
                 AttackTrigger = false;
                 HitParticle.Play();
                 Swing1HSword.BashImpactCk = true;
-                StartCoroutine(KnockBackDelay()); //start knockback
+                KnockBackRoutine = StartCoroutine(KnockBackDelay()); //start knockback
             }
         }
 
@@ -296,9 +301,11 @@ public class BoneDragonAI : MonoBehaviour
                 EnemyHealth -= GlobalStats.KnockbackBonus;
                 if (StatusCheck != 9)
                 {
-                    StopAllCoroutines();
+                    if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                    if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                    ClearAttackEffects();
                     IsAttacking = false;
-                    StartCoroutine(KnockBackDelay()); //start knockback
+                    KnockBackRoutine = StartCoroutine(KnockBackDelay()); //start knockback
                 }
             }
             if (other.gameObject.tag == "PlayerWeaponDamage" || other.gameObject.tag == "BoltDamage") //checks if the player has a weapon in hand for damage input.
@@ -679,6 +686,13 @@ public class BoneDragonAI : MonoBehaviour
             yield return new WaitForSeconds(10);
             IceSlowEffect.SetActive(false);
             GetComponent<NavMeshAgent>().speed = 2;
+    }
+
+    private void ClearAttackEffects() //undoes what a cancelled attack coroutine left on.
+    {
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+        DragonBreath2.SetActive(false);
     }
 
     IEnumerator HitShieldCheck() //for when enemy hits a shield.
