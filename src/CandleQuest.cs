@@ -88,16 +88,15 @@ public class  CandleQuest : MonoBehaviour {
             ActionDisplay.SetActive(false);
             }
 
-            // The count goes up only when the player walks away, and the flame then goes out
-            // again, so lighting does not count until the player leaves.
-            if(CandleLit == true && CandleLitCount < 3)
+            // The count goes up only when the player walks away, so lighting does not count
+            // until the player leaves.
+            if(CandleLit == true && activateDone == false && CandleLitCount < 3)
             {
-            CandleLight.SetActive(false);
             CandleLitCount = CandleLitCount + 1;
-            CandleLit = false;
+            activateDone = true;
             }
 
-            // The third candle brings out GhostLady on exit instead of adding to the count.
+            // The third candle brings out GhostLady on exit.
             if(CandleLit == true && CandleLitCount == 3)
             {
             GhostLady.SetActive(true);

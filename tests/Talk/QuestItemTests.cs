@@ -77,7 +77,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CandlesCountWhenLeftAndTheOneLitAtThreeCallsTheGhostLady()
+        public void CandlesCountWhenLeftAndTheThirdCallsTheGhostLady()
         {
             World.Reset();
             var candles = new[] { Make<CandleQuest>(), Make<CandleQuest>(), Make<CandleQuest>() };
@@ -91,14 +91,13 @@ namespace Game.Tests
                 Press();
                 Assert.True(c.CandleLight.activeSelf);
                 Leave(c);
-                Assert.False(c.CandleLight.activeSelf);
+                Assert.True(c.CandleLight.activeSelf);
+                Enter(c);
+                Press();
+                Leave(c);
             }
             Assert.Equal(3, CandleQuest.CandleLitCount);
-            Enter(candles[1]);
-            Press();
-            Leave(candles[1]);
-            Assert.True(candles[1].CandleLight.activeSelf && candles[1].GhostLady.activeSelf);
-            Assert.Equal(3, CandleQuest.CandleLitCount);
+            Assert.True(candles[2].GhostLady.activeSelf);
 
             var again = Make<CandleQuest>();
             Hide(again, "CandleLight", "GhostLady");
