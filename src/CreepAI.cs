@@ -756,6 +756,14 @@ public class CreepAI : MonoBehaviour
     IEnumerator KnockBackDelay()
     {
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            this.GetComponent<NavMeshAgent>().speed = 2f;
+        }
 
         // 5 marks the knockback state. Update checks StatusCheck == 0, so while it is 5 the creep
         // does not chase, attack or take new step sounds.
