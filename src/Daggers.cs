@@ -57,6 +57,8 @@ public class Daggers : MonoBehaviour
     private bool blockActivated;
     private bool unblock;
 
+    private bool holdPerformed;
+
     PlayerInputActions obj_PlayerInputActions;
     private void Awake()
     {
@@ -64,7 +66,7 @@ public class Daggers : MonoBehaviour
         // A held press fires PowerAttack on performed, while a short press released before the
         // hold completes lands on canceled and becomes a light Attack.
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!holdPerformed) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
         obj_PlayerInputActions.Actions.Attack2.performed += i => Bash();
         // Block and Unblock only set flags; Update turns them into coroutines so the pause, death
@@ -117,6 +119,7 @@ public class Daggers : MonoBehaviour
         if (!GlobalHealth.PlayerDied && CharacterConfig.CharacterInPlay == 4 && !PauseMenu1.PauseMenuActive && !PauseMenu1.WeaponUpgradeOnLevelup && !UpgradeMenu.SoulStoneActive && WeaponSwap.WeaponEquip == 1 && WeaponSwap.Attacking == false && blockOn == false)
         {
             BaseDamage = GlobalStats.BaseDamage + 14;
+            holdPerformed = true;
             StartCoroutine(WeaponSwingPower());
         }
     }
@@ -147,6 +150,7 @@ public class Daggers : MonoBehaviour
 
     IEnumerator StartBlock()
     {
+        StopCoroutine("Unshield");
         // blockOn stops new swings; WeaponSwap.Blocking and ShieldManager.Parry are the shared
         // flags other scripts read.
         blockOn = true;
@@ -186,7 +190,7 @@ public class Daggers : MonoBehaviour
     IEnumerator EndBlock()
     {
         // WeaponSwap.Blocking stays true for another 0.25 s after the shield wall drops.
-        StartCoroutine(Unshield());
+        StartCoroutine("Unshield");
         offhandDown = false;
         ShieldWall.SetActive(false);
         if (WeaponSwap.WeaponEquip == 1)
@@ -446,6 +450,8 @@ public class Daggers : MonoBehaviour
             WeaponDamagerL.SetActive(false);
             WeaponTrailsL.SetActive(false);
             WeaponTrailsR.SetActive(false);
+            ParryDamagerR.SetActive(false);
+            ParryDamagerL.SetActive(false);
             swingOn = false;
             yield return new WaitForSeconds(0.1f);
             WeaponSwap.Attacking = false;

@@ -170,6 +170,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADaggerPowerSwingRipostesAndThenClosesBothParryDamagers()
+        {
+            World.Reset();
+            ShieldManager.ParryTrigger = true;
+            var daggers = Arm<Daggers>(4, 1, d => { d.ParryDamagerR = World.Hidden("ParryR"); d.ParryDamagerL = World.Hidden("ParryL"); });
+            Engine.Press("HoldAttack");
+            Assert.True(On(daggers.ParryDamagerR) && On(daggers.ParryDamagerL));
+            Engine.Run(0.5f);
+            Assert.False(WeaponSwap.Attacking);
+            Assert.False(On(daggers.ParryDamagerR) || On(daggers.ParryDamagerL));
+        }
+
+        [Fact]
         public void AHitAfterTheWindowIsOnlyBlockedAndAHitWithoutBlockIsDropped()
         {
             World.Reset();
