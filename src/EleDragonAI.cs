@@ -74,6 +74,8 @@ public class EleDragonAI : MonoBehaviour
     private int AttackGen;
     private float TargetDistance;
     private int KnockBackGen;
+    private Coroutine AttackRoutine;
+    private Coroutine KnockBackRoutine;
 
     public bool HittingShield;
 
@@ -206,7 +208,7 @@ public class EleDragonAI : MonoBehaviour
                         }
                         // IsAttacking is only set once the coroutine runs, which happens inside
                         // this call, so the next frame will not start a second attack.
-                        StartCoroutine(InflictDamage());
+                        AttackRoutine = StartCoroutine(InflictDamage());
                     }
                 }
             }
@@ -263,6 +265,8 @@ public class EleDragonAI : MonoBehaviour
             TheEnemy.GetComponent<Animation>().Stop("Run");
             IceSlowEffect.SetActive(false);
             SwingBox.SetActive(false);
+            DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+            DragonBreath2.SetActive(false);
             EnemyCollider.SetActive(false);
             SpiritBarManager.CurrentSpirit += EnemyExp;
             GlobalStats.Experience += EnemyExp;
@@ -287,14 +291,17 @@ public class EleDragonAI : MonoBehaviour
             EnemyHealth -= KnockBackDamage;
             if (StatusCheck != 9)
             {
-                // Cancels the current attack halfway, so any active hit box or breath may stay as
-                // it was when stopped.
-                StopAllCoroutines();
+                // Cancels the current attack halfway, so its hit box and breath are turned off here.
+                if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                SwingBox.GetComponent<BoxCollider>().enabled = false;
+                DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+                DragonBreath2.SetActive(false);
                 IsAttacking = false;
                 AttackTrigger = false;
                 HitParticle.Play();
                 Swing1HSword.BashImpactCk = true;
-                StartCoroutine(KnockBackDelay());
+                KnockBackRoutine = StartCoroutine(KnockBackDelay());
             }
         }
     }
@@ -344,9 +351,13 @@ public class EleDragonAI : MonoBehaviour
                 EnemyHealth -= GlobalStats.KnockbackBonus;
                 if (StatusCheck != 9)
                 {
-                    StopAllCoroutines();
+                    if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                    if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                    SwingBox.GetComponent<BoxCollider>().enabled = false;
+                    DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+                    DragonBreath2.SetActive(false);
                     IsAttacking = false;
-                    StartCoroutine(KnockBackDelay());
+                    KnockBackRoutine = StartCoroutine(KnockBackDelay());
                 }
             }
 

@@ -289,11 +289,13 @@ namespace UnityEngine
         /// <summary>Stops the coroutines started by this method name.</summary>
         public void StopCoroutine(string methodName)
         {
-            foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList())
-            {
-                c.done = true;
-                coroutines.Remove(c);
-            }
+            foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList()) StopCoroutine(c);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            routine.done = true;
+            coroutines.Remove(routine);
         }
 
         internal override void Deactivate()

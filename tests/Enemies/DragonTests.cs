@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 namespace Game.Tests
@@ -73,6 +74,62 @@ namespace Game.Tests
             Assert.Equal((1, 1), (SteamCk.FireDragon, SunderedManager.FireDragonDefeated));
             Engine.Run(7f);
             Assert.Equal(2, MusicMenu.DoMusicTrigger);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void DragonsStaggeredInTheirEntranceOrWhileSlowedStillFinishBoth()
+        {
+            World.Reset();
+            var player = World.Player();
+            var bone = Foe.Spawn<BoneDragonAI>(player, new Vector3(0, 0, 5), e => { e.BoneDragonHealthBar = World.Hidden(); e.IceSlowEffect = World.Hidden(); });
+            var ele = Foe.Spawn<EleDragonAI>(player, new Vector3(0, 0, -5), e => { e.BoneDragonHealthBar = World.Hidden(); e.IceSlowEffect = World.Hidden(); });
+            NecroInf2AI.IsAlert = true;
+            Engine.Step();
+            Foe.Bash(bone, 1);
+            World.Touch(ele, "OnTriggerEnter", "KnockbackArea");
+            Engine.Run(3f);
+            Assert.True(bone.BoneDragonHealthBar.activeSelf && ele.BoneDragonHealthBar.activeSelf);
+            foreach (Component d in new Component[] { bone, ele })
+            {
+                World.Touch(d, "OnTriggerEnter", "IceMagic");
+                Foe.Bash(d, 1);
+            }
+            Engine.Run(10f);
+            Assert.False(bone.IceSlowEffect.activeSelf || ele.IceSlowEffect.activeSelf);
+            Assert.Equal((2f, 2f), (bone.GetComponent<NavMeshAgent>().speed, ele.GetComponent<NavMeshAgent>().speed));
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
+        public void DragonsStaggeredOrKilledMidBiteOrBreathShutTheirDamageBoxes()
+        {
+            World.Reset();
+            GlobalStats.TotalWeaponBaseDamage = 100000;
+            var player = World.Player();
+            NecroInf2AI.IsAlert = true;
+            foreach (Component d in new Component[]
+            {
+                Foe.Spawn<BoneDragonAI>(player, new Vector3(0, 0, 5), e => { e.SwingBox = Foe.Box(); e.DragonBreathDamager2 = Foe.Box(); e.gameObject.AddComponent<MeshCollider>(); }),
+                Foe.Spawn<EleDragonAI>(player, new Vector3(0, 0, -5), e => { e.SwingBox = Foe.Box(); e.DragonBreathDamager2 = Foe.Box(); e.gameObject.AddComponent<MeshCollider>(); }),
+            })
+            {
+                var bite = World.Get<GameObject>(d, "SwingBox");
+                var breath = World.Get<GameObject>(d, "DragonBreathDamager2");
+                Assert.True(Foe.Watch(90f, () => Foe.Open(bite), Foe.InArea(d)));
+                World.Touch(d, "OnTriggerEnter", "KnockbackArea");
+                Assert.False(Foe.Open(bite), d.GetType().Name);
+                Assert.True(Foe.Watch(90f, () => Foe.Open(bite), Foe.InArea(d)));
+                Foe.Bash(d, 1);
+                Assert.False(Foe.Open(bite), d.GetType().Name);
+                Assert.True(Foe.Watch(90f, () => Foe.Open(breath), Foe.InArea(d)));
+                Foe.Bash(d, 1);
+                Assert.False(Foe.Open(breath) || World.Get<GameObject>(d, "DragonBreath2").activeSelf, d.GetType().Name);
+                Assert.True(Foe.Watch(90f, () => Foe.Open(breath), Foe.InArea(d)));
+                World.Touch(d, "OnTriggerEnter", "PlayerWeaponDamage");
+                Engine.Step();
+                Assert.False(Foe.Open(breath) || World.Get<GameObject>(d, "DragonBreath2").activeSelf, d.GetType().Name);
+            }
             Assert.Empty(Engine.Errors);
         }
     }
