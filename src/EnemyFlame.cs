@@ -28,7 +28,7 @@ public class EnemyFlame : MonoBehaviour
         if (DragonFireball == true)
         {
             Instantiate(DBExpPrefab, transform.position, transform.rotation);
-            Destroy(gameObject, life);
+            Destroy(gameObject);
         }
     }
 }

@@ -61,6 +61,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADragonFireballExplodesOnceAndIsGoneOnItsFirstHit()
+        {
+            World.Reset();
+            var ball = Engine.Create<EnemyFlame>("Fireball", null, f => { f.DragonFireball = true; f.DBExpPrefab = Foe.Prefab(); });
+            Touch(ball, new GameObject("Ground"));
+            Engine.Step();
+            Assert.False(ball);
+            Assert.Equal(1, Copies.made);
+        }
+
+        [Fact]
         public void EmittersSpreadTheirProjectiles()
         {
             World.Reset();
