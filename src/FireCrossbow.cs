@@ -147,9 +147,9 @@ public class FireCrossbow : MonoBehaviour
     IEnumerator FiringCrossbow()
     {
         WeaponSwap.Attacking = true;
-        // Level 1 sets damage in Attack but spawns no bolt here; only levels 0, 2 and 3
-        // instantiate.
-        if (CrossbowLevel == 0)
+        // Levels 0 and 1 share the base bolt; levels 2 and 3
+        // instantiate their own.
+        if (CrossbowLevel <= 1)
         {
             var bullet = (GameObject)Instantiate(
                       BulletPrefab,
@@ -176,7 +176,6 @@ public class FireCrossbow : MonoBehaviour
 
             bullet.GetComponent<Rigidbody>().velocity = BulletSpawnPoint.forward * BulletSpeed;
         }
-        // The bolt is spent even when no projectile was spawned.
         BoltCount -= 1;
             TheCrossbow.GetComponent<Animation>().Play("CrossbowShoot");
             CrossbowFire.Play();

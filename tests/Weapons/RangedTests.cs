@@ -48,6 +48,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALevelOneCrossbowShootsTheBaseBolt()
+        {
+            World.Reset();
+            FireCrossbow.CrossbowLevel = 1;
+            var bolt = Prefab("Bolt");
+            Arm<FireCrossbow>(0, 3, c => c.BulletPrefab = bolt);
+            Engine.Press("Attack");
+            Assert.Single(World.Clones(bolt));
+            Assert.Equal(4, FireCrossbow.BoltCount);
+        }
+
+        [Fact]
         public void ABoltExplodesFromLevelTwoAndOtherwiseLeavesASmallBurst()
         {
             World.Reset();
