@@ -428,7 +428,7 @@ public class ForestManager : MonoBehaviour
         }
         
         //Ultra Hard
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl >= 3)
         {
             // Three ultra hard enemies, hidden from EnemyUHard1 upward as EnemyUHardCt1 rises;
             // with 1 kill only EnemyUHard2 and 3 remain.
