@@ -554,6 +554,12 @@ public class GYDNecroAI : MonoBehaviour
         // 5 is the stunned state. It blocks chasing and attacking, which both need StatusCheck ==
         // 0, but it still lets the boss face the player, since turning needs StatusCheck < 8.
         StatusCheck = 5;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (IceSlowEffect.activeSelf)
+        {
+            IceSlowEffect.SetActive(false);
+            GetComponent<UnityEngine.AI.NavMeshAgent>().speed = 1.5f;
+        }
         TheEnemy.GetComponent<Animation>().Stop("atack1");
         TheEnemy.GetComponent<Animation>().Stop("atack2");
         TheEnemy.GetComponent<Animation>().Stop("spellcast1");
