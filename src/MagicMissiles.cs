@@ -54,14 +54,14 @@ public class MagicMissiles : MonoBehaviour
     private bool blocking;
     private bool blockActivated;
     private bool unblock;
+    private bool holdPerformed;
     void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
         // A hold that completes fires PowerAttack on performed, and releasing it then fires
-        // canceled, which also calls Attack, so one long press can queue both a triple and a
-        // single cast if the guards still pass.
+        // canceled, which calls Attack only if the hold started no triple cast.
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!holdPerformed) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
         // Block and Unblock only set flags; Update starts the shield coroutines so the equip,
         // swing, swim and pause checks are applied each frame.
@@ -135,6 +135,7 @@ public class MagicMissiles : MonoBehaviour
         {
             if (WeaponSwap.WeaponEquip == 2 && !WeaponSwap.Attacking && !WeaponSwap.Blocking && GlobalMana.CurrentMana > 3)
             {
+                holdPerformed = true;
                 if (GlobalInventory.MysanaRelic == 0)
                 {
                     StartCoroutine(MMDelayP());
@@ -420,6 +421,6 @@ public class MagicMissiles : MonoBehaviour
     IEnumerator Unshield()
     {
         yield return new WaitForSeconds(0.25f);
-        WeaponSwap.Blocking = false;
+        if (!blockOn) WeaponSwap.Blocking = false;
     }
 }
