@@ -1314,8 +1314,8 @@ public class MainMenuFunction : MonoBehaviour
     }
     /// <summary>
     /// This one button works as a toggle. Setting the static flag true hides MMCanvas through
-    /// Update, and the cursor is freed so the options can be used. Pressing it again locks the
-    /// cursor again.
+    /// Update, and the cursor is freed so the options can be used. Pressing it again leaves the
+    /// cursor free for the menu.
     /// </summary>
     public void OptionsButton()
     {
@@ -1331,9 +1331,9 @@ public class MainMenuFunction : MonoBehaviour
         else
         {
             ButtonClick.Play();
-            //Disable Cursor
-            Cursor.visible = false;
-            Cursor.lockState = CursorLockMode.Locked;
+            //Enable Cursor
+            Cursor.visible = true;
+            Cursor.lockState = CursorLockMode.None;
 
             OptionsButtonSwitch = false;
         }

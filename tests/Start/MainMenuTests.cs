@@ -81,6 +81,21 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("SoftSaved"));
         }
 
+        [Fact]
+        public void ClosingTheOptionsShowsTheMenuWithAFreeCursor()
+        {
+            World.Reset();
+            Scenes();
+
+            menu.OptionsButton();
+            Engine.Step();
+            Assert.False(menu.MMCanvas.activeSelf);
+            menu.OptionsButton();
+            Engine.Step();
+            Assert.True(menu.MMCanvas.activeSelf);
+            Assert.True(Cursor.visible && Cursor.lockState == CursorLockMode.None);
+        }
+
         /// <summary>SOFTSAVE in a game scene writes the run; the menu's Continue reads it back.</summary>
         static void SaveIn(int scene)
         {
