@@ -65,8 +65,8 @@ public class MemoryShards : MonoBehaviour
         ThePlayerCam = GameObject.FindGameObjectWithTag("CameraRoot");
     }
      /// <summary>
-     /// Both branches set activateDone, so a single press uses up the shard; pressing too early
-     /// shows CantChannel and the shard then cannot be retried until this object reloads.
+     /// Only the first branch sets activateDone, so a successful press uses up the shard; pressing
+     /// too early shows CantChannel and the shard can be tried again later.
      /// </summary>
      void Action()
      {
@@ -91,7 +91,7 @@ public class MemoryShards : MonoBehaviour
                 ExtraCross.SetActive(false);
                 ActionDisplay.SetActive(false);
                 activate = false;
-                activateDone = true;
+                activateDone = false;
             }
 
      }

@@ -137,7 +137,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MemoryShardRefusesBeforeTheQuestAndStaysSpent()
+        public void MemoryShardRefusesBeforeTheQuestAndOpensOnceItIsReached()
         {
             World.Reset();
             var shard = Menu<MemoryShards>();
@@ -150,9 +150,9 @@ namespace Game.Tests
             Assert.False(shard.CantChannel.activeSelf);
             QuestManager.SSCQuest = 10;
             Enter(shard);
-            Assert.False(shard.ActionDisplay.activeSelf);
+            Assert.True(shard.ActionDisplay.activeSelf);
             Press();
-            Assert.False(shard.TheMemoryGroup.activeSelf);
+            Assert.True(shard.TheMemoryGroup.activeSelf);
         }
 
         [Fact]
