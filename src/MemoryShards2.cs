@@ -65,8 +65,8 @@ public class MemoryShards2 : MonoBehaviour
         ThePlayerCam = GameObject.FindGameObjectWithTag("CameraRoot");
     }
      /// <summary>
-     /// Both branches set activateDone, so one press uses up the shard, and an early press cannot
-     /// be retried until this object reloads.
+     /// Only the first branch sets activateDone, so one press at stage 10 or more uses up the shard,
+     /// and an early press can be retried later.
      /// </summary>
      void Action()
      {
@@ -91,7 +91,7 @@ public class MemoryShards2 : MonoBehaviour
                 ExtraCross.SetActive(false);
                 ActionDisplay.SetActive(false);
                 activate = false;
-                activateDone = true;
+                activateDone = false;
             }
 
      }
