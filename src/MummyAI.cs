@@ -677,6 +677,14 @@ public class MummyAI : MonoBehaviour
     /// </summary>
     IEnumerator KnockBackDelay()
     {
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        doingStep = false;
+        if (iceEffect)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            GetComponent<NavMeshAgent>().speed = FastMummy ? 4 : 2;
+        }
         stepActive = false;
         StatusCheck = 5;
 
