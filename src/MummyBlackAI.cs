@@ -696,6 +696,14 @@ public class MummyBlackAI : MonoBehaviour
     IEnumerator KnockBackDelay()
     {
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            GetComponent<NavMeshAgent>().speed = 4f;
+        }
         // Status 5 blocks chasing, attacking and step sounds until the 0.5 s stagger ends.
         StatusCheck = 5;
         TheEnemy.GetComponent<Animation>().Stop("Mummy_Idle1");
