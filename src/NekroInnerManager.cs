@@ -375,7 +375,7 @@ public class NekroInnerManager : MonoBehaviour
                 EnemyHard1.SetActive(true);
             }
         }
-        if(GlobalStats.DifficultyLvl >= 2)
+        if(GlobalStats.DifficultyLvl >= 3)
         {
             if(EnemyUHardCt1 < 1)
             {
