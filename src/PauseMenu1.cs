@@ -436,6 +436,8 @@ public class PauseMenu1 : MonoBehaviour
             WeaponUpgradeScreen.SetActive(false);
             WFRollImages.SetActive(true);
             Time.timeScale = 1;
+            obj_PlayerInputActions.Menu.Disable();
+            obj_PlayerInputActions.Actions.Enable();
             WeaponUpgradeOnLevelup = false;
             return;
         }
@@ -587,6 +589,8 @@ public class PauseMenu1 : MonoBehaviour
         WeaponUpgradeScreen.SetActive(false);
         WFRollImages.SetActive(true);
         Time.timeScale = 1;
+        obj_PlayerInputActions.Menu.Disable();
+        obj_PlayerInputActions.Actions.Enable();
         WeaponUpgradeOnLevelup = false;
     }
 
