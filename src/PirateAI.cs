@@ -197,8 +197,8 @@ public class PirateAI : MonoBehaviour
         if (PauseMenu1.PauseMenuActive == false && IsAlert == true)
         {
             // doingStep stays true until AmbientSoundEvent finishes, so only one footstep loop
-            // runs at a time. The stop-all-coroutine paths leave doingStep true, which keeps steps
-            // silent until the flag is cleared.
+            // runs at a time. The stop-all-coroutine paths cut a step short, so KnockBackDelay
+            // clears the flag itself.
             if (stepActive == true && doingStep == false && StatusCheck == 0)
             {
                 StartCoroutine(AmbientSoundEvent());
@@ -652,6 +652,14 @@ public class PirateAI : MonoBehaviour
     IEnumerator KnockBackDelay()
     {
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            gameObject.GetComponent<NavMeshAgent>().speed = 2.0f;
+        }
 
         // StatusCheck 5 freezes movement and new attacks in Update until the stagger ends.
         StatusCheck = 5;
