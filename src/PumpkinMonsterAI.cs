@@ -72,6 +72,9 @@ public class PumpkinMonsterAI : MonoBehaviour
 
 	int KnockBackGen;
 
+	Coroutine AttackRoutine;
+	Coroutine KnockBackRoutine;
+
 	public bool HittingShield;
 
 	public GameObject ItemSpawn;
@@ -161,7 +164,7 @@ public class PumpkinMonsterAI : MonoBehaviour
 
 				// IsAttacking is set true on the coroutine's first step, so this runs at most once
 				// until the attack or sidestep ends or is interrupted.
-				StartCoroutine (InflictDamage ());
+				AttackRoutine = StartCoroutine (InflictDamage ());
 			}
 		}
 
@@ -259,13 +262,13 @@ public class PumpkinMonsterAI : MonoBehaviour
 		{
 			// Stopping the running attack here would leave its flags set, so they are cleared by
 			// hand before the knockback starts.
-			StopAllCoroutines();
+			StopAttackAndKnockBack();
 			AttackNumber = 0;
 			IsAttacking = false;
 			AttackTrigger = false;
 			HitParticle.Play();
 			Swing1HSword.BashImpactCk = true;
-			StartCoroutine (KnockBackDelay ());
+			KnockBackRoutine = StartCoroutine (KnockBackDelay ());
 		}
 	}
 
@@ -301,9 +304,9 @@ public class PumpkinMonsterAI : MonoBehaviour
 			EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
 			if (StatusCheck != 9)
 			{
-				StopAllCoroutines();
+				StopAttackAndKnockBack();
 				IsAttacking = false;
-				StartCoroutine (KnockBackDelay ());
+				KnockBackRoutine = StartCoroutine (KnockBackDelay ());
 			}
 		}
 
@@ -331,9 +334,9 @@ public class PumpkinMonsterAI : MonoBehaviour
 			EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
 			if (StatusCheck != 9)
 			{
-				StopAllCoroutines();
+				StopAttackAndKnockBack();
 				IsAttacking = false;
-				StartCoroutine (KnockBackDelay ());
+				KnockBackRoutine = StartCoroutine (KnockBackDelay ());
 			}
 		}
 
@@ -642,6 +645,8 @@ public class PumpkinMonsterAI : MonoBehaviour
 	IEnumerator KnockBackDelay ()
 	{
 		StatusCheck = 5;
+		SwingBox.GetComponent<BoxCollider>().enabled = false;
+		SwingBoxBig.GetComponent<BoxCollider>().enabled = false;
 
 		TheEnemy.GetComponent<Animation>().Stop("PmMonIdle");
 		TheEnemy.GetComponent<Animation>().Stop("PmMonWalk");
@@ -694,6 +699,18 @@ public class PumpkinMonsterAI : MonoBehaviour
 		yield return new WaitForSeconds(10f);
 		IceSlowEffect.SetActive(false);
 		GetComponent<NavMeshAgent>().speed = 2f;       
+	}
+
+	private void StopAttackAndKnockBack()
+	{
+		if (AttackRoutine != null)
+		{
+			StopCoroutine(AttackRoutine);
+		}
+		if (KnockBackRoutine != null)
+		{
+			StopCoroutine(KnockBackRoutine);
+		}
 	}
 
 	IEnumerator HitShieldCheck()
