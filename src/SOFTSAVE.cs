@@ -277,9 +277,9 @@ public class SOFTSAVE : MonoBehaviour
         // GlobalHealth.SpecialEvent is set during a save.
         PlayerPrefs.SetInt("SSGlobalHealthSpecialEvent", 0);
 
-        // A reset requested with no pending save ends here, leaving the snapshot cleared and
-        // marked absent.
-        if (DoSoftSave)
+        // A reset requested with no pending save, or with no character in play, ends here,
+        // leaving the snapshot cleared and marked absent; Update saves a pending one later.
+        if (DoSoftSave && CharacterConfig.CharacterInPlay > 0)
         {
             // The save runs as its own coroutine. Its body up to the first yield executes
             // immediately, so by the time this method yields, the snapshot is fully rewritten.

@@ -96,6 +96,23 @@ namespace Game.Tests
             Assert.True(Cursor.visible && Cursor.lockState == CursorLockMode.None);
         }
 
+        [Fact]
+        public void AClearBeforeAHeroIsChosenSavesNothingAndTheHeroIsSavedOncePicked()
+        {
+            World.Reset();
+            Engine.RegisterScene(4, "CharacterSelect", () => Engine.Create<SOFTSAVE>("SOFTSAVE"));
+            Engine.LoadScene(4);
+            Engine.Step();
+            SOFTSAVE.DoSoftReset = true;
+            Engine.Step();
+            Assert.Equal(0, PlayerPrefs.GetInt("SoftSaved"));
+
+            CharacterConfig.CharacterInPlay = 3;
+            Engine.Step();
+            Assert.Equal(1, PlayerPrefs.GetInt("SoftSaved"));
+            Assert.Equal(3, PlayerPrefs.GetInt("SSCharacterInPlay"));
+        }
+
         /// <summary>SOFTSAVE in a game scene writes the run; the menu's Continue reads it back.</summary>
         static void SaveIn(int scene)
         {
