@@ -958,6 +958,14 @@ public class SkeletonAI : MonoBehaviour {
     IEnumerator KnockBackDelay()
     {
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            GetComponent<NavMeshAgent>().speed = 2.0f;
+        }
         StatusCheck = 5;
         if (IceEnemy == true || FireEnemy == true)
         {
@@ -1015,7 +1023,8 @@ public class SkeletonAI : MonoBehaviour {
         iceEffect = true;
 
         IceSlowEffect.SetActive(true);
-        // Any StopAllCoroutines from knockback or death cancels the restore step.
+        // Any StopAllCoroutines from knockback or death cancels the restore step, so
+        // KnockBackDelay and DeathofEnemy end the slow themselves.
         GetComponent<NavMeshAgent>().speed = 0.5f;
         yield return new WaitForSeconds(10.0f);
         IceSlowEffect.SetActive(false);
