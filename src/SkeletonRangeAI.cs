@@ -72,6 +72,8 @@ public class SkeletonRangeAI : MonoBehaviour {
 	private bool IsAttacking;
 	int AttackGen;
 	int KnockBackGen;
+	private Coroutine AttackRoutine;
+	private Coroutine KnockRoutine;
 
 	public GameObject ItemSpawn;
 	public GameObject IceSlowEffect;
@@ -180,7 +182,7 @@ public class SkeletonRangeAI : MonoBehaviour {
 				TheEnemy.GetComponent <Animation>().Play("SkIdle");
 				TheAgent.SetDestination(transform.position);
 			} else if (!IsAttacking && StatusCheck == 0) {
-				StartCoroutine(InflictDamage());
+				AttackRoutine = StartCoroutine(InflictDamage());
 			}
 
 		} else if (StatusCheck == 0) {
@@ -270,11 +272,11 @@ public class SkeletonRangeAI : MonoBehaviour {
 
 			EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
 				if (StatusCheck != 9) {
-					// StopAllCoroutines also ends any running InflictDamage, so IsAttacking is
+					// StopActionRoutines also ends any running InflictDamage, so IsAttacking is
 					// cleared here by hand. Without this, no new attack would ever start.
-					StopAllCoroutines();
+					StopActionRoutines();
 					IsAttacking= false;
-					StartCoroutine(KnockBackDelay());
+					KnockRoutine = StartCoroutine(KnockBackDelay());
 				}
 		}
 
@@ -288,9 +290,9 @@ public class SkeletonRangeAI : MonoBehaviour {
 
 			EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
 			if (StatusCheck != 9) {
-				StopAllCoroutines();
+				StopActionRoutines();
 				IsAttacking= false;
-				StartCoroutine(KnockBackDelay());
+				KnockRoutine = StartCoroutine(KnockBackDelay());
 			}
 		}
 
@@ -436,12 +438,17 @@ public class SkeletonRangeAI : MonoBehaviour {
 	void BashEnemy (int KnockBackDamage) {
 		EnemyHealth = EnemyHealth - KnockBackDamage;
 			if (StatusCheck != 9) {
-				StopAllCoroutines();
+				StopActionRoutines();
 				IsAttacking= false;
 				HitParticle.Play ();
 				Swing1HSword.BashImpactCk = true;
-				StartCoroutine(KnockBackDelay());
+				KnockRoutine = StartCoroutine(KnockBackDelay());
 			}
+	}
+
+	private void StopActionRoutines () {
+		if (AttackRoutine != null) { StopCoroutine(AttackRoutine); }
+		if (KnockRoutine != null) { StopCoroutine(KnockRoutine); }
 	}
 
 	IEnumerator InflictDamage () {

@@ -34,6 +34,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SkeletonMageKnockedBackWhileSlowedStillShakesOffTheSlow()
+        {
+            World.Reset();
+            var mage = Foe.Spawn<SkeletonRangeAI>(World.Player(), new Vector3(0, 0, 3));
+            var agent = mage.GetComponent<NavMeshAgent>();
+            Engine.Step();
+            World.Touch(mage, "OnTriggerEnter", "IceMagic");
+            World.Touch(mage, "OnTriggerEnter", "KnockbackArea");
+            Assert.Equal(0.5f, agent.speed);
+            Engine.Run(10f);
+            Assert.Equal(2f, agent.speed);
+            Assert.False(mage.IceSlowEffect.activeSelf);
+        }
+
+        [Fact]
         public void NecromancersAndUndeadMageDieAndSetTheirQuestFlags()
         {
             World.Reset();
