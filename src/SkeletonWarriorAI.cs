@@ -490,6 +490,14 @@ IEnumerator InflictDamage()
         IEnumerator KnockBackDelay()
     {
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            GetComponent<NavMeshAgent>().speed = 4f;
+        }
         // Status 5 stops chasing, attacking and footsteps for the 0.5 s impact.
         StatusCheck = 5;
         TheEnemy.GetComponent<Animation>().Stop("SkeletonArmature_Walk");

@@ -41,6 +41,30 @@ namespace Game.Tests
                 Assert.Empty(Engine.Errors);
             }
         }
+
+        [Fact]
+        public void SkeletonWarriorStaggeredWhileSlowedMidStepOrMidSwingKeepsStepsSpeedAndSwingBoxRight()
+        {
+            World.Reset();
+            var sk = Foe.Spawn<SkeletonWarriorAI>(World.Player(new Vector3(0, 0, -2)), At, e => e.SwingBox = Foe.Box());
+            var agent = sk.GetComponent<NavMeshAgent>();
+            int Steps() => sk.EnemyStep1.playCount + sk.EnemyStep2.playCount + sk.EnemyStep3.playCount + sk.EnemyStep4.playCount + sk.EnemyStep5.playCount;
+            Engine.Step();
+            World.Touch(sk, "OnTriggerEnter", "IceMagic");
+            World.Touch(sk, "OnTriggerEnter", "Dash");
+            Engine.Run(1f);
+            int steps = Steps();
+            Engine.Run(10f);
+            Assert.True(Steps() > steps);
+            Assert.Equal(4f, agent.speed);
+            Assert.False(sk.IceSlowEffect.activeSelf);
+
+            World.Touch(sk, "OnTriggerEnter", "PlayerArea");
+            Assert.True(Foe.Watch(2f, () => Foe.Open(sk.SwingBox)));
+            Foe.Bash(sk, 1);
+            Engine.Step();
+            Assert.False(Foe.Open(sk.SwingBox));
+        }
     
 
         [Fact]
