@@ -45,12 +45,13 @@ public class SwingPolearm : MonoBehaviour
 	private bool blocking = false;
 	private bool blockActivated = false;
 	private bool unblock = false;
+	private bool holdPerformed = false;
 	private PlayerInputActions obj_PlayerInputActions;
 	private void Awake()
 	{
 		obj_PlayerInputActions = new PlayerInputActions();
-		// Releasing a hold cancels HoldAttack and calls Attack. After a completed power attack
-		// WeaponSwap.Attacking is still true at that point, so the release is ignored. A release
+		// Releasing a hold cancels HoldAttack and calls Attack. After a hold that started a power
+		// attack the release is ignored, however long the button stays down. A release
 		// before the hold completes gives a normal swing.
 		obj_PlayerInputActions.Actions.HoldAttack.performed += delegate
 		{
@@ -58,7 +59,11 @@ public class SwingPolearm : MonoBehaviour
 		};
 		obj_PlayerInputActions.Actions.HoldAttack.canceled += delegate
 		{
-			Attack();
+			if (!holdPerformed)
+			{
+				Attack();
+			}
+			holdPerformed = false;
 		};
 		obj_PlayerInputActions.Actions.Attack.performed += delegate
 		{
@@ -186,6 +191,7 @@ public class SwingPolearm : MonoBehaviour
 			{
 				BaseDamage = GlobalStats.BaseDamage + 85;
 			}
+			holdPerformed = true;
 			StartCoroutine(PolearmSwingDelayP());
 			if (PolearmLevel >= 2 && (float)GlobalMana.CurrentMana >= 5f)
 			{
@@ -411,6 +417,9 @@ public class SwingPolearm : MonoBehaviour
 	private System.Collections.IEnumerator Unshield()
 	{
 		yield return new WaitForSeconds(0.25f);
-		WeaponSwap.Blocking = false;
+		if (!blockOn)
+		{
+			WeaponSwap.Blocking = false;
+		}
 	}
 }
