@@ -106,7 +106,9 @@ public class TalkToDarkImmortal : MonoBehaviour
         UIAccept.Play();
         Cursor.visible = false;
         Cursor.lockState = CursorLockMode.Locked;
-        // Same teardown as ButtonEnd, but the farewell also opens the upper tower door.
+        // Same teardown as ButtonEnd, but the upper tower door opens at once, so the trigger no
+        // longer offers the talk.
+        DIUpperTowerManager.DoorOpen = true;
         dialogueCk = false;
         DialogueBox.SetActive(false);
         StartCoroutine(DoTimetoDie1());
@@ -151,6 +153,7 @@ public class TalkToDarkImmortal : MonoBehaviour
         Dialogue1.SetActive(false);
         Dialogue2.SetActive(false);
         The1Button.SetActive(false);
+        The2Button.SetActive(false);
         // The short delay before restoring look and movement keeps the closing key press or click
         // from acting on the player.
         yield return new WaitForSeconds(0.02f); 

@@ -291,9 +291,10 @@ namespace Game.Tests
             dark.Button2();
             Assert.True(dark.Dialogue2.activeSelf);
             dark.ButtonDie();
-            Assert.False(dark.Dialogue2.activeSelf || DIUpperTowerManager.DoorOpen);
-            Engine.Step();
+            Assert.False(dark.Dialogue2.activeSelf);
             Assert.True(DIUpperTowerManager.DoorOpen);
+            Enter(dark);
+            Engine.Step();
             Assert.False(Held());
             Enter(dark);
             Press();
