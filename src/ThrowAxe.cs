@@ -38,15 +38,17 @@ public class ThrowAxe : MonoBehaviour
     //The new input action sytem
     private PlayerInputActions obj_PlayerInputActions;
 
+    private bool HoldPerformed = false;
+
     //The new input action sytem
     private void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
 
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        // Releasing a hold also calls Attack. The Attacking flag set by PowerAttack stops this
-        // from throwing a second axe.
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        // Releasing a hold also calls Attack, unless the hold already performed a power throw,
+        // so a completed hold does not throw a second axe.
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!HoldPerformed) Attack(); HoldPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
 
         obj_PlayerInputActions.Actions.Attack2.performed += i => Bash();
@@ -113,7 +115,7 @@ public class ThrowAxe : MonoBehaviour
                     {
                         if (WeaponSwap.WeaponEquip == 6)
                         {
-                            if (WeaponSwap.Attacking == false)
+                            if (WeaponSwap.Attacking == false && AxeCount > 0)
                             {
                                 // Only level 3 adds MagicDamage. Example: BaseDamage 10 and
                                 // MagicDamage 5 give 25, 35 or 50.
@@ -130,7 +132,7 @@ public class ThrowAxe : MonoBehaviour
                                     BaseDamage = GlobalStats.BaseDamage + GlobalStats.MagicDamage + 35;
                                 }
 
-                                // No check that AxeCount is above 0 here. Once the count is 0,
+                                // Only thrown while AxeCount is above 0. Once the count is 0,
                                 // WeaponSwap is told through AxeZero.
                                 StartCoroutine(ThrowingAxe());
 
@@ -184,7 +186,7 @@ public class ThrowAxe : MonoBehaviour
                     {
                         if (WeaponSwap.WeaponEquip == 6)
                         {
-                            if (WeaponSwap.Attacking == false)
+                            if (WeaponSwap.Attacking == false && AxeCount > 0)
                             {
                                 if (AxeLevel <= 1)
                                 {
@@ -198,6 +200,7 @@ public class ThrowAxe : MonoBehaviour
                                 {
                                     BaseDamage = GlobalStats.BaseDamage + GlobalStats.MagicDamage + 10;
                                 }
+                                HoldPerformed = true;
                                 StartCoroutine(ThrowingAxeP());
                                 WeaponSwap.Attacking = true;
                             }

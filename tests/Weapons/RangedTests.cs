@@ -155,6 +155,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AHeldThrowReleasedLateThrowsOneAxeAndNoAxesThrowNothing()
+        {
+            World.Reset();
+            ThrowAxe.AxeCount = 3;
+            var axe = Prefab("ThrownAxe");
+            Arm<ThrowAxe>(1, 6, t => t.PlayerTAPrefab = axe);
+            Engine.Press("HoldAttack");
+            Engine.Run(1.3f);
+            Engine.Release("HoldAttack");
+            Engine.Run(1f);
+            Assert.Single(World.Clones(axe));
+            Assert.Equal(2, ThrowAxe.AxeCount);
+            // A short press, released before the hold completes, still throws.
+            Engine.Release("HoldAttack");
+            Engine.Run(1f);
+            Assert.Equal(2, World.Clones(axe).Count);
+
+            ThrowAxe.AxeCount = 0;
+            Engine.Press("Attack");
+            Engine.Press("HoldAttack");
+            Assert.False(WeaponSwap.Attacking);
+            Engine.Run(1.2f);
+            Assert.Equal(2, World.Clones(axe).Count);
+            Assert.Equal(0, ThrowAxe.AxeCount);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
         public void AThrownAxeShowsItsLevelAndItsFirstHardHitPlaysTheCrash()
         {
             World.Reset();
