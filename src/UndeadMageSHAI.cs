@@ -114,6 +114,8 @@ public class UndeadMageSHAI : MonoBehaviour
     bool IsAttacking;
     int AttackGen;
     int KnockBackGen;
+    Coroutine attackRoutine;
+    Coroutine knockRoutine;
 
     public GameObject ItemSpawn;
     public GameObject ItemSpawn2;
@@ -339,7 +341,7 @@ public class UndeadMageSHAI : MonoBehaviour
 
         }else if(IsAttacking == false && StatusCheck == 0)
         {
-            StartCoroutine(InflictDamage());
+            attackRoutine = StartCoroutine(InflictDamage());
         }
 
         // Death waits for StatusCheck 0, so a killing blow during a knockback takes effect once
@@ -436,9 +438,9 @@ public class UndeadMageSHAI : MonoBehaviour
                 // stayed true, Update would never start another attack.
                 if (StatusCheck != 9)
                 {
-                    StopAllCoroutines();
+                    StopAttackAndKnockBack();
                     IsAttacking = false;
-                    StartCoroutine(KnockBackDelay());
+                    knockRoutine = StartCoroutine(KnockBackDelay());
 
 
                 }
@@ -467,9 +469,9 @@ public class UndeadMageSHAI : MonoBehaviour
                 EnemyHealth -= GlobalStats.KnockbackBonus;
                 if (StatusCheck != 9)
                 {
-                    StopAllCoroutines();
+                    StopAttackAndKnockBack();
                     IsAttacking = false;
-                    StartCoroutine(KnockBackDelay());
+                    knockRoutine = StartCoroutine(KnockBackDelay());
 
 
                 }
@@ -701,14 +703,20 @@ public class UndeadMageSHAI : MonoBehaviour
         EnemyHealth -= KnockBackDamage;
         if (StatusCheck != 9)
         {
-            StopAllCoroutines();
+            StopAttackAndKnockBack();
             IsAttacking = false;
             HitParticle.Play();
             Swing1HSword.BashImpactCk = true;
-            StartCoroutine(KnockBackDelay());
+            knockRoutine = StartCoroutine(KnockBackDelay());
 
 
         }
+    }
+
+    private void StopAttackAndKnockBack()
+    {
+        if (attackRoutine != null) StopCoroutine(attackRoutine);
+        if (knockRoutine != null) StopCoroutine(knockRoutine);
     }
 
 
