@@ -385,8 +385,8 @@ public class UndeadMutantAI : MonoBehaviour
         }
         //====================
         EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
-        // StopAllCoroutines here also cancels the ice slow and idle timers, so the slow effect can
-        // stay on until another slow starts.
+        // StopAllCoroutines here also cancels the ice slow and idle timers, so KnockBackDelay ends
+        // any slow that was active.
         if(StatusCheck != 9)
         {
           StopAllCoroutines();
@@ -822,6 +822,12 @@ public class UndeadMutantAI : MonoBehaviour
     {
 
       StatusCheck = 5;
+      SwingBox.GetComponent<BoxCollider>().enabled = false;
+      if(IceSlowEffect.activeSelf)
+      {
+        IceSlowEffect.SetActive(false);
+        GetComponent<NavMeshAgent>().speed = FastEnemy ? 6 : 2;
+      }
       TheEnemy.GetComponent<Animation>().Stop("strafeleft");
       TheEnemy.GetComponent<Animation>().Stop("straferight");
       TheEnemy.GetComponent<Animation>().Stop("attack1");
