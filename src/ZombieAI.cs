@@ -700,6 +700,15 @@ public class ZombieAI : MonoBehaviour
         StatusCheck = 5;
 
         stepActive = false;
+        doingStep = false;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+
+        if (iceEffect == true)
+        {
+            IceSlowEffect.SetActive(false);
+            iceEffect = false;
+            GetComponent<NavMeshAgent>().speed = 3.0f;
+        }
 
         TheEnemy.GetComponent<Animation>().Stop("Idle");
         TheEnemy.GetComponent<Animation>().Stop("Walking");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -42,30 +43,53 @@ namespace Game.Tests
             }
         }
 
-        [Fact]
-        public void SkeletonWarriorStaggeredWhileSlowedMidStepOrMidSwingKeepsStepsSpeedAndSwingBoxRight()
+        static (Func<GameObject, Component> spawn, float speed)[] Staggered => new (Func<GameObject, Component>, float)[]
         {
-            World.Reset();
-            var sk = Foe.Spawn<SkeletonWarriorAI>(World.Player(new Vector3(0, 0, -2)), At, e => e.SwingBox = Foe.Box());
-            var agent = sk.GetComponent<NavMeshAgent>();
-            int Steps() => sk.EnemyStep1.playCount + sk.EnemyStep2.playCount + sk.EnemyStep3.playCount + sk.EnemyStep4.playCount + sk.EnemyStep5.playCount;
-            Engine.Step();
-            World.Touch(sk, "OnTriggerEnter", "IceMagic");
-            World.Touch(sk, "OnTriggerEnter", "Dash");
-            Engine.Run(1f);
-            int steps = Steps();
-            Engine.Run(10f);
-            Assert.True(Steps() > steps);
-            Assert.Equal(4f, agent.speed);
-            Assert.False(sk.IceSlowEffect.activeSelf);
+            (p => Foe.Spawn<SkeletonAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<SkeletonWarriorAI>(p, At, e => e.SwingBox = Foe.Box()), 4f),
+            (p => Foe.Spawn<ZombieAI>(p, At, e => e.SwingBox = Foe.Box()), 3f),
+            (p => Foe.Spawn<MummyAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<MummyAI>(p, At, e => { e.SwingBox = Foe.Box(); e.FastMummy = true; }), 4f),
+            (p => Foe.Spawn<MummyBlackAI>(p, At, e => e.SwingBox = Foe.Box()), 4f),
+            (p => Foe.Spawn<PirateAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<CreepAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<PumpkinMonsterAI>(p, At, e => { e.SwingBox = Foe.Box(); e.SwingBoxBig = Foe.Box(); }), 2f),
+        };
 
-            World.Touch(sk, "OnTriggerEnter", "PlayerArea");
-            Assert.True(Foe.Watch(2f, () => Foe.Open(sk.SwingBox)));
-            Foe.Bash(sk, 1);
-            Engine.Step();
-            Assert.False(Foe.Open(sk.SwingBox));
+        [Fact]
+        public void AStaggerLeavesNoSwingBoxOpenNoStepsSilentAndNoIceSlowOnPastItsTenSeconds()
+        {
+            foreach (var (spawn, speed) in Staggered)
+            {
+                World.Reset();
+                var foe = spawn(World.Player(new Vector3(0, 0, -2)));
+                var box = World.Get<GameObject>(foe, "SwingBox");
+                var bigBox = (foe as PumpkinMonsterAI)?.SwingBoxBig ?? Foe.Box();
+                Func<int> steps = () => Enumerable.Range(1, 5).Sum(i => World.Get<AudioSource>(foe, "EnemyStep" + i).playCount);
+                Engine.Run(3f);
+
+                // Footsteps go on after a stagger (the pumpkin monster has none).
+                int before = foe is PumpkinMonsterAI ? -1 : steps();
+                Foe.Bash(foe, 1);
+                Engine.Run(2f);
+                Assert.True(before < 0 || steps() > before);
+
+                World.Touch(foe, "OnTriggerEnter", "PlayerArea");
+                Assert.True(Foe.Watch(20f, () => Foe.Open(box) || Foe.Open(bigBox), Foe.InArea(foe)));
+                World.Touch(foe, "OnTriggerEnter", "KnockbackArea");
+                World.Touch(foe, "OnTriggerExit", "PlayerArea");
+                Engine.Run(1f);
+                Assert.False(Foe.Open(box) || Foe.Open(bigBox));
+
+                World.Touch(foe, "OnTriggerEnter", "IceMagic");
+                Engine.Run(5f);
+                World.Touch(foe, "OnTriggerEnter", "Dash");
+                Engine.Run(5.5f);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf);
+                Assert.Empty(Engine.Errors);
+            }
         }
-    
 
         [Fact]
         public void PumpkinBigAttackSwingsTheBigBox()
