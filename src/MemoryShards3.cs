@@ -15,7 +15,7 @@ using UnityEngine.InputSystem;
 /// <summary>
 /// Interaction script for one memory shard. Standing in the player trigger shows the prompt.
 /// Pressing Action plays the memory when QuestManager.SSCQuest is 10 or more, and otherwise shows
-/// the can't-channel notice for five seconds. Either way the shard is spent after one press.
+/// the can't-channel notice for five seconds. Only a played memory spends the shard.
 /// </summary>
 public class MemoryShards3: MonoBehaviour
 {
@@ -92,13 +92,12 @@ public class MemoryShards3: MonoBehaviour
 
         if (activate && !activateDone && QuestManager.SSCQuest < 10)
         {
-            // Below the threshold the shard is also marked done, so this notice shows only once
-            // for this instance.
+            // Below the threshold the shard is not spent, so it can be tried again later.
             StartCoroutine(MemoryEventX());
             ExtraCross.SetActive(false);
             ActionDisplay.SetActive(false);
             activate = false;
-            activateDone = true;
+            activateDone = false;
         }
     }
     void OnTriggerStay(Collider other)
