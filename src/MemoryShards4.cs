@@ -102,7 +102,7 @@ public class MemoryShards4: MonoBehaviour
             ExtraCross.SetActive(false);
             ActionDisplay.SetActive(false);
             activate = false;
-            activateDone = true;
+            activateDone = false;
         }
     }
     void OnTriggerStay(Collider other)
