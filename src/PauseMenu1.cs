@@ -1574,8 +1574,8 @@ public class PauseMenu1 : MonoBehaviour
 
     /// <summary>
     /// Toggles the options view. Update reads OptionsButtonSwitch to hide or show the pause screen,
-    /// and PauseMenu ignores the pause input while it is on. The cursor is locked when options
-    /// close, even though the pause screen is still open.
+    /// and PauseMenu ignores the pause input while it is on. The cursor stays free when options
+    /// close, for the pause screen that is still open.
     /// </summary>
     public void SettingsButton()
     {
@@ -1592,8 +1592,8 @@ public class PauseMenu1 : MonoBehaviour
         else
         {
             UISound.Play();
-            Cursor.visible = false;
-            Cursor.lockState = CursorLockMode.Locked;
+            Cursor.visible = true;
+            Cursor.lockState = CursorLockMode.None;
             MainMenuFunction.OptionsButtonSwitch = false;
         }
     }

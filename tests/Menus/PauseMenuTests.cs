@@ -100,6 +100,7 @@ namespace Game.Tests
             menu.SettingsButton();
             Engine.Step();
             Assert.True(menu.PauseScreen1.activeSelf && menu.EventSystemRegular.activeSelf);
+            Assert.True(Cursor.visible && Cursor.lockState == CursorLockMode.None);
 
             // The cheat tab goes with its button in the same frame.
             PauseMenu1.CheatMenuOn = true;
