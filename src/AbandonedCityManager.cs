@@ -657,7 +657,7 @@ public class AbandonedCityManager : MonoBehaviour
 		// The three EnemyUHard enemies share one count and are removed from index 1 upward, the
 		// opposite order to the groups above. For example, a count of 1 activates EnemyUHard2 and
 		// EnemyUHard3 but not EnemyUHard1.
-		if (GlobalStats.DifficultyLvl >= 2)
+		if (GlobalStats.DifficultyLvl >= 3)
 		{
 			if (AbandonedCityManager.EnemyUHardCt1 < 1)
 			{

@@ -77,7 +77,7 @@ public class DITowerManager : MonoBehaviour
 
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl >= 3)
         {
             if (EnemyUHardCt1 < 1)
             {
@@ -85,7 +85,7 @@ public class DITowerManager : MonoBehaviour
             }
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl >= 3)
         {
             if (EnemyUHardCt1 < 2)
             {
@@ -93,7 +93,7 @@ public class DITowerManager : MonoBehaviour
             }
         }
 
-        if (GlobalStats.DifficultyLvl >= 2)
+        if (GlobalStats.DifficultyLvl >= 3)
         {
             if (EnemyUHardCt1 < 3)
             {

@@ -201,24 +201,24 @@ public class HinterlandsManager : MonoBehaviour
             Enemy25.SetActive(true);
         }
 
-        // Only difficulty 2 and above adds these. The single hard enemy is tied to a count of 0,
-        // and the three harder ones follow the same "below N" rule.
+        // Difficulty 2 and above adds the hard enemy, 3 the three harder ones. The single hard
+        // enemy is tied to a count of 0, and the three harder ones follow the same "below N" rule.
         if (GlobalStats.DifficultyLvl >= 2 && EnemyHardCt1 == 0)
         {
             EnemyHard1.SetActive(true);
         }
 
-        if (GlobalStats.DifficultyLvl >= 2 && EnemyUHardCt1 < 1)
+        if (GlobalStats.DifficultyLvl >= 3 && EnemyUHardCt1 < 1)
         {
             EnemyUHard1.SetActive(true);
         }
 
-        if (GlobalStats.DifficultyLvl >= 2 && EnemyUHardCt1 < 2)
+        if (GlobalStats.DifficultyLvl >= 3 && EnemyUHardCt1 < 2)
         {
             EnemyUHard2.SetActive(true);
         }
 
-        if (GlobalStats.DifficultyLvl >= 2 && EnemyUHardCt1 < 3)
+        if (GlobalStats.DifficultyLvl >= 3 && EnemyUHardCt1 < 3)
         {
             EnemyUHard3.SetActive(true);
         }

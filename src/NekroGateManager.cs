@@ -195,7 +195,7 @@ public class NekroGateManager : MonoBehaviour
         }
         // Three more enemies share one counter: a count of 1 keeps EnemyUHard2 and 3 on, and 3 or
         // more keeps all off.
-        if(GlobalStats.DifficultyLvl >= 2)
+        if(GlobalStats.DifficultyLvl >= 3)
         {
             if(EnemyUHardCt1 < 1)
             {

@@ -105,12 +105,12 @@ public class NorthPlainsManager : MonoBehaviour {
 		ThePlayer.GetComponent<EFPController.PlayerMovement> ().enabled = true;
 		ThePlayerCam.GetComponent<EFPController.SmoothLook> ().enabled = true;
 
-		// Both hard enemies need difficulty 2 or above, and each one returns only while its own
-		// count is still 0.
+		// The hard enemy needs difficulty 2 or above and the ultra-hard one 3, and each one returns
+		// only while its own count is still 0.
 		if (GlobalStats.DifficultyLvl >= 2 && EnemyHardCt1 == 0) {
 			EnemyHard1.SetActive (true);
 		}
-		if (GlobalStats.DifficultyLvl >= 2 && EnemyUHardCt1 == 0) {
+		if (GlobalStats.DifficultyLvl >= 3 && EnemyUHardCt1 == 0) {
 			EnemyUHard1.SetActive (true);
 		}
 

@@ -414,15 +414,15 @@ public class NorthRoadManager : MonoBehaviour
             EnemyP4.SetActive(true);
         }
 
-        // The extra enemies appear only at difficulty 2 or above, and only while their own counter
-        // is still 0.
+        // The hard enemy appears only at difficulty 2 or above, the ultra-hard one only at 3, and
+        // each only while its own counter is still 0.
         if (GlobalStats.DifficultyLvl >= 2)
         {
             if (EnemyHardCt1 == 0)
             {
                 EnemyHard1.SetActive(true);
             }
-            if (EnemyUHardCt1 == 0){
+            if (GlobalStats.DifficultyLvl >= 3 && EnemyUHardCt1 == 0){
                 EnemyUHard1.SetActive(true);
             }
 

@@ -112,6 +112,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HardAddsTheHardEnemyAndOnlyUltraHardAddsTheUltraHardOnes()
+        {
+            foreach (int level in new[] { 2, 3 })
+            {
+                World.Reset();
+                GlobalStats.DifficultyLvl = level;
+                void Tiers<T>(int ultraHard) where T : Component
+                {
+                    var m = Visit<T>();
+                    Assert.True(On(m, "EnemyHard1"));
+                    Assert.Equal(level == 3 ? Range(1, ultraHard) : new int[0], Shown(m, "EnemyUHard", 1, ultraHard));
+                }
+                Tiers<AshlandsManager>(3);
+                Tiers<ForestManager>(3);
+                Tiers<NekroInnerManager>(3);
+                Tiers<AbandonedCityManager>(3);
+                Tiers<DITowerManager>(3);
+                Tiers<HinterlandsManager>(3);
+                Tiers<NekroGateManager>(3);
+                Tiers<NorthPlainsManager>(1);
+                Tiers<NorthRoadManager>(1);
+                Assert.Empty(Engine.Errors);
+            }
+        }
+
+        [Fact]
         public void VagreLowerKeepsAPickedUpgradePointGone()
         {
             World.Reset();
@@ -164,7 +190,7 @@ namespace Game.Tests
         public void AbandonedCityShowsEachGroupsLivingAndTheHardOnesWithoutMovingThePlayer()
         {
             World.Reset();
-            GlobalStats.DifficultyLvl = 2;
+            GlobalStats.DifficultyLvl = 3;
             AbandonedCityManager.EnemyCountCreep = 2;
             AbandonedCityManager.EnemyCountZombie = 10;
             AbandonedCityManager.EnemyCountSkeleMagic = 4;
