@@ -42,15 +42,16 @@ public class ClubandTorch : MonoBehaviour
     bool blocking;
     bool blockActivated;
     bool unblock;
+    bool holdPerformed;
     private PlayerInputActions obj_PlayerInputActions;
 
     private void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
-        // A hold fires PowerAttack on performed and Attack on canceled; the Attacking flag set by
-        // the power swing is what keeps the release from starting a second swing.
+        // A hold fires PowerAttack on performed and Attack on canceled; holdPerformed, set by the
+        // power swing, is what keeps the release from starting a second swing.
         obj_PlayerInputActions.Actions.HoldAttack.performed += _ => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => { if (holdPerformed == false) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += _ => Attack();
         obj_PlayerInputActions.Actions.Attack2.performed += _ => Bash();
         obj_PlayerInputActions.Actions.Secondary.performed += _ => Block();
@@ -99,6 +100,7 @@ public class ClubandTorch : MonoBehaviour
             {
                 // Power swing adds 6, e.g. base 10 gives 16.
                 BaseDamage = GlobalStats.BaseDamage + 6;
+                holdPerformed = true;
                 StartCoroutine(SwingingSwordP());
             }
         }
@@ -327,6 +329,9 @@ public class ClubandTorch : MonoBehaviour
         // Keeps WeaponSwap.Blocking true for 0.25 s after lowering, so bash stays unavailable
         // briefly.
         yield return new WaitForSeconds(0.25f);
-        WeaponSwap.Blocking = false;
+        if (blockOn == false)
+        {
+            WeaponSwap.Blocking = false;
+        }
     }
 }

@@ -40,13 +40,14 @@ public class CrusaderWeapons : MonoBehaviour
     bool blocking;
     bool blockActivated;
     bool unblock;
+    bool holdPerformed;
     private PlayerInputActions obj_PlayerInputActions;
 
     private void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
         obj_PlayerInputActions.Actions.HoldAttack.performed += _ => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => { if (holdPerformed == false) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += _ => Attack();
         obj_PlayerInputActions.Actions.Attack2.performed += _ => Bash();
         obj_PlayerInputActions.Actions.Secondary.performed += _ => Block();
@@ -101,11 +102,13 @@ public class CrusaderWeapons : MonoBehaviour
             if (WeaponSwap.WeaponEquip == 1 && WeaponSwap.Attacking == false && blockOn == false)
             {
                 BaseDamage = GlobalStats.BaseDamage + 15;
+                holdPerformed = true;
                 StartCoroutine(SwingingSwordP());
             }
             if (WeaponSwap.WeaponEquip == 2 && WeaponSwap.Attacking == false && blockOn == false)
             {
                 BaseDamage = GlobalStats.BaseDamage + 9;
+                holdPerformed = true;
                 StartCoroutine(SwingHammerP());
             }
         }
@@ -138,6 +141,7 @@ public class CrusaderWeapons : MonoBehaviour
     }
     IEnumerator StartBlock()
     {
+        StopCoroutine("Unshield");
         blockOn = true;
         WeaponSwap.Blocking = true;
         ShieldManager.Parry = true;
@@ -168,7 +172,7 @@ public class CrusaderWeapons : MonoBehaviour
     }
     IEnumerator EndBlock()
     {
-        StartCoroutine(Unshield());
+        StartCoroutine("Unshield");
         ShieldWall.SetActive(false);
         if (WeaponSwap.WeaponEquip == 1)
         {

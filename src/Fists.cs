@@ -42,6 +42,7 @@ public class Fists : MonoBehaviour
     private bool blocking;
     private bool blockActivated;
     private bool unblock;
+    private bool holdPerformed;
 
     // New input systemv
     private PlayerInputActions obj_PlayerInputActions;
@@ -52,10 +53,9 @@ public class Fists : MonoBehaviour
         // WHEN RELEASING ATTACK
         obj_PlayerInputActions.Actions.HoldAttack.performed += _ => PowerAttack();
 
-        // Canceled also fires after a performed hold ends, so a normal punch may be requested
-        // then; the Attacking check in Attack usually drops it because the power punch is still
-        // running.
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => Attack();
+        // Canceled also fires after a performed hold ends; a normal punch is requested then only
+        // if the hold started no power punch.
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += _ => { if (holdPerformed == false) Attack(); holdPerformed = false; };
 
         // WHEN PRESSING ATTACK
         obj_PlayerInputActions.Actions.Attack.performed += _ => Attack();
@@ -164,6 +164,7 @@ public class Fists : MonoBehaviour
                                 if (blockOn == false)
                                 {
                                     BaseDamage = GlobalStats.BaseDamage + 15;
+                                    holdPerformed = true;
                                     StartCoroutine(PunchP());
                                 }
                             }
@@ -505,6 +506,9 @@ public class Fists : MonoBehaviour
     private System.Collections.IEnumerator Unshield()
     {
         yield return new WaitForSeconds(0.25f);
-        WeaponSwap.Blocking = false;
+        if (blockOn == false)
+        {
+            WeaponSwap.Blocking = false;
+        }
     }
 }

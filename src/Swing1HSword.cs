@@ -47,6 +47,7 @@ public class Swing1HSword : MonoBehaviour
     bool blocking;
     bool blockActivated;
     bool unblock;
+    bool holdPerformed;
 
     PlayerInputActions obj_PlayerInputActions;
 
@@ -55,10 +56,9 @@ public class Swing1HSword : MonoBehaviour
         obj_PlayerInputActions = new PlayerInputActions();
 
         // A hold that completes fires a power attack, and releasing it afterwards fires canceled,
-        // which calls Attack. That light swing is usually refused because WeaponSwap.Attacking is
-        // already true.
+        // which calls Attack only if the hold started no power swing.
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!holdPerformed) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
         obj_PlayerInputActions.Actions.Attack2.performed += i => Bash();
         obj_PlayerInputActions.Actions.Secondary.performed += i => Block();
@@ -176,6 +176,7 @@ public class Swing1HSword : MonoBehaviour
             && WeaponSwap.WeaponEquip <= 2 && !WeaponSwap.Attacking && !blockOn)
             {
                 BaseDamage = GlobalStats.BaseDamage + 10;
+                holdPerformed = true;
                 StartCoroutine(PowerSwingWeapon());
             }
         }
@@ -192,6 +193,7 @@ public class Swing1HSword : MonoBehaviour
 
     IEnumerator StartBlock()
     {
+        StopCoroutine("Unshield");
         blockOn = true;
         offhandDown = false;
         WeaponSwap.Blocking = true;
@@ -228,7 +230,7 @@ public class Swing1HSword : MonoBehaviour
     {
         // WeaponSwap.Blocking stays true 0.25 s after the block is lowered, so hits in that time
         // still count as blocked.
-        StartCoroutine(Unshield());
+        StartCoroutine("Unshield");
         offhandDown = false;
         offhandDown = false;
         ShieldWall.SetActive(false);

@@ -42,6 +42,7 @@ public class SwingSword : MonoBehaviour
 	private bool blocking = false;
 	private bool blockActivated = false;
 	private bool unblock = false;
+	private bool holdPerformed = false;
 	private PlayerInputActions obj_PlayerInputActions;
 	private void Awake()
 	{
@@ -52,7 +53,11 @@ public class SwingSword : MonoBehaviour
 		};
 		obj_PlayerInputActions.Actions.HoldAttack.canceled += delegate
 		{
-			Attack();
+			if (!holdPerformed)
+			{
+				Attack();
+			}
+			holdPerformed = false;
 		};
 		obj_PlayerInputActions.Actions.Attack.performed += delegate
 		{
@@ -147,6 +152,7 @@ public class SwingSword : MonoBehaviour
 			// The bonus is always +25, whatever the level. At level 2 and above this is less than
 			// the normal swing's +40 or +60.
 			BaseDamage = GlobalStats.BaseDamage + 25;
+			holdPerformed = true;
 			StartCoroutine(SwingingSwordP());
 		}
 	}
@@ -339,6 +345,9 @@ public class SwingSword : MonoBehaviour
 	private System.Collections.IEnumerator Unshield()
 	{
 		yield return new WaitForSeconds(0.25f);
-		WeaponSwap.Blocking = false;
+		if (!blockOn)
+		{
+			WeaponSwap.Blocking = false;
+		}
 	}
 }

@@ -42,16 +42,18 @@ public class SwingWand : MonoBehaviour
     //The new input action sytem
     private PlayerInputActions obj_PlayerInputActions;
 
+    private bool HoldPerformed = false;
+
     //The new input action sytem
     private void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
 
         // A hold runs PowerAttack, and releasing that hold also raises canceled, which calls
-        // Attack. The Attacking flag set by PowerAttack is what stops the release from firing a
+        // Attack. HoldPerformed, set by PowerAttack, is what stops the release from firing a
         // second volley.
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!HoldPerformed) Attack(); HoldPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
 
         // Enables only the Actions map. OnEnable then enables the whole asset.
@@ -165,6 +167,7 @@ public class SwingWand : MonoBehaviour
                                 {
                                     BaseDamage = GlobalStats.MagicDamage + 6;
                                 }
+                                HoldPerformed = true;
                                 StartCoroutine(SwingingWandP());
                                 WeaponSwap.Attacking = true;
                             }

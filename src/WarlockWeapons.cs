@@ -43,6 +43,7 @@ public class WarlockWeapons : MonoBehaviour
     bool blocking;
     bool blockActivated;
     bool unblock;
+    bool holdPerformed;
 
     PlayerInputActions obj_PlayerInputActions;
 
@@ -55,10 +56,8 @@ public class WarlockWeapons : MonoBehaviour
         obj_PlayerInputActions = new PlayerInputActions();
 
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        // Releasing a held attack also fires a normal Attack, so a power attack can be followed by
-        // a regular swing or bolt; Attacking is already true by then, so the swing is usually
-        // refused.
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        // Releasing a held attack fires a normal Attack only if the hold started no power attack.
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (holdPerformed == false) Attack(); holdPerformed = false; };
 
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
         obj_PlayerInputActions.Actions.Attack2.performed += i => Bash();
@@ -118,10 +117,12 @@ public class WarlockWeapons : MonoBehaviour
 	    	if(WeaponSwap.WeaponEquip == 1 && WeaponSwap.Attacking == false && blockOn == false)
 	    	{
 	    		BaseDamage = GlobalStats.BaseDamage + 18;
+	    		holdPerformed = true;
 		    	StartCoroutine(SwingingSwordP());
 	    	}
 	    	if(WeaponSwap.WeaponEquip == 2 && WeaponSwap.Attacking == false && WeaponSwap.Blocking == false && GlobalMana.CurrentMana > 3)
 	    	{
+				holdPerformed = true;
 				StartCoroutine(PunchDelayP());
 				StartCoroutine(PunchP());
 	    	}
@@ -453,7 +454,10 @@ public class WarlockWeapons : MonoBehaviour
     IEnumerator Unshield()
     {
 		yield return new WaitForSeconds (0.25f);
-		WeaponSwap.Blocking = false;
+		if(blockOn == false)
+		{
+			WeaponSwap.Blocking = false;
+		}
     }
 
 }

@@ -53,6 +53,50 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AHoldReleasedAfterThePowerCastCastsNothingMore()
+        {
+            World.Reset();
+            GlobalMana.CurrentMana = 30;
+            var ball = Prefab("Missile");
+            var staff = Arm<MagicMissiles>(6, 2, m => m.PlayerMBPrefab = ball);
+            Engine.Press("HoldAttack");
+            Engine.Run(1.3f);
+            Engine.Release("HoldAttack");
+            Engine.Run(0.5f);
+            Assert.Equal(3, World.Clones(ball).Count);
+            // A short press, released before the hold completes, still casts one missile.
+            Engine.Release("HoldAttack");
+            Engine.Run(0.8f);
+            Assert.Equal(4, World.Clones(ball).Count);
+            // Slot 1 has no power cast, so a long press still siphons on release.
+            WeaponSwap.WeaponEquip = 1;
+            Engine.Press("HoldAttack");
+            Engine.Run(0.5f);
+            Engine.Release("HoldAttack");
+            Assert.True(WeaponSwap.Attacking);
+            Engine.Run(1.1f);
+            staff.gameObject.SetActive(false);
+
+            var bolt = Prefab("Bolt");
+            Arm<WarlockWeapons>(7, 2, w => w.PlayerMBPrefab = bolt);
+            Engine.Press("HoldAttack");
+            Engine.Run(1.3f);
+            Engine.Release("HoldAttack");
+            Engine.Run(0.5f);
+            Assert.Equal(3, World.Clones(bolt).Count);
+
+            var wandBolt = Prefab("WandBolt");
+            Arm<SwingWand>(0, 4, w => w.PlayerMBPrefab = wandBolt);
+            Engine.Press("HoldAttack");
+            Engine.Run(1f);
+            Engine.Release("HoldAttack");
+            Engine.Run(0.6f);
+            Assert.Single(World.Clones(wandBolt));
+            Assert.Equal(18, GlobalMana.CurrentMana);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
         public void TheRelicSiphonHitsHarderAndRelicShotsComeFromTheRelicPoint()
         {
             World.Reset();

@@ -40,6 +40,48 @@ namespace Game.Tests
             Assert.Empty(Engine.Errors);
         }
 
+        static void HoldPastThePowerSwing<T>(int hero, int slot, Func<int> damage, int light, int power) where T : Component
+        {
+            var weapon = Arm<T>(hero, slot);
+            Engine.Press("HoldAttack");
+            Engine.Run(1.5f);
+            Engine.Release("HoldAttack");
+            Assert.Equal(power, damage());
+            Assert.False(WeaponSwap.Attacking);
+
+            // A short press, released before the hold completes, still swings light.
+            Engine.Release("HoldAttack");
+            Assert.Equal(light, damage());
+            Engine.Run(1.2f);
+            weapon.gameObject.SetActive(false);
+        }
+
+        [Fact]
+        public void AHoldReleasedAfterThePowerSwingStartsNoLightSwing()
+        {
+            World.Reset();
+            GlobalStats.BaseDamage = 20;
+            HoldPastThePowerSwing<Swing1HSword>(1, 1, () => Swing1HSword.BaseDamage, 25, 30);
+            HoldPastThePowerSwing<Fists>(3, 1, () => Fists.BaseDamage, 30, 35);
+            HoldPastThePowerSwing<ClubandTorch>(3, 2, () => ClubandTorch.BaseDamage, 24, 26);
+            HoldPastThePowerSwing<Daggers>(4, 1, () => Daggers.BaseDamage, 27, 34);
+            HoldPastThePowerSwing<CrusaderWeapons>(9, 1, () => CrusaderWeapons.BaseDamage, 30, 35);
+            HoldPastThePowerSwing<CrusaderWeapons>(9, 2, () => CrusaderWeapons.BaseDamage, 26, 29);
+            HoldPastThePowerSwing<WarlockWeapons>(7, 1, () => WarlockWeapons.BaseDamage, 32, 38);
+            HoldPastThePowerSwing<SwingSword>(0, 5, () => SwingSword.BaseDamage, 40, 45);
+            HoldPastThePowerSwing<SwingPolearm>(0, 7, () => SwingPolearm.BaseDamage, 45, 55);
+
+            // The torch loadout has no power swing, so a long press still swings light on release.
+            GlobalStats.BaseDamage = 30;
+            Arm<Daggers>(4, 2);
+            Engine.Press("HoldAttack");
+            Engine.Run(0.5f);
+            Engine.Release("HoldAttack");
+            Assert.Equal(37, Daggers.BaseDamage);
+            Assert.True(WeaponSwap.Attacking);
+            Assert.Empty(Engine.Errors);
+        }
+
         [Fact]
         public void OneHandSwingOpensTheDamagerInItsWindowAndLowersTheShieldForASecond()
         {
@@ -180,6 +222,38 @@ namespace Game.Tests
             Engine.Run(0.5f);
             Assert.False(WeaponSwap.Attacking);
             Assert.False(On(daggers.ParryDamagerR) || On(daggers.ParryDamagerL));
+        }
+
+        static void Reraise<T>(int hero, int slot) where T : Component
+        {
+            var weapon = Arm<T>(hero, slot);
+            Engine.Press("Secondary");
+            Engine.Step();
+            Engine.Release("Secondary");
+            Engine.Step();
+            Engine.Press("Secondary");
+            Engine.Run(0.3f);
+            Assert.True(WeaponSwap.Blocking);
+            Engine.Release("Secondary");
+            Engine.Run(0.3f);
+            Assert.False(WeaponSwap.Blocking);
+            weapon.gameObject.SetActive(false);
+        }
+
+        [Fact]
+        public void ABlockRaisedAgainWithinTheUnshieldDelayStaysUp()
+        {
+            World.Reset();
+            Reraise<Swing1HSword>(1, 1);
+            Reraise<Fists>(3, 1);
+            Reraise<ClubandTorch>(3, 2);
+            Reraise<Daggers>(4, 1);
+            Reraise<CrusaderWeapons>(9, 1);
+            Reraise<WarlockWeapons>(7, 1);
+            Reraise<MagicMissiles>(6, 1);
+            Reraise<SwingSword>(0, 5);
+            Reraise<SwingPolearm>(0, 7);
+            Assert.Empty(Engine.Errors);
         }
 
         [Fact]
