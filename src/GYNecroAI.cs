@@ -416,6 +416,11 @@ public class GYNecroAI : MonoBehaviour
 		// StatusCheck 5 stops new attacks for 0.5 seconds. It is only put back to 0 if death has
 		// not happened in the meantime.
 		StatusCheck = 5;
+		if (IceSlowEffect.activeSelf)
+		{
+			IceSlowEffect.SetActive(false);
+			GetComponent<NavMeshAgent>().speed = 2;
+		}
 		TheEnemy.GetComponent<Animation>().Stop("atack1");
 		TheEnemy.GetComponent<Animation>().Stop("atack2");
 		TheEnemy.GetComponent<Animation>().Stop("spellcast1");

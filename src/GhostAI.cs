@@ -281,6 +281,12 @@ public class GhostAI : MonoBehaviour
 	{
         // Any non-zero status stops chasing and attacking in Update until this resets it.
         StatusCheck = 5;
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        if (IceSlowEffect.activeSelf)
+        {
+            IceSlowEffect.SetActive(false);
+            GetComponent<NavMeshAgent>().speed = 2f;
+        }
         TheEnemy.GetComponent<Animation>().Stop("Idle_1");
         TheEnemy.GetComponent<Animation>().Stop("Scares_1");
         TheEnemy.GetComponent<Animation>().Stop("Scares_2");

@@ -62,6 +62,7 @@ public class NecroInfAI : MonoBehaviour
     private NavMeshAgent TheAgent;
     private int AttackGen;
     private int KnockBackGen;
+    private Coroutine KnockBackRoutine;
     public GameObject ItemSpawn;
     public GameObject ItemSpawn2;
     public GameObject IceSlowEffect;
@@ -215,10 +216,10 @@ public class NecroInfAI : MonoBehaviour
             EnemyHealth = EnemyHealth - GlobalStats.KnockbackBonus;
             if (StatusCheck != 9)
             {
-                // Stopping every coroutine also cuts short a running ice slow or dialogue, so the
-                // stagger then sets the speed again.
-                StopAllCoroutines();
-                StartCoroutine(KnockBackDelay());
+                // Only an earlier stagger is stopped, so a running ice slow or dialogue still ends
+                // on time; the stagger sets the speed again.
+                if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                KnockBackRoutine = StartCoroutine(KnockBackDelay());
             }
         }
 
@@ -349,10 +350,10 @@ public class NecroInfAI : MonoBehaviour
         EnemyHealth = EnemyHealth - KnockBackDamage;
         if (StatusCheck != 9)
         {
-            StopAllCoroutines();
+            if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
             HitParticle.Play();
             Swing1HSword.BashImpactCk = true;
-            StartCoroutine(KnockBackDelay());
+            KnockBackRoutine = StartCoroutine(KnockBackDelay());
         }
     }
 

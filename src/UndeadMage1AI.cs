@@ -844,6 +844,11 @@ public class UndeadMage1AI : MonoBehaviour
     {
 
         StatusCheck = 5;
+        if (IceSlowEffect.activeSelf)
+        {
+            IceSlowEffect.SetActive(false);
+            GetComponent<NavMeshAgent>().speed = 2.0f;
+        }
         KnockBackGen = UnityEngine.Random.Range(1, 4);
 
         if (KnockBackGen == 1)

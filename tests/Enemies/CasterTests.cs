@@ -34,21 +34,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SkeletonMageKnockedBackWhileSlowedStillShakesOffTheSlow()
-        {
-            World.Reset();
-            var mage = Foe.Spawn<SkeletonRangeAI>(World.Player(), new Vector3(0, 0, 3));
-            var agent = mage.GetComponent<NavMeshAgent>();
-            Engine.Step();
-            World.Touch(mage, "OnTriggerEnter", "IceMagic");
-            World.Touch(mage, "OnTriggerEnter", "KnockbackArea");
-            Assert.Equal(0.5f, agent.speed);
-            Engine.Run(10f);
-            Assert.Equal(2f, agent.speed);
-            Assert.False(mage.IceSlowEffect.activeSelf);
-        }
-
-        [Fact]
         public void NecromancersAndUndeadMageDieAndSetTheirQuestFlags()
         {
             World.Reset();
@@ -84,6 +69,36 @@ namespace Game.Tests
             World.Touch(necro, "OnTriggerStay", "Shield");
             World.Touch(necro, "OnTriggerExit", "Shield");
             Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), Foe.InArea(necro)));
+        }
+
+        [Fact]
+        public void NecromancersAndMagesStaggeredWhileSlowedStillShakeOffTheSlow()
+        {
+            World.Reset();
+            var player = World.Player();
+            var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(0, 0, 2), e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); });
+            Assert.True(Foe.Watch(20f, () => Foe.Open(gyd.SwingBox), Foe.InArea(gyd)));
+            World.Touch(gyd, "OnTriggerEnter", "KnockbackArea");
+            Assert.False(Foe.Open(gyd.SwingBox));
+
+            var casters = new (Component foe, float speed)[]
+            {
+                (gyd, 1.5f),
+                (Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<UndeadMageSHAI>(player, new Vector3(0, 0, -10), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<SkeletonRangeAI>(player, new Vector3(10, 0, 0)), 2f),
+            };
+            foreach (var (foe, _) in casters) World.Touch(foe, "OnTriggerEnter", "IceMagic");
+            Engine.Run(5f);
+            foreach (var (foe, _) in casters) World.Touch(foe, "OnTriggerEnter", "KnockbackArea");
+            Engine.Run(5.5f);
+            foreach (var (foe, speed) in casters)
+            {
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf, foe.GetType().Name);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+            }
+            Assert.Empty(Engine.Errors);
         }
 
         [Fact]

@@ -48,6 +48,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DarkImmortalStaggeredWhileSlowedAndTalkingStillEndsTheSlowAndTheLine()
+        {
+            World.Reset();
+            var portal = new GameObject("Portal");
+            portal.transform.position = new Vector3(0, 0, 20);
+            var di = Foe.Spawn<NecroInfAI>(World.Player(), Vector3.zero, e => { e.TheDest = portal; e.IceSlowEffect = World.Hidden(); });
+            Engine.Step();
+            World.Touch(di, "OnTriggerEnter", "IceMagic");
+            Engine.Step();
+            Assert.True(di.DialogueBox.activeSelf);
+            Foe.Bash(di, 1);
+            Engine.Run(10f);
+            Assert.False(di.DialogueBox.activeSelf);
+            Assert.False(di.IceSlowEffect.activeSelf);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
         public void ImmortalCastsThenFallsToTheScriptedKillAfterTheDragon()
         {
             World.Reset();

@@ -110,5 +110,28 @@ namespace Game.Tests
             Engine.Run(2.5f);
             Assert.Equal(player.transform.position, ghost.GetComponent<NavMeshAgent>().destination);
         }
+
+        [Fact]
+        public void AStaggerMidSwingWhileSlowedShutsTheSwingBoxAndTheSlowStillEnds()
+        {
+            foreach (var (spawn, speed) in new (Func<GameObject, Component>, float)[]
+            {
+                (p => Foe.Spawn<UndeadMutantAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
+                (p => Foe.Spawn<GhostAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
+            })
+            {
+                World.Reset();
+                var foe = spawn(World.Player(new Vector3(0, 0, -2)));
+                var box = World.Get<GameObject>(foe, "SwingBox");
+                Assert.True(Foe.Watch(20f, () => Foe.Open(box), Foe.InArea(foe)));
+                World.Touch(foe, "OnTriggerEnter", "IceMagic");
+                Foe.Bash(foe, 1);
+                Engine.Run(10.5f);
+                Assert.False(Foe.Open(box), foe.GetType().Name);
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf, foe.GetType().Name);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+                Assert.Empty(Engine.Errors);
+            }
+        }
     }
 }
