@@ -162,9 +162,9 @@ namespace Game.Tests
             var hit = Pot(1);
             var bashed = Pot(2);
             var kept = Pot(3);
-            hit.SendMessage("OnTriggerEnter", World.Toucher("Axe"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(hit, "OnTriggerEnter", "Axe");
             bashed.SendMessage("BashEnemy", 5, SendMessageOptions.DontRequireReceiver);
-            kept.SendMessage("OnTriggerEnter", World.Toucher("Enemy"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(kept, "OnTriggerEnter", "Enemy");
             kept.SendMessage("OnCollisionEnter", new Collision(null, new Vector3(0.5f, 0, 0)), SendMessageOptions.DontRequireReceiver);
             kept.SendMessage("OnCollisionEnter", new Collision(null, new Vector3(0, 3, 0)), SendMessageOptions.DontRequireReceiver);
             Engine.Step();

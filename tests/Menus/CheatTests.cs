@@ -11,7 +11,7 @@ namespace Game.Tests
             for (int i = 0; i < times; i++)
             {
                 Engine.PressButton("`");
-                zone.SendMessage("OnTriggerStay", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+                World.Touch(zone, "OnTriggerStay");
                 Engine.Run(0.1f);
             }
         }
@@ -61,7 +61,7 @@ namespace Game.Tests
             World.Reset();
             var zone = Engine.Create<CheatonEnter>("CheatZone");
             PressInZone(zone, 4);
-            zone.SendMessage("OnTriggerExit", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(zone, "OnTriggerExit");
             PressInZone(zone, 4);
             Assert.False(PauseMenu1.CheatMenuOn);
             Assert.Equal(0, zone.PlaySound.playCount);

@@ -9,9 +9,6 @@ namespace Game.Tests
     {
         static bool Achieved(string id) => SteamUserStats.GetAchievement("NECROSLAYER_" + id, out bool done) && done;
 
-        static void Enter(TriggerAchOnEnter zone) =>
-            zone.SendMessage("OnTriggerStay", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
-
         [Fact]
         public void ParriesDragonsTheHordeAndPlacesUnlockThroughSteam()
         {
@@ -26,7 +23,7 @@ namespace Game.Tests
             SteamCk.IceDragon = 1;
             NorthPlainsManager.EnemyCountHXL = 70;
             NorthPlainsManager.EnemyCountHXL2 = 2;
-            Enter(zone);
+            World.Touch(zone, "OnTriggerStay");
             Engine.Step();
             Assert.True(SteamUserStats.GetStat("NECROSLAYER_PARRY", out int parries));
             Assert.Equal(10, parries);
@@ -52,13 +49,13 @@ namespace Game.Tests
             Engine.Step();
             SteamCk.Parry = 3;
             SteamCk.FireDragon = 1;
-            Enter(zone);
+            World.Touch(zone, "OnTriggerStay");
             Engine.Step();
             Assert.Equal((2, 2), (SteamCk.FireDragon, zone.SnowSpires));
             Assert.False(PlayerPrefs.HasKey("SaveParryCount"));
 
             Engine.Create<SteamManager>("Steam");
-            Enter(zone);
+            World.Touch(zone, "OnTriggerStay");
             Engine.Step();
             Assert.False(Achieved("FIREDRAGON") || Achieved("ICEBRIDGE"));
             Assert.False(SteamUserStats.GetStat("NECROSLAYER_PARRY", out _));

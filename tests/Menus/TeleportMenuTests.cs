@@ -7,9 +7,6 @@ namespace Game.Tests
     [Collection("Game")]
     public class TeleportMenuTests
     {
-        static void Touch(Component c, string message) =>
-            c.SendMessage(message, World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
-
         [Fact]
         public void TheStoneOffersOwnedStonesAndTravelsToOne()
         {
@@ -29,7 +26,7 @@ namespace Game.Tests
             Assert.True(stone.VagButton.interactable && stone.ForButton.interactable && stone.AshLockIc.activeSelf);
             Assert.False(stone.MarButton.interactable || stone.AshButton.interactable || stone.VagLockIc.activeSelf);
 
-            Touch(stone, "OnTriggerStay");
+            World.Touch(stone, "OnTriggerStay");
             Assert.Equal("Teleport Stone", stone.ActionDisplayText.text);
             Engine.Press("Action");
             Assert.True(UpgradeMenu.SoulStoneActive);
@@ -62,20 +59,20 @@ namespace Game.Tests
             Engine.Step();
             Assert.True(stone.ForLockIc.activeSelf);
 
-            Touch(stone, "OnTriggerStay");
-            Touch(stone, "OnTriggerStay");
+            World.Touch(stone, "OnTriggerStay");
+            World.Touch(stone, "OnTriggerStay");
             Assert.True(TeleportMenu.ForTeleportStone);
             Assert.Equal(1, PlayerPrefs.GetInt("SaveTeleStoneFor"));
             Assert.Equal(1, stone.StoneActivated.playCount);
             Assert.True(stone.ActiveStone.activeSelf);
             Assert.False(stone.InactiveStone.activeSelf || stone.ForLockIc.activeSelf);
 
-            Touch(stone, "OnTriggerExit");
+            World.Touch(stone, "OnTriggerExit");
             Assert.False(stone.ActionDisplay.activeSelf);
             Engine.Press("Action");
             Assert.False(UpgradeMenu.SoulStoneActive);
 
-            Touch(stone, "OnTriggerStay");
+            World.Touch(stone, "OnTriggerStay");
             Engine.Press("Action");
             Engine.Run(0.1f);
             stone.ExitTButton();

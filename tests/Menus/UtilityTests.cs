@@ -80,10 +80,10 @@ namespace Game.Tests
             Engine.Step();
             GlobalHealth.PlayerActive = true;
 
-            trap.SendMessage("OnTriggerEnter", World.Toucher("Enemy"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(trap, "OnTriggerEnter", "Enemy");
             Engine.Step();
             Assert.Equal(1, builds);
-            trap.SendMessage("OnTriggerEnter", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(trap, "OnTriggerEnter");
             Assert.False(GlobalHealth.PlayerActive);
             Engine.Step();
             Assert.Equal((2, 12), (builds, Engine.ActiveScene));

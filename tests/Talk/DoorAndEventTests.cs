@@ -158,11 +158,11 @@ namespace Game.Tests
             World.Reset();
             var house = Make<TownBuildingObjectsEnable>();
             Hide(house, "NPC1", "NPC3", "Objects1", "Objects5");
-            house.SendMessage("OnTriggerEnter", World.Toucher("Enemy"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(house, "OnTriggerEnter", "Enemy");
             Assert.False(house.NPC1.activeSelf);
-            house.SendMessage("OnTriggerEnter", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(house, "OnTriggerEnter");
             Assert.True(house.NPC1.activeSelf && house.NPC3.activeSelf && house.Objects1.activeSelf && house.Objects5.activeSelf);
-            house.SendMessage("OnTriggerExit", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(house, "OnTriggerExit");
             Assert.True(house.NPC1.activeSelf);
         }
 

@@ -58,9 +58,9 @@ namespace Game.Tests
             var crate = Make<BreakObjectForQuest>(b => { b.InstObject = rubble; b.DoFireCrystal = b.FireCrystal2 = true; });
             crate.transform.position = new Vector3(0, 0, 5);
             crate.transform.localScale = new Vector3(2, 2, 2);
-            crate.SendMessage("OnTriggerEnter", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(crate, "OnTriggerEnter");
             Assert.True(crate.DestroyedObject.activeSelf);
-            crate.SendMessage("OnTriggerEnter", World.Toucher("Fireball"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(crate, "OnTriggerEnter", "Fireball");
             Assert.False(crate.DestroyedObject.activeSelf);
             Assert.Equal((0, 1), (GrayrockManager.FireCrystal1, GrayrockManager.FireCrystal2));
             Assert.True(Physics.Raycast(new Vector3(0, 0, 10), new Vector3(0, 0, -1), out RaycastHit hit));

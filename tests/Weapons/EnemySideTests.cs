@@ -80,9 +80,9 @@ namespace Game.Tests
             World.Reset();
             var ball = Prefab("WallBall");
             var wall = Engine.Create<MagicWall>("Wall", null, w => { w.PlayerMBPrefab = ball; Points(w); });
-            wall.SendMessage("OnTriggerEnter", World.Toucher("Untagged"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(wall, "OnTriggerEnter", "Untagged");
             Assert.Empty(World.Clones(ball));
-            wall.SendMessage("OnTriggerEnter", World.Toucher("MagicBall"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(wall, "OnTriggerEnter", "MagicBall");
             Assert.Equal(25, World.Clones(ball).Count);
             Assert.Equal(new Vector3(0, 0, 15), World.Clones(ball)[24].GetComponent<Rigidbody>().velocity);
 

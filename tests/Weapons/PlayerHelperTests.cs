@@ -39,7 +39,7 @@ namespace Game.Tests
             }
             PlayerOnEnable mysana = Npc(6), aldren = Npc(4);
             var area = World.Toucher("PlayerArea");
-            mysana.SendMessage("OnTriggerStay", World.Toucher("Enemy"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(mysana, "OnTriggerStay", "Enemy");
             Assert.Equal(0, PlayerOnEnable.InfrontOfCharacter);
             mysana.SendMessage("OnTriggerStay", area, SendMessageOptions.DontRequireReceiver);
             Assert.Equal(6, PlayerOnEnable.InfrontOfCharacter);
