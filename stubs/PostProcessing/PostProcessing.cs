@@ -18,8 +18,6 @@ namespace UnityEngine.Rendering.PostProcessing
     public sealed class TextureParameter : ParameterOverride<Texture> { }
     public sealed class Vector3Parameter : ParameterOverride<Vector3> { }
 
-    public class ScriptableObject : Object { }
-
     public class PostProcessEffectSettings : ScriptableObject { }
 
     public sealed class Bloom : PostProcessEffectSettings

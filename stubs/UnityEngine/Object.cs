@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
-// Behaviour, MonoBehaviour, Transform). It draws nothing; it keeps objects, their components and
+// Behaviour, MonoBehaviour, ScriptableObject, Transform). It draws nothing; it keeps objects, their components and
 // the life-cycle calls that the engine makes, so that the game's scripts run outside the engine.
 using System;
 using System.Collections;
@@ -312,6 +312,8 @@ namespace UnityEngine
             return m;
         }
     }
+
+    public class ScriptableObject : Object { }
 
     public class Transform : Component
     {
