@@ -116,7 +116,7 @@ namespace Game.Tests
             }
             foreach (Component mage in new Component[] { um, sh })
                 for (int n = 1; n <= 7; n++)
-                    Assert.True(((AudioSource)mage.GetType().GetField("EnemyHit" + n).GetValue(mage)).playCount > 0, mage.GetType().Name + " EnemyHit" + n);
+                    Assert.True(World.Get<AudioSource>(mage, "EnemyHit" + n).playCount > 0, mage.GetType().Name + " EnemyHit" + n);
         }
     }
 }

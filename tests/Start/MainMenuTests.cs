@@ -8,13 +8,13 @@ namespace Game.Tests
     public class MainMenuTests
     {
         static MainMenuFunction menu;
-        static int hubBuilt;
+        static int gameScenesBuilt;
 
         /// <summary>Scene 1 as the start builds it (the menu and the player), and the scenes a
         /// menu button may load, which count their loads.</summary>
         static void Scenes(params int[] gameScenes)
         {
-            hubBuilt = 0;
+            gameScenesBuilt = 0;
             Engine.RegisterScene(1, "MainMenu", () =>
             {
                 World.Player();
@@ -24,7 +24,7 @@ namespace Game.Tests
                 Engine.RegisterScene(i, "Scene" + i, () =>
                 {
                     World.Player();
-                    hubBuilt++;
+                    gameScenesBuilt++;
                 });
             Engine.LoadScene(1);
             Engine.Step();
@@ -42,7 +42,7 @@ namespace Game.Tests
             Engine.Run(2f);
 
             Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
-            Assert.Equal(1, hubBuilt);
+            Assert.Equal(1, gameScenesBuilt);
             Assert.Equal(0, PlayerPrefs.GetInt("SaveUsedCheat"));
             Assert.Equal(0, PlayerPrefs.GetInt("SaveCheatBoost"));
             Assert.True(PauseMenu1.CheatMenuOff);
@@ -144,7 +144,7 @@ namespace Game.Tests
             Engine.Run(2f);
 
             Assert.Equal(12, SceneManager.GetActiveScene().buildIndex);
-            Assert.Equal(1, hubBuilt);
+            Assert.Equal(1, gameScenesBuilt);
             Assert.Equal(3, CharacterConfig.CharacterInPlay);
             Assert.Equal(140, GlobalHealth.MaxHealth);
             Assert.Equal(90, GlobalHealth.CurrentHealth);
