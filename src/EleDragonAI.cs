@@ -715,23 +715,23 @@ public class EleDragonAI : MonoBehaviour
                 // alive and the dragon is not staggered.
                 if (!GlobalHealth.PlayerDied && StatusCheck == 0)
                 {
-                    GameObject SoulMagicBall = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+                    GameObject SoulMagicBall = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
                     Rigidbody rb = SoulMagicBall.GetComponent<Rigidbody>();
                     rb.velocity = MBSpawnPoint.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall2 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint2.position, MBSpawnPoint2.rotation);
+                    GameObject SoulMagicBall2 = Instantiate(PlayerMBPrefab, MBSpawnPoint2.position, MBSpawnPoint2.rotation);
                     Rigidbody rb2 = SoulMagicBall2.GetComponent<Rigidbody>();
                     rb2.velocity = MBSpawnPoint2.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall3 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint3.position, MBSpawnPoint3.rotation);
+                    GameObject SoulMagicBall3 = Instantiate(PlayerMBPrefab, MBSpawnPoint3.position, MBSpawnPoint3.rotation);
                     Rigidbody rb3 = SoulMagicBall3.GetComponent<Rigidbody>();
                     rb3.velocity = MBSpawnPoint3.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall4 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint4.position, MBSpawnPoint4.rotation);
+                    GameObject SoulMagicBall4 = Instantiate(PlayerMBPrefab, MBSpawnPoint4.position, MBSpawnPoint4.rotation);
                     Rigidbody rb4 = SoulMagicBall4.GetComponent<Rigidbody>();
                     rb4.velocity = MBSpawnPoint4.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall5 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint5.position, MBSpawnPoint5.rotation);
+                    GameObject SoulMagicBall5 = Instantiate(PlayerMBPrefab, MBSpawnPoint5.position, MBSpawnPoint5.rotation);
                     Rigidbody rb5 = SoulMagicBall5.GetComponent<Rigidbody>();
                     rb5.velocity = MBSpawnPoint5.forward * MBRngSpeed;
                 }

@@ -151,7 +151,7 @@ public class FireCrossbow : MonoBehaviour
         // instantiate their own.
         if (CrossbowLevel <= 1)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefab,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);
@@ -160,7 +160,7 @@ public class FireCrossbow : MonoBehaviour
         }
         if (CrossbowLevel == 2)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefabL2,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);
@@ -169,7 +169,7 @@ public class FireCrossbow : MonoBehaviour
         }
         if (CrossbowLevel == 3)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefabL3,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);

@@ -490,7 +490,7 @@ public class GYDNecroAI : MonoBehaviour
                 if (StatusCheck == 0)
                 {
                     MagicBallShoot.Play();
-                    GameObject SkRng = Instantiate(SkRngPrefab, SkRngSpawnPoint.position, SkRngSpawnPoint.rotation) as GameObject;
+                    GameObject SkRng = Instantiate(SkRngPrefab, SkRngSpawnPoint.position, SkRngSpawnPoint.rotation);
                     SkRng.GetComponent<Rigidbody>().velocity = SkRngSpawnPoint.forward * SkRngSpeed;
                 }
                 yield return new WaitForSeconds(1.0f);

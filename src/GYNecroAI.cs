@@ -401,7 +401,7 @@ public class GYNecroAI : MonoBehaviour
 
 			if (StatusCheck == 0)
 			{
-				GameObject SkRng = Instantiate(SkRngPrefab, SkRngSpawnPoint.position, SkRngSpawnPoint.rotation) as GameObject;
+				GameObject SkRng = Instantiate(SkRngPrefab, SkRngSpawnPoint.position, SkRngSpawnPoint.rotation);
 				Rigidbody rb = SkRng.GetComponent<Rigidbody>();
 				rb.velocity = SkRngSpawnPoint.forward * SkRngSpeed;
 			}

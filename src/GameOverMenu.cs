@@ -57,7 +57,7 @@ public class GameOverMenu : MonoBehaviour
         saveDeaths = GlobalStats.DeathCount;
         if (SteamManager.Initialized)
         {
-            SteamUserStats.SetStat("NECROSLAYER_DEATHS", (int)saveDeaths);
+            SteamUserStats.SetStat("NECROSLAYER_DEATHS", saveDeaths);
             SteamUserStats.StoreStats();
         }
         PlayerPrefs.SetInt("SaveDeaths", saveDeaths);

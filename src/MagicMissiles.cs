@@ -313,7 +313,7 @@ public class MagicMissiles : MonoBehaviour
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         // Speed is 30 units per second along the spawn point's facing at the moment of firing.
         MB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
@@ -330,21 +330,21 @@ public class MagicMissiles : MonoBehaviour
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB2 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB2 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB2.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB3 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB3 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB3.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }
@@ -356,7 +356,7 @@ public class MagicMissiles : MonoBehaviour
         MysRelicSound2.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound2.Play();
         MMRelicParticle.Play();
-        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }
@@ -368,21 +368,21 @@ public class MagicMissiles : MonoBehaviour
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB2 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB2 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB2.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB3 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB3 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB3.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }

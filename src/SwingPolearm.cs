@@ -151,11 +151,11 @@ public class SwingPolearm : MonoBehaviour
 				StartCoroutine(PolearmSwingDelay());
 				// This check also passes at level 3, so level 3 with at least 10 mana fires all
 				// four projectiles: two from this coroutine and two from the L3 one.
-				if (PolearmLevel >= 2 && (float)GlobalMana.CurrentMana >= 5f)
+				if (PolearmLevel >= 2 && GlobalMana.CurrentMana >= 5f)
 				{
 					StartCoroutine(PolearmL2Delay());
 				}
-				if (PolearmLevel == 3 && (float)GlobalMana.CurrentMana >= 10f)
+				if (PolearmLevel == 3 && GlobalMana.CurrentMana >= 10f)
 				{
 					StartCoroutine(PolearmL3Delay());
 				}
@@ -193,11 +193,11 @@ public class SwingPolearm : MonoBehaviour
 			}
 			holdPerformed = true;
 			StartCoroutine(PolearmSwingDelayP());
-			if (PolearmLevel >= 2 && (float)GlobalMana.CurrentMana >= 5f)
+			if (PolearmLevel >= 2 && GlobalMana.CurrentMana >= 5f)
 			{
 				StartCoroutine(PolearmL2PDelay());
 			}
-			if (PolearmLevel == 3 && (float)GlobalMana.CurrentMana >= 10f)
+			if (PolearmLevel == 3 && GlobalMana.CurrentMana >= 10f)
 			{
 				StartCoroutine(PolearmL3PDelay());
 			}

@@ -331,7 +331,7 @@ public class SwingSword : MonoBehaviour
 		// The test is strictly greater than 5, so at exactly 5 mana no fireball spawns, even
 		// though it costs 5. The fireball fires 0.3 s in, together with the bash hit from
 		// BashSwordDelay.
-		if (GreatswordLevel >= 2 && (float)GlobalMana.CurrentMana > 5f)
+		if (GreatswordLevel >= 2 && GlobalMana.CurrentMana > 5f)
 		{
 			FireballShootSound.Play();
 			GameObject gameObject = Object.Instantiate(PlayerFBPrefab, FBSpawnPoint.position, FBSpawnPoint.rotation);

@@ -802,7 +802,7 @@ public class UndeadMage1AI : MonoBehaviour
                 yield return new WaitForSeconds(1.2f);
                 if (StatusCheck == 0)
                 {
-                    GameObject lightning = Instantiate(EnemyRngPrefab, EnemyRngSpawnPoint.position, EnemyRngSpawnPoint.rotation) as GameObject;
+                    GameObject lightning = Instantiate(EnemyRngPrefab, EnemyRngSpawnPoint.position, EnemyRngSpawnPoint.rotation);
                     Rigidbody instanceRigidbody = lightning.GetComponent<Rigidbody>();
                     // The projectile moves along the spawn point's forward at EnemyRngSpeed units
                     // per second. The prefab must have a Rigidbody.
@@ -825,7 +825,7 @@ public class UndeadMage1AI : MonoBehaviour
                 if (StatusCheck == 0)
                 {
 
-                    GameObject powerhand = Instantiate(EnemySpinShootPrefab, TheSpinSpawnPoint.position, TheSpinSpawnPoint.rotation) as GameObject;
+                    GameObject powerhand = Instantiate(EnemySpinShootPrefab, TheSpinSpawnPoint.position, TheSpinSpawnPoint.rotation);
 
 
                 }

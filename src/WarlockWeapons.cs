@@ -319,7 +319,7 @@ public class WarlockWeapons : MonoBehaviour
         MagicShoot.Play();
         MMParticle.Play();
 
-    	GameObject MysanaMB = (GameObject) Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+    	GameObject MysanaMB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
 		// Bolts leave along the spawn point's forward axis at MBRngSpeed, 30 units per second.
 		MysanaMB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed;
 
@@ -338,7 +338,7 @@ public class WarlockWeapons : MonoBehaviour
         MagicShoot.Play();
         MMParticle.Play();
 
-    	GameObject MysanaMB = (GameObject) Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+    	GameObject MysanaMB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
 		MysanaMB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed;
 
 		yield return new WaitForSeconds (0.2f);
@@ -348,7 +348,7 @@ public class WarlockWeapons : MonoBehaviour
         MagicShoot.Play();
         MMParticle.Play();
 
-    	MysanaMB = (GameObject) Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+    	MysanaMB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
 		MysanaMB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed;
 
 		yield return new WaitForSeconds (0.2f);
@@ -358,7 +358,7 @@ public class WarlockWeapons : MonoBehaviour
         MagicShoot.Play();
         MMParticle.Play();
 
-    	MysanaMB = (GameObject) Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+    	MysanaMB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
 		MysanaMB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed;
 
     	yield return new WaitForSeconds (0.5f);
