@@ -74,6 +74,8 @@ public class EleDragonAI : MonoBehaviour
     private int AttackGen;
     private float TargetDistance;
     private int KnockBackGen;
+    private Coroutine AttackRoutine;
+    private Coroutine KnockBackRoutine;
 
     public bool HittingShield;
 
@@ -206,7 +208,7 @@ public class EleDragonAI : MonoBehaviour
                         }
                         // IsAttacking is only set once the coroutine runs, which happens inside
                         // this call, so the next frame will not start a second attack.
-                        StartCoroutine(InflictDamage());
+                        AttackRoutine = StartCoroutine(InflictDamage());
                     }
                 }
             }
@@ -263,6 +265,8 @@ public class EleDragonAI : MonoBehaviour
             TheEnemy.GetComponent<Animation>().Stop("Run");
             IceSlowEffect.SetActive(false);
             SwingBox.SetActive(false);
+            DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+            DragonBreath2.SetActive(false);
             EnemyCollider.SetActive(false);
             SpiritBarManager.CurrentSpirit += EnemyExp;
             GlobalStats.Experience += EnemyExp;
@@ -287,14 +291,17 @@ public class EleDragonAI : MonoBehaviour
             EnemyHealth -= KnockBackDamage;
             if (StatusCheck != 9)
             {
-                // Cancels the current attack halfway, so any active hit box or breath may stay as
-                // it was when stopped.
-                StopAllCoroutines();
+                // Cancels the current attack halfway, so its hit box and breath are turned off here.
+                if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                SwingBox.GetComponent<BoxCollider>().enabled = false;
+                DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+                DragonBreath2.SetActive(false);
                 IsAttacking = false;
                 AttackTrigger = false;
                 HitParticle.Play();
                 Swing1HSword.BashImpactCk = true;
-                StartCoroutine(KnockBackDelay());
+                KnockBackRoutine = StartCoroutine(KnockBackDelay());
             }
         }
     }
@@ -344,9 +351,13 @@ public class EleDragonAI : MonoBehaviour
                 EnemyHealth -= GlobalStats.KnockbackBonus;
                 if (StatusCheck != 9)
                 {
-                    StopAllCoroutines();
+                    if (AttackRoutine != null) StopCoroutine(AttackRoutine);
+                    if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
+                    SwingBox.GetComponent<BoxCollider>().enabled = false;
+                    DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+                    DragonBreath2.SetActive(false);
                     IsAttacking = false;
-                    StartCoroutine(KnockBackDelay());
+                    KnockBackRoutine = StartCoroutine(KnockBackDelay());
                 }
             }
 
@@ -704,23 +715,23 @@ public class EleDragonAI : MonoBehaviour
                 // alive and the dragon is not staggered.
                 if (!GlobalHealth.PlayerDied && StatusCheck == 0)
                 {
-                    GameObject SoulMagicBall = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
+                    GameObject SoulMagicBall = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
                     Rigidbody rb = SoulMagicBall.GetComponent<Rigidbody>();
                     rb.velocity = MBSpawnPoint.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall2 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint2.position, MBSpawnPoint2.rotation);
+                    GameObject SoulMagicBall2 = Instantiate(PlayerMBPrefab, MBSpawnPoint2.position, MBSpawnPoint2.rotation);
                     Rigidbody rb2 = SoulMagicBall2.GetComponent<Rigidbody>();
                     rb2.velocity = MBSpawnPoint2.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall3 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint3.position, MBSpawnPoint3.rotation);
+                    GameObject SoulMagicBall3 = Instantiate(PlayerMBPrefab, MBSpawnPoint3.position, MBSpawnPoint3.rotation);
                     Rigidbody rb3 = SoulMagicBall3.GetComponent<Rigidbody>();
                     rb3.velocity = MBSpawnPoint3.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall4 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint4.position, MBSpawnPoint4.rotation);
+                    GameObject SoulMagicBall4 = Instantiate(PlayerMBPrefab, MBSpawnPoint4.position, MBSpawnPoint4.rotation);
                     Rigidbody rb4 = SoulMagicBall4.GetComponent<Rigidbody>();
                     rb4.velocity = MBSpawnPoint4.forward * MBRngSpeed;
 
-                    GameObject SoulMagicBall5 = (GameObject)Instantiate(PlayerMBPrefab, MBSpawnPoint5.position, MBSpawnPoint5.rotation);
+                    GameObject SoulMagicBall5 = Instantiate(PlayerMBPrefab, MBSpawnPoint5.position, MBSpawnPoint5.rotation);
                     Rigidbody rb5 = SoulMagicBall5.GetComponent<Rigidbody>();
                     rb5.velocity = MBSpawnPoint5.forward * MBRngSpeed;
                 }

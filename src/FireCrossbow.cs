@@ -147,11 +147,11 @@ public class FireCrossbow : MonoBehaviour
     IEnumerator FiringCrossbow()
     {
         WeaponSwap.Attacking = true;
-        // Level 1 sets damage in Attack but spawns no bolt here; only levels 0, 2 and 3
-        // instantiate.
-        if (CrossbowLevel == 0)
+        // Levels 0 and 1 share the base bolt; levels 2 and 3
+        // instantiate their own.
+        if (CrossbowLevel <= 1)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefab,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);
@@ -160,7 +160,7 @@ public class FireCrossbow : MonoBehaviour
         }
         if (CrossbowLevel == 2)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefabL2,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);
@@ -169,14 +169,13 @@ public class FireCrossbow : MonoBehaviour
         }
         if (CrossbowLevel == 3)
         {
-            var bullet = (GameObject)Instantiate(
+            var bullet = Instantiate(
                       BulletPrefabL3,
                       BulletSpawnPoint.position,
                       BulletSpawnPoint.rotation);
 
             bullet.GetComponent<Rigidbody>().velocity = BulletSpawnPoint.forward * BulletSpeed;
         }
-        // The bolt is spent even when no projectile was spawned.
         BoltCount -= 1;
             TheCrossbow.GetComponent<Animation>().Play("CrossbowShoot");
             CrossbowFire.Play();

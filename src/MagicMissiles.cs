@@ -54,14 +54,14 @@ public class MagicMissiles : MonoBehaviour
     private bool blocking;
     private bool blockActivated;
     private bool unblock;
+    private bool holdPerformed;
     void Awake()
     {
         obj_PlayerInputActions = new PlayerInputActions();
         // A hold that completes fires PowerAttack on performed, and releasing it then fires
-        // canceled, which also calls Attack, so one long press can queue both a triple and a
-        // single cast if the guards still pass.
+        // canceled, which calls Attack only if the hold started no triple cast.
         obj_PlayerInputActions.Actions.HoldAttack.performed += i => PowerAttack();
-        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => Attack();
+        obj_PlayerInputActions.Actions.HoldAttack.canceled += i => { if (!holdPerformed) Attack(); holdPerformed = false; };
         obj_PlayerInputActions.Actions.Attack.performed += i => Attack();
         // Block and Unblock only set flags; Update starts the shield coroutines so the equip,
         // swing, swim and pause checks are applied each frame.
@@ -135,6 +135,7 @@ public class MagicMissiles : MonoBehaviour
         {
             if (WeaponSwap.WeaponEquip == 2 && !WeaponSwap.Attacking && !WeaponSwap.Blocking && GlobalMana.CurrentMana > 3)
             {
+                holdPerformed = true;
                 if (GlobalInventory.MysanaRelic == 0)
                 {
                     StartCoroutine(MMDelayP());
@@ -312,7 +313,7 @@ public class MagicMissiles : MonoBehaviour
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         // Speed is 30 units per second along the spawn point's facing at the moment of firing.
         MB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
@@ -329,21 +330,21 @@ public class MagicMissiles : MonoBehaviour
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB2 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB2 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB2.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MagicShoot.pitch = Random.Range(0.95f, 1.05f);
         MagicShoot.Play();
         MMParticle.Play();
-        var MB3 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation) as GameObject;
+        var MB3 = Instantiate(PlayerMBPrefab, MBSpawnPoint.position, MBSpawnPoint.rotation);
         MB3.GetComponent<Rigidbody>().velocity = MBSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }
@@ -355,7 +356,7 @@ public class MagicMissiles : MonoBehaviour
         MysRelicSound2.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound2.Play();
         MMRelicParticle.Play();
-        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }
@@ -367,21 +368,21 @@ public class MagicMissiles : MonoBehaviour
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB2 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB2 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB2.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.2f);
         GlobalMana.CurrentMana -= 1;
         MysRelicSound3.pitch = Random.Range(0.95f, 1.05f);
         MysRelicSound3.Play();
         MMRelicParticle.Play();
-        var MB3 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation) as GameObject;
+        var MB3 = Instantiate(PlayerRelicShootPrefab, MBRelicSpawnPoint.position, MBRelicSpawnPoint.rotation);
         MB3.GetComponent<Rigidbody>().velocity = MBRelicSpawnPoint.forward * MBRngSpeed; // Shot Speed 
         yield return new WaitForSeconds(0.4f);
     }
@@ -420,6 +421,6 @@ public class MagicMissiles : MonoBehaviour
     IEnumerator Unshield()
     {
         yield return new WaitForSeconds(0.25f);
-        WeaponSwap.Blocking = false;
+        if (!blockOn) WeaponSwap.Blocking = false;
     }
 }

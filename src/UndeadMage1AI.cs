@@ -802,7 +802,7 @@ public class UndeadMage1AI : MonoBehaviour
                 yield return new WaitForSeconds(1.2f);
                 if (StatusCheck == 0)
                 {
-                    GameObject lightning = Instantiate(EnemyRngPrefab, EnemyRngSpawnPoint.position, EnemyRngSpawnPoint.rotation) as GameObject;
+                    GameObject lightning = Instantiate(EnemyRngPrefab, EnemyRngSpawnPoint.position, EnemyRngSpawnPoint.rotation);
                     Rigidbody instanceRigidbody = lightning.GetComponent<Rigidbody>();
                     // The projectile moves along the spawn point's forward at EnemyRngSpeed units
                     // per second. The prefab must have a Rigidbody.
@@ -825,7 +825,7 @@ public class UndeadMage1AI : MonoBehaviour
                 if (StatusCheck == 0)
                 {
 
-                    GameObject powerhand = Instantiate(EnemySpinShootPrefab, TheSpinSpawnPoint.position, TheSpinSpawnPoint.rotation) as GameObject;
+                    GameObject powerhand = Instantiate(EnemySpinShootPrefab, TheSpinSpawnPoint.position, TheSpinSpawnPoint.rotation);
 
 
                 }
@@ -844,6 +844,11 @@ public class UndeadMage1AI : MonoBehaviour
     {
 
         StatusCheck = 5;
+        if (IceSlowEffect.activeSelf)
+        {
+            IceSlowEffect.SetActive(false);
+            GetComponent<NavMeshAgent>().speed = 2.0f;
+        }
         KnockBackGen = UnityEngine.Random.Range(1, 4);
 
         if (KnockBackGen == 1)

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
-// Behaviour, MonoBehaviour, Transform). It draws nothing; it keeps objects, their components and
+// Behaviour, MonoBehaviour, ScriptableObject, Transform). It draws nothing; it keeps objects, their components and
 // the life-cycle calls that the engine makes, so that the game's scripts run outside the engine.
 using System;
 using System.Collections;
@@ -262,6 +262,14 @@ namespace UnityEngine
             return co;
         }
 
+        /// <summary>Starts the named coroutine method of this script; StopCoroutine(name) stops it.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine co = StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
+            co.methodName = methodName;
+            return co;
+        }
+
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines) c.done = true;
@@ -278,6 +286,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Stops the coroutines started by this method name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList()) StopCoroutine(c);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            routine.done = true;
+            coroutines.Remove(routine);
+        }
+
         internal override void Deactivate()
         {
             base.Deactivate();
@@ -292,6 +312,8 @@ namespace UnityEngine
             return m;
         }
     }
+
+    public class ScriptableObject : Object { }
 
     public class Transform : Component
     {

@@ -72,6 +72,36 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void NecromancersAndMagesStaggeredWhileSlowedStillShakeOffTheSlow()
+        {
+            World.Reset();
+            var player = World.Player();
+            var gyd = Foe.Spawn<GYDNecroAI>(player, new Vector3(0, 0, 2), e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); });
+            Assert.True(Foe.Watch(20f, () => Foe.Open(gyd.SwingBox), Foe.InArea(gyd)));
+            World.Touch(gyd, "OnTriggerEnter", "KnockbackArea");
+            Assert.False(Foe.Open(gyd.SwingBox));
+
+            var casters = new (Component foe, float speed)[]
+            {
+                (gyd, 1.5f),
+                (Foe.Spawn<GYNecroAI>(player, new Vector3(0, 0, 10), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<UndeadMage1AI>(player, new Vector3(-10, 0, 0), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<UndeadMageSHAI>(player, new Vector3(0, 0, -10), e => e.IceSlowEffect = World.Hidden()), 2f),
+                (Foe.Spawn<SkeletonRangeAI>(player, new Vector3(10, 0, 0)), 2f),
+            };
+            foreach (var (foe, _) in casters) World.Touch(foe, "OnTriggerEnter", "IceMagic");
+            Engine.Run(5f);
+            foreach (var (foe, _) in casters) World.Touch(foe, "OnTriggerEnter", "KnockbackArea");
+            Engine.Run(5.5f);
+            foreach (var (foe, speed) in casters)
+            {
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf, foe.GetType().Name);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+            }
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
         public void UndeadMagesPlayEveryHitSound()
         {
             World.Reset();
@@ -86,7 +116,7 @@ namespace Game.Tests
             }
             foreach (Component mage in new Component[] { um, sh })
                 for (int n = 1; n <= 7; n++)
-                    Assert.True(((AudioSource)mage.GetType().GetField("EnemyHit" + n).GetValue(mage)).playCount > 0, mage.GetType().Name + " EnemyHit" + n);
+                    Assert.True(World.Get<AudioSource>(mage, "EnemyHit" + n).playCount > 0, mage.GetType().Name + " EnemyHit" + n);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -41,7 +42,54 @@ namespace Game.Tests
                 Assert.Empty(Engine.Errors);
             }
         }
-    
+
+        static (Func<GameObject, Component> spawn, float speed)[] Staggered => new (Func<GameObject, Component>, float)[]
+        {
+            (p => Foe.Spawn<SkeletonAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<SkeletonWarriorAI>(p, At, e => e.SwingBox = Foe.Box()), 4f),
+            (p => Foe.Spawn<ZombieAI>(p, At, e => e.SwingBox = Foe.Box()), 3f),
+            (p => Foe.Spawn<MummyAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<MummyAI>(p, At, e => { e.SwingBox = Foe.Box(); e.FastMummy = true; }), 4f),
+            (p => Foe.Spawn<MummyBlackAI>(p, At, e => e.SwingBox = Foe.Box()), 4f),
+            (p => Foe.Spawn<PirateAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<CreepAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
+            (p => Foe.Spawn<PumpkinMonsterAI>(p, At, e => { e.SwingBox = Foe.Box(); e.SwingBoxBig = Foe.Box(); }), 2f),
+        };
+
+        [Fact]
+        public void AStaggerLeavesNoSwingBoxOpenNoStepsSilentAndNoIceSlowOnPastItsTenSeconds()
+        {
+            foreach (var (spawn, speed) in Staggered)
+            {
+                World.Reset();
+                var foe = spawn(World.Player(new Vector3(0, 0, -2)));
+                var box = World.Get<GameObject>(foe, "SwingBox");
+                var bigBox = (foe as PumpkinMonsterAI)?.SwingBoxBig ?? Foe.Box();
+                Func<int> steps = () => Enumerable.Range(1, 5).Sum(i => World.Get<AudioSource>(foe, "EnemyStep" + i).playCount);
+                Engine.Run(3f);
+
+                // Footsteps go on after a stagger (the pumpkin monster has none).
+                int before = foe is PumpkinMonsterAI ? -1 : steps();
+                Foe.Bash(foe, 1);
+                Engine.Run(2f);
+                Assert.True(before < 0 || steps() > before);
+
+                World.Touch(foe, "OnTriggerEnter", "PlayerArea");
+                Assert.True(Foe.Watch(20f, () => Foe.Open(box) || Foe.Open(bigBox), Foe.InArea(foe)));
+                World.Touch(foe, "OnTriggerEnter", "KnockbackArea");
+                World.Touch(foe, "OnTriggerExit", "PlayerArea");
+                Engine.Run(1f);
+                Assert.False(Foe.Open(box) || Foe.Open(bigBox));
+
+                World.Touch(foe, "OnTriggerEnter", "IceMagic");
+                Engine.Run(5f);
+                World.Touch(foe, "OnTriggerEnter", "Dash");
+                Engine.Run(5.5f);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf);
+                Assert.Empty(Engine.Errors);
+            }
+        }
 
         [Fact]
         public void PumpkinBigAttackSwingsTheBigBox()
@@ -61,6 +109,29 @@ namespace Game.Tests
             Foe.Bash(ghost, 1);
             Engine.Run(2.5f);
             Assert.Equal(player.transform.position, ghost.GetComponent<NavMeshAgent>().destination);
+        }
+
+        [Fact]
+        public void AStaggerMidSwingWhileSlowedShutsTheSwingBoxAndTheSlowStillEnds()
+        {
+            foreach (var (spawn, speed) in new (Func<GameObject, Component>, float)[]
+            {
+                (p => Foe.Spawn<UndeadMutantAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
+                (p => Foe.Spawn<GhostAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
+            })
+            {
+                World.Reset();
+                var foe = spawn(World.Player(new Vector3(0, 0, -2)));
+                var box = World.Get<GameObject>(foe, "SwingBox");
+                Assert.True(Foe.Watch(20f, () => Foe.Open(box), Foe.InArea(foe)));
+                World.Touch(foe, "OnTriggerEnter", "IceMagic");
+                Foe.Bash(foe, 1);
+                Engine.Run(10.5f);
+                Assert.False(Foe.Open(box), foe.GetType().Name);
+                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf, foe.GetType().Name);
+                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
+                Assert.Empty(Engine.Errors);
+            }
         }
     }
 }

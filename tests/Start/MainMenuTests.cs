@@ -8,13 +8,13 @@ namespace Game.Tests
     public class MainMenuTests
     {
         static MainMenuFunction menu;
-        static int hubBuilt;
+        static int gameScenesBuilt;
 
         /// <summary>Scene 1 as the start builds it (the menu and the player), and the scenes a
         /// menu button may load, which count their loads.</summary>
         static void Scenes(params int[] gameScenes)
         {
-            hubBuilt = 0;
+            gameScenesBuilt = 0;
             Engine.RegisterScene(1, "MainMenu", () =>
             {
                 World.Player();
@@ -24,7 +24,7 @@ namespace Game.Tests
                 Engine.RegisterScene(i, "Scene" + i, () =>
                 {
                     World.Player();
-                    hubBuilt++;
+                    gameScenesBuilt++;
                 });
             Engine.LoadScene(1);
             Engine.Step();
@@ -42,7 +42,7 @@ namespace Game.Tests
             Engine.Run(2f);
 
             Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
-            Assert.Equal(1, hubBuilt);
+            Assert.Equal(1, gameScenesBuilt);
             Assert.Equal(0, PlayerPrefs.GetInt("SaveUsedCheat"));
             Assert.Equal(0, PlayerPrefs.GetInt("SaveCheatBoost"));
             Assert.True(PauseMenu1.CheatMenuOff);
@@ -81,6 +81,38 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("SoftSaved"));
         }
 
+        [Fact]
+        public void ClosingTheOptionsShowsTheMenuWithAFreeCursor()
+        {
+            World.Reset();
+            Scenes();
+
+            menu.OptionsButton();
+            Engine.Step();
+            Assert.False(menu.MMCanvas.activeSelf);
+            menu.OptionsButton();
+            Engine.Step();
+            Assert.True(menu.MMCanvas.activeSelf);
+            Assert.True(Cursor.visible && Cursor.lockState == CursorLockMode.None);
+        }
+
+        [Fact]
+        public void AClearBeforeAHeroIsChosenSavesNothingAndTheHeroIsSavedOncePicked()
+        {
+            World.Reset();
+            Engine.RegisterScene(4, "CharacterSelect", () => Engine.Create<SOFTSAVE>("SOFTSAVE"));
+            Engine.LoadScene(4);
+            Engine.Step();
+            SOFTSAVE.DoSoftReset = true;
+            Engine.Step();
+            Assert.Equal(0, PlayerPrefs.GetInt("SoftSaved"));
+
+            CharacterConfig.CharacterInPlay = 3;
+            Engine.Step();
+            Assert.Equal(1, PlayerPrefs.GetInt("SoftSaved"));
+            Assert.Equal(3, PlayerPrefs.GetInt("SSCharacterInPlay"));
+        }
+
         /// <summary>SOFTSAVE in a game scene writes the run; the menu's Continue reads it back.</summary>
         static void SaveIn(int scene)
         {
@@ -112,7 +144,7 @@ namespace Game.Tests
             Engine.Run(2f);
 
             Assert.Equal(12, SceneManager.GetActiveScene().buildIndex);
-            Assert.Equal(1, hubBuilt);
+            Assert.Equal(1, gameScenesBuilt);
             Assert.Equal(3, CharacterConfig.CharacterInPlay);
             Assert.Equal(140, GlobalHealth.MaxHealth);
             Assert.Equal(90, GlobalHealth.CurrentHealth);

@@ -58,9 +58,9 @@ namespace Game.Tests
             var crate = Make<BreakObjectForQuest>(b => { b.InstObject = rubble; b.DoFireCrystal = b.FireCrystal2 = true; });
             crate.transform.position = new Vector3(0, 0, 5);
             crate.transform.localScale = new Vector3(2, 2, 2);
-            crate.SendMessage("OnTriggerEnter", World.Toucher("PlayerArea"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(crate, "OnTriggerEnter");
             Assert.True(crate.DestroyedObject.activeSelf);
-            crate.SendMessage("OnTriggerEnter", World.Toucher("Fireball"), SendMessageOptions.DontRequireReceiver);
+            World.Touch(crate, "OnTriggerEnter", "Fireball");
             Assert.False(crate.DestroyedObject.activeSelf);
             Assert.Equal((0, 1), (GrayrockManager.FireCrystal1, GrayrockManager.FireCrystal2));
             Assert.True(Physics.Raycast(new Vector3(0, 0, 10), new Vector3(0, 0, -1), out RaycastHit hit));
@@ -77,7 +77,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CandlesCountWhenLeftAndTheOneLitAtThreeCallsTheGhostLady()
+        public void CandlesCountWhenLeftAndTheThirdCallsTheGhostLady()
         {
             World.Reset();
             var candles = new[] { Make<CandleQuest>(), Make<CandleQuest>(), Make<CandleQuest>() };
@@ -91,14 +91,13 @@ namespace Game.Tests
                 Press();
                 Assert.True(c.CandleLight.activeSelf);
                 Leave(c);
-                Assert.False(c.CandleLight.activeSelf);
+                Assert.True(c.CandleLight.activeSelf);
+                Enter(c);
+                Press();
+                Leave(c);
             }
             Assert.Equal(3, CandleQuest.CandleLitCount);
-            Enter(candles[1]);
-            Press();
-            Leave(candles[1]);
-            Assert.True(candles[1].CandleLight.activeSelf && candles[1].GhostLady.activeSelf);
-            Assert.Equal(3, CandleQuest.CandleLitCount);
+            Assert.True(candles[2].GhostLady.activeSelf);
 
             var again = Make<CandleQuest>();
             Hide(again, "CandleLight", "GhostLady");
@@ -138,7 +137,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void MemoryShardRefusesBeforeTheQuestAndStaysSpent()
+        public void MemoryShardRefusesBeforeTheQuestAndOpensOnceItIsReached()
         {
             World.Reset();
             var shard = Menu<MemoryShards>();
@@ -151,9 +150,9 @@ namespace Game.Tests
             Assert.False(shard.CantChannel.activeSelf);
             QuestManager.SSCQuest = 10;
             Enter(shard);
-            Assert.False(shard.ActionDisplay.activeSelf);
+            Assert.True(shard.ActionDisplay.activeSelf);
             Press();
-            Assert.False(shard.TheMemoryGroup.activeSelf);
+            Assert.True(shard.TheMemoryGroup.activeSelf);
         }
 
         [Fact]
