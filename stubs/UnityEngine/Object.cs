@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
-// Behaviour, MonoBehaviour, ScriptableObject, Transform). It draws nothing; it keeps objects, their components and
-// the life-cycle calls that the engine makes, so that the game's scripts run outside the engine.
+// Behaviour, MonoBehaviour, ScriptableObject, Transform). It draws nothing; it keeps objects,
+// their components and the life-cycle calls that the engine makes, so that the game's scripts run
+// outside the engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -279,11 +280,7 @@ namespace UnityEngine
         /// <summary>Stops the coroutine running this very enumerator; a fresh one matches nothing.</summary>
         public void StopCoroutine(IEnumerator routine)
         {
-            foreach (Coroutine c in coroutines.Where(c => c.root == routine).ToList())
-            {
-                c.done = true;
-                coroutines.Remove(c);
-            }
+            foreach (Coroutine c in coroutines.Where(c => c.root == routine).ToList()) StopCoroutine(c);
         }
 
         /// <summary>Stops the coroutines started by this method name.</summary>
