@@ -265,8 +265,7 @@ public class EleDragonAI : MonoBehaviour
             TheEnemy.GetComponent<Animation>().Stop("Run");
             IceSlowEffect.SetActive(false);
             SwingBox.SetActive(false);
-            DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
-            DragonBreath2.SetActive(false);
+            ClearAttackEffects();
             EnemyCollider.SetActive(false);
             SpiritBarManager.CurrentSpirit += EnemyExp;
             GlobalStats.Experience += EnemyExp;
@@ -294,9 +293,7 @@ public class EleDragonAI : MonoBehaviour
                 // Cancels the current attack halfway, so its hit box and breath are turned off here.
                 if (AttackRoutine != null) StopCoroutine(AttackRoutine);
                 if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
-                SwingBox.GetComponent<BoxCollider>().enabled = false;
-                DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
-                DragonBreath2.SetActive(false);
+                ClearAttackEffects();
                 IsAttacking = false;
                 AttackTrigger = false;
                 HitParticle.Play();
@@ -353,9 +350,7 @@ public class EleDragonAI : MonoBehaviour
                 {
                     if (AttackRoutine != null) StopCoroutine(AttackRoutine);
                     if (KnockBackRoutine != null) StopCoroutine(KnockBackRoutine);
-                    SwingBox.GetComponent<BoxCollider>().enabled = false;
-                    DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
-                    DragonBreath2.SetActive(false);
+                    ClearAttackEffects();
                     IsAttacking = false;
                     KnockBackRoutine = StartCoroutine(KnockBackDelay());
                 }
@@ -807,6 +802,16 @@ public class EleDragonAI : MonoBehaviour
         yield return new WaitForSeconds(10.0f);
         IceSlowEffect.SetActive(false);
         GetComponent<NavMeshAgent>().speed = 2.0f;
+    }
+
+    /// <summary>
+    /// Undoes what a cancelled attack coroutine left on: the bite box and the second breath.
+    /// </summary>
+    private void ClearAttackEffects()
+    {
+        SwingBox.GetComponent<BoxCollider>().enabled = false;
+        DragonBreathDamager2.GetComponent<BoxCollider>().enabled = false;
+        DragonBreath2.SetActive(false);
     }
 
     IEnumerator HitShieldCheck()
