@@ -173,8 +173,6 @@ public class TalkToDarkImmortal : MonoBehaviour
         UpgradeMenu.SoulStoneActive = false;
         ThePlayerCam.GetComponent<SmoothLook>().enabled = true;
         ThePlayer.GetComponent<PlayerMovement>().enabled = true;
-        // Opening the door also stops OnTriggerStay offering this talk again.
-        DIUpperTowerManager.DoorOpen = true;
     }
 
     IEnumerator Do1Button()
