@@ -91,7 +91,6 @@ public class MemoryShards : MonoBehaviour
                 ExtraCross.SetActive(false);
                 ActionDisplay.SetActive(false);
                 activate = false;
-                activateDone = false;
             }
 
      }

@@ -91,7 +91,6 @@ public class MemoryShards2 : MonoBehaviour
                 ExtraCross.SetActive(false);
                 ActionDisplay.SetActive(false);
                 activate = false;
-                activateDone = false;
             }
 
      }

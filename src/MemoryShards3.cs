@@ -97,7 +97,6 @@ public class MemoryShards3: MonoBehaviour
             ExtraCross.SetActive(false);
             ActionDisplay.SetActive(false);
             activate = false;
-            activateDone = false;
         }
     }
     void OnTriggerStay(Collider other)

@@ -102,7 +102,6 @@ public class MemoryShards4: MonoBehaviour
             ExtraCross.SetActive(false);
             ActionDisplay.SetActive(false);
             activate = false;
-            activateDone = false;
         }
     }
     void OnTriggerStay(Collider other)
