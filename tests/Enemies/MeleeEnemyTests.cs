@@ -54,6 +54,8 @@ namespace Game.Tests
             (p => Foe.Spawn<PirateAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
             (p => Foe.Spawn<CreepAI>(p, At, e => e.SwingBox = Foe.Box()), 2f),
             (p => Foe.Spawn<PumpkinMonsterAI>(p, At, e => { e.SwingBox = Foe.Box(); e.SwingBoxBig = Foe.Box(); }), 2f),
+            (p => Foe.Spawn<UndeadMutantAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
+            (p => Foe.Spawn<GhostAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
         };
 
         [Fact]
@@ -68,8 +70,8 @@ namespace Game.Tests
                 Func<int> steps = () => Enumerable.Range(1, 5).Sum(i => World.Get<AudioSource>(foe, "EnemyStep" + i).playCount);
                 Engine.Run(3f);
 
-                // Footsteps go on after a stagger (the pumpkin monster has none).
-                int before = foe is PumpkinMonsterAI ? -1 : steps();
+                // Footsteps go on after a stagger (for those that have them).
+                int before = foe.GetType().GetField("EnemyStep1") == null ? -1 : steps();
                 Foe.Bash(foe, 1);
                 Engine.Run(2f);
                 Assert.True(before < 0 || steps() > before);
@@ -109,29 +111,6 @@ namespace Game.Tests
             Foe.Bash(ghost, 1);
             Engine.Run(2.5f);
             Assert.Equal(player.transform.position, ghost.GetComponent<NavMeshAgent>().destination);
-        }
-
-        [Fact]
-        public void AStaggerMidSwingWhileSlowedShutsTheSwingBoxAndTheSlowStillEnds()
-        {
-            foreach (var (spawn, speed) in new (Func<GameObject, Component>, float)[]
-            {
-                (p => Foe.Spawn<UndeadMutantAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
-                (p => Foe.Spawn<GhostAI>(p, At, e => { e.SwingBox = Foe.Box(); e.IceSlowEffect = World.Hidden(); }), 2f),
-            })
-            {
-                World.Reset();
-                var foe = spawn(World.Player(new Vector3(0, 0, -2)));
-                var box = World.Get<GameObject>(foe, "SwingBox");
-                Assert.True(Foe.Watch(20f, () => Foe.Open(box), Foe.InArea(foe)));
-                World.Touch(foe, "OnTriggerEnter", "IceMagic");
-                Foe.Bash(foe, 1);
-                Engine.Run(10.5f);
-                Assert.False(Foe.Open(box), foe.GetType().Name);
-                Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf, foe.GetType().Name);
-                Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
-                Assert.Empty(Engine.Errors);
-            }
         }
     }
 }
