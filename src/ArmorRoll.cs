@@ -484,9 +484,9 @@ public class ArmorRoll : MonoBehaviour
             GlobalStats.MagicDefense = GlobalStats.MagicDefense + magicdefGen; //Activates Magic Defense Gain
             GlobalStats.ArmorMagicDef = GlobalStats.ArmorMagicDef + magicdefGen;
 
-            // The mana regen bonus is rolled again here, from 1 to 5, and each step adds 0.1 to
-            // ManaRegenBonus. For example, a roll of 3 adds 0.3.
-            manaregenGen = UnityEngine.Random.Range(1, 6); //Activates Mana Regen Gain
+            // The mana regen bonus shown by the rarity roll is kept, and each step adds 0.1 to
+            // ManaRegenBonus. For example, a roll of 3 adds 0.3; 0 (no regen shown) adds nothing.
+            //Activates Mana Regen Gain
             //1 = 0.1
             //2 = 0.2
             //3 = 0.3

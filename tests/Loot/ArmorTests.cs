@@ -12,6 +12,8 @@ namespace Game.Tests
             new[] { family + "0", family + "D1" }.Concat(Enumerable.Range(1, 12).Select(n => family + "M" + n))
                 .Concat(Enumerable.Range(1, 3).Select(n => family + "L" + n)).Where(f => typeof(ArmorRoll).GetField(f) != null).ToArray();
 
+        static readonly string[] Regen = Enumerable.Range(1, 5).Select(n => "P" + n + "ManaRegen").ToArray();
+
         static string Rank(int roll) => roll <= 750 ? "0" : roll <= 950 ? "M" : roll < 1000 ? "L" : "D";
 
         [Fact]
@@ -23,7 +25,7 @@ namespace Game.Tests
             GlobalHealth.MaxHealth = GlobalHealth.CurrentHealth = 100;
             GlobalStats.BaseDamage = 10;
             var models = new System.Collections.Generic.Dictionary<string, GameObject>();
-            var armor = Engine.Create<ArmorRoll>("Armor", setup: a => models = Loot.OffFields(a, Models("Hood").Append("Hood").ToArray()));
+            var armor = Engine.Create<ArmorRoll>("Armor", setup: a => models = Loot.OffFields(a, Models("Hood").Append("Hood").Concat(Regen).ToArray()));
             var look = GameObject.FindGameObjectWithTag("CameraRoot").GetComponent<SmoothLook>();
             Engine.Step();
             Assert.True(armor.Hood.activeSelf);
@@ -38,7 +40,7 @@ namespace Game.Tests
             Assert.False(look.enabled);
             Engine.Step(2);
             Assert.InRange(armor.rarityRoll, 750, 1000);
-            var shown = models.Where(m => m.Key != "Hood" && m.Value.activeSelf).Select(m => m.Key).ToList();
+            var shown = models.Where(m => m.Key != "Hood" && !Regen.Contains(m.Key) && m.Value.activeSelf).Select(m => m.Key).ToList();
             Assert.Single(shown);
             Assert.StartsWith("Hood" + Rank(armor.rarityRoll), shown[0]);
             Assert.True(armor.DialogueBox.activeSelf);
@@ -52,7 +54,8 @@ namespace Game.Tests
             Assert.Equal(100 + life, GlobalHealth.CurrentHealth);
             Assert.Equal(life, GlobalStats.ArmorLife);
             Assert.Equal(10 + attack, GlobalStats.BaseDamage);
-            Assert.InRange(GlobalStats.ManaRegenBonus, 0.09f, 0.51f);
+            // The regen bonus kept is the one shown (none when no regen label is shown).
+            Assert.Equal(Enumerable.Range(1, 5).Sum(n => models["P" + n + "ManaRegen"].activeSelf ? n / 10f : 0), GlobalStats.ManaRegenBonus, 4);
             Assert.False(armor.DialogueBox.activeSelf || armor.ArmorGroup.activeSelf);
             Engine.Step(2);
             Assert.False(armor.enabled || UpgradeMenu.SoulStoneActive);
