@@ -282,6 +282,7 @@ public class GYDNecroAI : MonoBehaviour
                 // This interrupts any attack in progress, including one with the hitbox open, so
                 // the knockback always wins.
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }
@@ -304,6 +305,7 @@ public class GYDNecroAI : MonoBehaviour
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }
@@ -448,8 +450,7 @@ public class GYDNecroAI : MonoBehaviour
 
     /// <summary>
     /// This is called by name, for example by a message, with damage that comes from the caller.
-    /// Unlike the triggers, it also clears AttackTrigger and AttackNumber so the next attack starts
-    /// from scratch.
+    /// Unlike the triggers, it also clears AttackTrigger so the next attack starts from scratch.
     /// </summary>
     void BashEnemy(int KnockBackDamage)
     {

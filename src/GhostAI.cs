@@ -224,8 +224,8 @@ public class GhostAI : MonoBehaviour
                 yield return new WaitForSeconds(1f);
                 GhostWhisper1.pitch = Random.Range(0.6f, 1.0f);
                 GhostWhisper1.Play();
-                // AttackNumber limits each swing to one hit. It returns to 0 only when the cycle
-                // ends, about 2.9 s after it starts.
+                // AttackNumber limits each swing to one hit. It returns to 0 when the cycle ends,
+                // about 2.9 s after it starts, or when a stagger cuts it short.
                 if (GlobalHealth.PlayerDied == false && AttackNumber == 0)
                 {
                     if (StatusCheck == 0)
@@ -342,9 +342,10 @@ public class GhostAI : MonoBehaviour
             EnemyHealth -= GlobalStats.KnockbackBonus;
             if (StatusCheck != 9)
             {
-                // Knockback cancels the current attack or taunt and restarts the knockback timer.
-                // AttackNumber is not reset here.
+                // Knockback cancels the current attack or taunt and restarts the knockback timer,
+                // so the attack's own reset of AttackNumber is done here.
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }
@@ -356,6 +357,7 @@ public class GhostAI : MonoBehaviour
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }

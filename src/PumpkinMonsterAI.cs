@@ -305,6 +305,7 @@ public class PumpkinMonsterAI : MonoBehaviour
 			if (StatusCheck != 9)
 			{
 				StopAttackAndKnockBack();
+				AttackNumber = 0;
 				IsAttacking = false;
 				KnockBackRoutine = StartCoroutine (KnockBackDelay ());
 			}
@@ -335,6 +336,7 @@ public class PumpkinMonsterAI : MonoBehaviour
 			if (StatusCheck != 9)
 			{
 				StopAttackAndKnockBack();
+				AttackNumber = 0;
 				IsAttacking = false;
 				KnockBackRoutine = StartCoroutine (KnockBackDelay ());
 			}
@@ -563,8 +565,8 @@ public class PumpkinMonsterAI : MonoBehaviour
 				SkSwordSwipe.Play();
 
 
-				// AttackNumber allows one hit per swing. BashEnemy sets it back to 0 when it cuts
-				// an attack short.
+				// AttackNumber allows one hit per swing. A bash, parry or dash sets it back to 0
+				// when it cuts an attack short.
 				if (!GlobalHealth.PlayerDied && AttackNumber == 0)
 				{
 					if (StatusCheck == 0)

@@ -370,6 +370,7 @@ public class SkeletonAI : MonoBehaviour {
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }
@@ -400,6 +401,7 @@ public class SkeletonAI : MonoBehaviour {
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
                 StartCoroutine(KnockBackDelay());
             }

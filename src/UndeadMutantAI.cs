@@ -390,6 +390,7 @@ public class UndeadMutantAI : MonoBehaviour
         if(StatusCheck != 9)
         {
           StopAllCoroutines();
+          AttackNumber = 0;
           IsAttacking = false;
           StartCoroutine(KnockBackDelay());
         }
@@ -420,6 +421,7 @@ public class UndeadMutantAI : MonoBehaviour
         if(StatusCheck != 9)
         {
           StopAllCoroutines();
+          AttackNumber = 0;
           IsAttacking = false;
           StartCoroutine(KnockBackDelay());
         }

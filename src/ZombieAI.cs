@@ -320,6 +320,7 @@ public class ZombieAI : MonoBehaviour
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
 
                 StartCoroutine(KnockBackDelay());
@@ -357,6 +358,7 @@ public class ZombieAI : MonoBehaviour
             if (StatusCheck != 9)
             {
                 StopAllCoroutines();
+                AttackNumber = 0;
                 IsAttacking = false;
 
                 StartCoroutine(KnockBackDelay());

@@ -62,13 +62,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GraveyardDungeonNecroScytheHurtsAgainOnceTheShieldLeaves()
+        public void GraveyardDungeonNecroScytheHurtsAgainOnceTheShieldLeavesOrAParryEndsTheSwing()
         {
             World.Reset();
             var necro = Foe.Spawn<GYDNecroAI>(World.Player(), new Vector3(0, 0, 2), e => e.SwingBox = Foe.Box());
             World.Touch(necro, "OnTriggerStay", "Shield");
             World.Touch(necro, "OnTriggerExit", "Shield");
             Assert.True(Foe.Watch(20f, () => Foe.Open(necro.SwingBox), Foe.InArea(necro)));
+            Engine.Run(0.3f);
+            World.Touch(necro, "OnTriggerEnter", "KnockbackArea");
+            Assert.Equal(0, World.Get<int>(necro, "AttackNumber"));
         }
 
         [Fact]

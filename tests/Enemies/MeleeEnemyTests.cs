@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -89,6 +90,12 @@ namespace Game.Tests
                 Engine.Run(5.5f);
                 Assert.Equal(speed, foe.GetComponent<NavMeshAgent>().speed);
                 Assert.False(World.Get<GameObject>(foe, "IceSlowEffect").activeSelf);
+
+                // A parry after a swing has landed leaves the next swing free to hit.
+                Assert.True(Foe.Watch(20f, () => Foe.Open(box) || Foe.Open(bigBox), Foe.InArea(foe)));
+                Engine.Run(0.3f);
+                World.Touch(foe, "OnTriggerEnter", "KnockbackArea");
+                Assert.True(foe.GetType().GetField("AttackNumber", BindingFlags.NonPublic | BindingFlags.Instance) == null || World.Get<int>(foe, "AttackNumber") == 0);
                 Assert.Empty(Engine.Errors);
             }
         }
