@@ -85,7 +85,6 @@ public class GhostAI : MonoBehaviour
         }
         if (IsAlert == false && StatusCheck == 0)
         {
-            TheEnemy.GetComponent<Animation>().Play("Idle_1");
             // Setting the destination to its own position holds the agent still while it rises.
             TheAgent.SetDestination(transform.position);
         }

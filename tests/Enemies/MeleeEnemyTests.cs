@@ -109,12 +109,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GhostStaggeredDuringItsRiseWakesAfterTheStagger()
+        public void GhostRisesInSightAndWhenStaggeredDuringItsRiseWakesAfterTheStagger()
         {
             World.Reset();
             var player = World.Player(new Vector3(0, 0, -2));
             var ghost = Foe.Spawn<GhostAI>(player, At);
             Engine.Run(0.5f);
+            Assert.StartsWith("from_the_ground", ghost.TheEnemy.GetComponent<Animation>().playing);
             Foe.Bash(ghost, 1);
             Engine.Run(2.5f);
             Assert.Equal(player.transform.position, ghost.GetComponent<NavMeshAgent>().destination);
