@@ -166,7 +166,8 @@ public class NPCPatrolAI : MonoBehaviour
             TheNPC.GetComponent<Animation>().Play("walkL");
         }
 
-        // Guards without VagrenGuard resume in the same frame and keep their first waypoint.
+        // Guards without VagrenGuard get here in the same frame, before Update clears isMoving, so
+        // they stay at their first waypoint.
         isMoving = true;
     }
 }
