@@ -55,7 +55,7 @@ namespace Game.Tests
             Assert.Equal(life, GlobalStats.ArmorLife);
             Assert.Equal(10 + attack, GlobalStats.BaseDamage);
             // The regen bonus kept is the one shown (none when no regen label is shown).
-            Assert.Equal(Enumerable.Range(1, 5).Sum(n => models["P" + n + "ManaRegen"].activeSelf ? n / 10f : 0), GlobalStats.ManaRegenBonus, 4);
+            Assert.Equal(Regen.Select((label, i) => models[label].activeSelf ? (i + 1) / 10f : 0).Sum(), GlobalStats.ManaRegenBonus, 4);
             Assert.False(armor.DialogueBox.activeSelf || armor.ArmorGroup.activeSelf);
             Engine.Step(2);
             Assert.False(armor.enabled || UpgradeMenu.SoulStoneActive);
